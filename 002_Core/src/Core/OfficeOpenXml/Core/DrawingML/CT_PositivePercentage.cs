@@ -1,0 +1,7 @@
+namespace Infragistics.Documents.OfficeOpenXml.Core
+{
+    internal class CT_PositivePercentage
+    {
+        public ST_PositivePercentage Value { get; set; }
+    }
+}

@@ -1,0 +1,48 @@
+using Infragistics.Documents.OfficeOpenXml.Core;
+using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
+
+namespace Infragistics.Documents.OfficeOpenXml.Excel.PartManagers
+{
+    internal abstract class SharedStringsPartManager : XmlPartManagerBase
+    {
+        public sealed override string ContentType
+        {
+            get { return ContentTypeValue; }
+        }
+
+        public sealed override string GetPartName(OfficeApplication application)
+        {
+            switch (application)
+            {
+                case OfficeApplication.Excel:
+                    {
+                        return DefaultPartName;
+                    }
+            }
+            return null;
+        }
+
+        public sealed override string GetRelationshipType(ST_ConformanceClass conformance)
+        {
+            switch (conformance)
+            {
+                case ST_ConformanceClass.transitional:
+                    return RelationshipTypeValueTransitional;
+                case ST_ConformanceClass.strict:
+                    return RelationshipTypeValueStrict;
+            }
+            return RelationshipTypeValueTransitional;
+        }
+
+        public sealed override bool IsNumbered
+        {
+            get { return false; }
+        }
+
+        public const string ContentTypeValue = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
+        public const string DefaultPartName = "/xl/sharedStrings.xml";
+
+        public const string RelationshipTypeValueTransitional = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
+        public const string RelationshipTypeValueStrict = "http://purl.oclc.org/ooxml/officeDocument/relationships/sharedStrings";
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TP_Models.CustomExceptions
+{
+    public class SectionSvcException : Exception
+    {
+        public SectionSvcException(string Msg) : base(Msg) { }
+    }
+}
