@@ -44,7 +44,7 @@ namespace TP_Models.Loads
         /// Varsayılan yapıcı
         /// </summary>
         public CLoad()
-            : base(Elements.Brace)
+            : base(Elements.CON_LOAD)
         {
             Id = -1;
             Start = new Node();
@@ -53,7 +53,7 @@ namespace TP_Models.Loads
             Load = 0;
             Type = LoadTypes.Concentrated;
             Axis = Axis.None;
-            Direction = LoadDirection.Gravity;
+            Direction = LoadDirection.GLOBAL;
         }
 
         // For serialization

@@ -38,7 +38,7 @@ namespace TP_Models.Loads
         /// Varsayılan konsturktör
         /// </summary>
         public DLoad()
-            : base(Elements.Diagonal)
+            : base(Elements.DIS_LOAD)
         {
             Id = -1;
             Loads = new List<CLoad>();

@@ -48,7 +48,7 @@ namespace TP_Models.Loads
             Element = element;
             Load = 0.0;
             Type = LoadTypes.Concentrated;
-            Direction = LoadDirection.Gravity;
+            Direction = LoadDirection.GLOBAL;
         }
 
         // For serialization

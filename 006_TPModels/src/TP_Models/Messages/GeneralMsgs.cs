@@ -98,12 +98,12 @@ namespace TP_Models.Messages
                     LoadsMode = AppTypes.LoadTypes.None;
                     ResultsMode = AppTypes.ResultTypes.None;
                     break;
-                case AppTypes.RenderType.Loads:
+                case AppTypes.RenderType.LOADS:
                     RenderMode = renderMode;
                     LoadsMode = loadsMode;
                     ResultsMode = AppTypes.ResultTypes.None;
                     break;
-                case AppTypes.RenderType.Results:
+                case AppTypes.RenderType.RESULTS:
                     RenderMode = renderMode;
                     LoadsMode = loadsMode;
                     ResultsMode = resMode;

@@ -6,7 +6,8 @@ namespace TP_Common.Enums
         {
             X,
             Y,
-            Z
+            Z,
+            None = -1
         }
 
         public enum Languages
@@ -47,6 +48,7 @@ namespace TP_Common.Enums
             DOUBLE_L,
             RECTANGULAR,
             CIRCULAR,
+            CHS,
         }
 
         public enum SecOrientation
@@ -120,7 +122,8 @@ namespace TP_Common.Enums
         {
             STRUCTURE,
             LOADS,
-            RESULTS
+            RESULTS,
+            None = -1
         }
 
         public enum ResultTypes
@@ -170,7 +173,13 @@ namespace TP_Common.Enums
             CHORD_END,
             CHORD_MIDDLE,
             LOAD_END,
-            RESTRAIN_NODE
+            RESTRAIN_NODE,
+            STRAIGHT,
+            QUADWAY,
+            SINGLEMEMBER,
+            DIAGONALMEMBER,
+            Lateral,
+            Support
         }
 
         public enum Elements
@@ -205,7 +214,10 @@ namespace TP_Common.Enums
             LOWER_CHORD,
             BRACING,
             NODE,
-            SUPPORT
+            SUPPORT,
+            MEMBER,
+            CHORD,
+            None = -1
         }
 
         public enum Actions
@@ -226,7 +238,11 @@ namespace TP_Common.Enums
             SNOW,
             DIS_START,
             DIS_MID,
-            DIS_END
+            DIS_END,
+            Concentrated,
+            AxialBayDist,
+            AxialBayDistAbs,
+            None = -1
         }
 
         public enum Modes

@@ -35,7 +35,7 @@ namespace TP_Models.Results
 
         public SolveResults()
         {
-            this.ErrorCode = AppTypes.SolverError.NoError;
+            this.ErrorCode = AppTypes.SolverError.NO_ERROR;
             this.RatioG1 = false;
             this.GeometryRes = new Sections.SectionCompatibility();
             this.REC1 = new Anasis.Res_Rec1();
@@ -70,7 +70,7 @@ namespace TP_Models.Results
             }
             else
             {
-                this.ErrorCode = AppTypes.SolverError.OlderVersion;
+                this.ErrorCode = AppTypes.SolverError.RESULTS_VERSION;
             }
         }
 

@@ -82,7 +82,7 @@ namespace TP_Models.Sections
         {
             this.Name = string.Empty;
             this.Type = C.AppTypes.SectionTypes.I;
-            this.Orientation = C.AppTypes.SecOrientation.Default;
+            this.Orientation = C.AppTypes.SecOrientation.STRONG;
             this.iStandard = C.Defaults.DEF_S;
             this.Curve = C.Defaults.DEF_CURVE;
             this.Label = C.Defaults.DEF_LABEL;

@@ -50,7 +50,7 @@ namespace TP_Models.Results.Buckling
             CombinationNameId = "";
             Ned = 0.0;
             Axis = AppTypes.Axis.Y;
-            Plane = AppTypes.Plane.X;
+            Plane = AppTypes.Plane.IN;
             A = 0.0;
             Criterion = -1.0;
             NbRd = 0.0;

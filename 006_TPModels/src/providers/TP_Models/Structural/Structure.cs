@@ -107,13 +107,13 @@ namespace TP_Models.Structural
 
         public double Length
         {
-            get { return Units.I2E(Units.Defs.mm, m_Length); }
+            get { return Units.I2E(Units.Defs.U_Length, m_Length); }
             set
             {
-                double min = Units.I2E(Units.Defs.mm, Defaults.DEF_MIN_LENGTH);
+                double min = Units.I2E(Units.Defs.U_Length, Defaults.DEF_MIN_LENGTH);
                 if (value < min) value = min;
 
-                if (Set("Length", ref m_Length, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => Length);
+                if (Set("Length", ref m_Length, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => Length);
             }
         }
 
@@ -121,13 +121,13 @@ namespace TP_Models.Structural
 
         public double PanelLength
         {
-            get { return Units.I2E(Units.Defs.mm, m_PanelLength); }
+            get { return Units.I2E(Units.Defs.U_Length, m_PanelLength); }
             set
             {
                 double min = Defaults.DEF_MIN_PANELS_LENGTH;
                 if (value < min) value = min;
 
-                if (Set("PanelLength", ref m_PanelLength, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => PanelLength);
+                if (Set("PanelLength", ref m_PanelLength, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => PanelLength);
             }
         }
 
@@ -135,13 +135,13 @@ namespace TP_Models.Structural
 
         public double OuterPanelsLength
         {
-            get { return Units.I2E(Units.Defs.mm, m_OuterPanelsLength); }
+            get { return Units.I2E(Units.Defs.U_Length, m_OuterPanelsLength); }
             set
             {
                 double min = Defaults.DEF_MIN_PANELS_LENGTH;
                 if (value < min) value = min;
 
-                if (Set("OuterPanelsLength", ref m_OuterPanelsLength, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => OuterPanelsLength);
+                if (Set("OuterPanelsLength", ref m_OuterPanelsLength, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => OuterPanelsLength);
             }
         }
 
@@ -149,13 +149,13 @@ namespace TP_Models.Structural
 
         public double Height
         {
-            get { return Units.I2E(Units.Defs.mm, m_Height); }
+            get { return Units.I2E(Units.Defs.U_Length, m_Height); }
             set
             {
-                double min = Units.I2E(Units.Defs.mm, Defaults.DEF_MIN_HEIGHT);
+                double min = Units.I2E(Units.Defs.U_Length, Defaults.DEF_MIN_HEIGHT);
                 if (value < min) value = min;
 
-                if (Set("Height", ref m_Height, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => Height);
+                if (Set("Height", ref m_Height, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => Height);
             }
         }
 
@@ -163,12 +163,12 @@ namespace TP_Models.Structural
 
         public double D
         {
-            get { return Units.I2E(Units.Defs.mm, m_D); }
+            get { return Units.I2E(Units.Defs.U_Length, m_D); }
             set
             {
-                if (m_Template == AppTypes.Templates.T01 ? value < m_Height : value <= m_Height) return;
+                if (m_Template == AppTypes.Templates.A_TRUSS ? value < m_Height : value <= m_Height) return;
 
-                if (Set("D", ref m_D, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => D);
+                if (Set("D", ref m_D, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => D);
             }
         }
 
@@ -198,12 +198,12 @@ namespace TP_Models.Structural
 
         public double Bay
         {
-            get { return Units.I2E(Units.Defs.mm, m_Bay); }
+            get { return Units.I2E(Units.Defs.U_Length, m_Bay); }
             set
             {
-                if (value < 0.001) value = Units.I2E(Units.Defs.mm, 0.001);
+                if (value < 0.001) value = Units.I2E(Units.Defs.U_Length, 0.001);
 
-                if (Set("Bay", ref m_Bay, Units.E2I(Units.Defs.mm, value))) RaisePropertyChanged(() => Bay);
+                if (Set("Bay", ref m_Bay, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => Bay);
             }
         }
 
@@ -255,9 +255,9 @@ namespace TP_Models.Structural
 
         public List<Node> Nodes { get; private set; }
 
-        public List<Node> ActualNodes => Nodes.Where(n => !n.Type.Equals(AppTypes.PointTypes.Restrained)).ToList();
+        public List<Node> ActualNodes => Nodes.Where(n => !n.Type.Equals(AppTypes.PointTypes.RESTRAIN_NODE)).ToList();
 
-        public List<Node> RestrainedNodes => Nodes.Where(n => n.Type.Equals(AppTypes.PointTypes.Restrained)).ToList();
+        public List<Node> RestrainedNodes => Nodes.Where(n => n.Type.Equals(AppTypes.PointTypes.RESTRAIN_NODE)).ToList();
 
         public List<int> Laterals { get; private set; }
 
@@ -406,11 +406,11 @@ namespace TP_Models.Structural
 
             Laterals = new List<int> { };
             UpperSec = new SectionFamily
-            { Type = AppTypes.SectionTypes.Standard, Name = Defaults.DEF_FAMILY };
+            { Type = AppTypes.SectionTypes.I, Name = Defaults.DEF_FAMILY };
             BracingSec = new SectionFamily
-            { Type = AppTypes.SectionTypes.Standard, Name = Defaults.DEF_FAMILY };
+            { Type = AppTypes.SectionTypes.I, Name = Defaults.DEF_FAMILY };
             LowerSec = new SectionFamily
-            { Type = AppTypes.SectionTypes.Standard, Name = Defaults.DEF_FAMILY };
+            { Type = AppTypes.SectionTypes.I, Name = Defaults.DEF_FAMILY };
 
             Results = new SolveResults();
         }
@@ -439,12 +439,12 @@ namespace TP_Models.Structural
         /// <param name="template_type"></param>
         public void AdjustPanelLength(AppTypes.Templates template_type)
         {
-            if (template_type.Equals(AppTypes.Templates.T06))
+            if (template_type.Equals(AppTypes.Templates.WARREN_LATTICE))
             {
                 // special case of diamond template
-                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.Normal, AppTypes.MemberType.Lower);
-                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.Lower) { IsLateral = true };
-                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.Midspan, AppTypes.MemberType.Lower) { IsLateral = true };
+                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.NODE, AppTypes.MemberType.LOWER_CHORD);
+                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
+                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.RESTRAIN_NODE, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
 
                 // calculte the distance between the supports
                 double length = Geometry.LineLength(aux2.X, aux2.Y, aux3.X, aux3.Y) - m_OuterPanelsLength;
@@ -454,7 +454,7 @@ namespace TP_Models.Structural
             }
             else
             {
-                int factor = template_type.Equals(AppTypes.Templates.T05) || template_type.Equals(AppTypes.Templates.T07)
+                int factor = template_type.Equals(AppTypes.Templates.WARREN) || template_type.Equals(AppTypes.Templates.WARREN_PLUS)
                                 ? 1
                                 : 2;
                 m_PanelLength = (m_Panels > factor)
@@ -471,12 +471,12 @@ namespace TP_Models.Structural
         /// <param name="template_type"></param>
         public void AdjustOuterPanelsLength(AppTypes.Templates template_type)
         {
-            if (template_type.Equals(AppTypes.Templates.T06))
+            if (template_type.Equals(AppTypes.Templates.WARREN_LATTICE))
             {
                 // special case of diamond template
-                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.Normal, AppTypes.MemberType.Lower);
-                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.Lower) { IsLateral = true };
-                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.Midspan, AppTypes.MemberType.Lower) { IsLateral = true };
+                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.NODE, AppTypes.MemberType.LOWER_CHORD);
+                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
+                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.RESTRAIN_NODE, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
 
                 // calculte the distance between the supports
                 double length = Geometry.LineLength(aux2.X, aux2.Y, aux3.X, aux3.Y);
@@ -486,7 +486,7 @@ namespace TP_Models.Structural
             }
             else
             {
-                int factor = template_type.Equals(AppTypes.Templates.T05) || template_type.Equals(AppTypes.Templates.T07)
+                int factor = template_type.Equals(AppTypes.Templates.WARREN) || template_type.Equals(AppTypes.Templates.WARREN_PLUS)
                                 ? 2
                                 : 1;
                 m_OuterPanelsLength = m_Length / m_Panels / factor;
@@ -586,7 +586,7 @@ namespace TP_Models.Structural
 
                 foreach (Beam beam in beams)
                 {
-                    if (beam.Type != AppTypes.MemberType.Bracing)
+                    if (beam.Type != AppTypes.MemberType.BRACING)
                         n.LocationType = beam.Type;
                     
                     n.AttachedBeams.Add(beam.Id);
@@ -694,7 +694,7 @@ namespace TP_Models.Structural
             if (tmp == null)
                 return null;
 
-            if (memType == AppTypes.MemberType.Bracing)
+            if (memType == AppTypes.MemberType.BRACING)
                 return (Beam)tmp.Clone();
 
             Node start = null;
@@ -725,7 +725,7 @@ namespace TP_Models.Structural
         public List<int> GetBeamsOfPhBeam(int beamId, AppTypes.MemberType memType)
         {
             List<int> result = new List<int>();
-            if (memType == AppTypes.MemberType.Bracing)
+            if (memType == AppTypes.MemberType.BRACING)
                 return new List<int> { beamId };
 
             Beam tempBeam1 = GetPhMemberStartEnd(beamId, memType);
@@ -734,7 +734,7 @@ namespace TP_Models.Structural
 
             foreach (var beam in Beams)
             {
-                if (beam.Type == AppTypes.MemberType.Bracing)
+                if (beam.Type == AppTypes.MemberType.BRACING)
                     continue;
 
                 if (beam.End > tempBeam1.Start && beam.End <= tempBeam1.End)
@@ -986,33 +986,33 @@ namespace TP_Models.Structural
         ///<param name="family">new family selected</param>
         public AppTypes.FamilyResetTypes FamilyRequiresUpdate( AppTypes.MemberType memType, SectionFamily family)
         {
-            AppTypes.FamilyResetTypes result = AppTypes.FamilyResetTypes.NoReset;
+            AppTypes.FamilyResetTypes result = AppTypes.FamilyResetTypes.None;
 
             SectionFamily fam;
             switch (memType)
             {
-                case AppTypes.MemberType.Lower: fam = LowerSec; break;
-                case AppTypes.MemberType.Bracing: fam = BracingSec; break;
+                case AppTypes.MemberType.LOWER_CHORD: fam = LowerSec; break;
+                case AppTypes.MemberType.BRACING: fam = BracingSec; break;
                 default: fam = UpperSec; break;
             }
 
             if (fam.Id != family.Id)            //< Changing from diferent familiy
-                result = AppTypes.FamilyResetTypes.FullReset;
+                result = AppTypes.FamilyResetTypes.Full;
 
             if(fam.Type != family.Type )         //< Changing from diferent familiy
-                result = AppTypes.FamilyResetTypes.FullReset;
+                result = AppTypes.FamilyResetTypes.Full;
 
             if (fam.Name != family.Name)         //< Changing from diferent familiy
-                result = AppTypes.FamilyResetTypes.FullReset;         
+                result = AppTypes.FamilyResetTypes.Full;         
 
             if (fam.Grade != family.Grade)       //< Changing steel grade 
-                result = AppTypes.FamilyResetTypes.MainProperties;
+                result = AppTypes.FamilyResetTypes.Grade;
 
             if (fam.Curve != family.Curve)       //< Changing load cuerve
-                result = AppTypes.FamilyResetTypes.MainProperties;
+                result = AppTypes.FamilyResetTypes.Grade;
 
             if (fam.Label != family.Label)       //< Changing dimesion label
-                result = AppTypes.FamilyResetTypes.MainProperties;
+                result = AppTypes.FamilyResetTypes.Grade;
             
             return result;
         }
@@ -1025,12 +1025,12 @@ namespace TP_Models.Structural
         public bool SetMembersFamily(AppTypes.MemberType memType, SectionFamily family)
         {
             AppTypes.FamilyResetTypes reset = FamilyRequiresUpdate(memType, family);
-            bool ok = reset != AppTypes.FamilyResetTypes.NoReset;
+            bool ok = reset != AppTypes.FamilyResetTypes.None;
                      
             SectionFamily fam;
             switch (memType)
             {
-                case AppTypes.MemberType.Upper:
+                case AppTypes.MemberType.UPPER_CHORD:
                     if (ok)
                         UpperSec = (SectionFamily)family.Clone(ok);
                     else
@@ -1041,7 +1041,7 @@ namespace TP_Models.Structural
 
                     fam = UpperSec;
                     break;
-                case AppTypes.MemberType.Bracing:
+                case AppTypes.MemberType.BRACING:
                     if (ok)
                         BracingSec = (SectionFamily)family.Clone(ok);
                     else
@@ -1052,7 +1052,7 @@ namespace TP_Models.Structural
 
                     fam = BracingSec;
                     break;
-                case AppTypes.MemberType.Lower:
+                case AppTypes.MemberType.LOWER_CHORD:
                     if (ok)
                         LowerSec = (SectionFamily)family.Clone(ok);
                     else
@@ -1077,7 +1077,7 @@ namespace TP_Models.Structural
 
                     if (fam.Sections != null && fam.Sections.Count > 0)
                     {
-                        if (reset == AppTypes.FamilyResetTypes.FullReset)
+                        if (reset == AppTypes.FamilyResetTypes.Full)
                         {
                             beam.Section = fam.Sections.First().Clone() as Section;
                             beam.Section.Valid = true;
@@ -1106,7 +1106,7 @@ namespace TP_Models.Structural
         /// <param name="memType">Specific member type to set the new sections family.</param>
         /// <param name="all">Determines if all family must be validated.</param>
         /// <returns>A dictionary of missing sections.</returns>
-        public Dictionary<string, Tuple<int, string>> ValidateSections(bool all, AppTypes.MemberType memType = AppTypes.MemberType.Upper)
+        public Dictionary<string, Tuple<int, string>> ValidateSections(bool all, AppTypes.MemberType memType = AppTypes.MemberType.UPPER_CHORD)
         {
             int index = -1;
             Dictionary<string, Tuple<int,string>> result = new Dictionary<string, Tuple<int, string>>();
@@ -1119,8 +1119,8 @@ namespace TP_Models.Structural
             }
             else
             {
-                var fam = memType == AppTypes.MemberType.Upper ? UpperSec : 
-                         (memType == AppTypes.MemberType.Lower ? LowerSec : BracingSec);
+                var fam = memType == AppTypes.MemberType.UPPER_CHORD ? UpperSec : 
+                         (memType == AppTypes.MemberType.LOWER_CHORD ? LowerSec : BracingSec);
 
                 fam.SelectedSections.Clear();
             }
@@ -1134,8 +1134,8 @@ namespace TP_Models.Structural
                 }
 
                 index = -1;
-                SectionFamily fam = beam.Type == AppTypes.MemberType.Upper ? UpperSec :
-                                   (beam.Type == AppTypes.MemberType.Lower ? LowerSec : BracingSec);
+                SectionFamily fam = beam.Type == AppTypes.MemberType.UPPER_CHORD ? UpperSec :
+                                   (beam.Type == AppTypes.MemberType.LOWER_CHORD ? LowerSec : BracingSec);
 
                 if (fam.Sections != null && fam.Sections.Count > 0)
                 {
@@ -1166,13 +1166,13 @@ namespace TP_Models.Structural
         /// </summary>
         public bool CheckAxisCompatibility()
         {
-            if (BracingSec.Type == AppTypes.SectionTypes.Tube)
+            if (BracingSec.Type == AppTypes.SectionTypes.CHS)
                 return true;
 
-            if (UpperSec.Orientation == AppTypes.SecOrientation.Deg90)
+            if (UpperSec.Orientation == AppTypes.SecOrientation.WEAK)
                 return UpperSec.Orientation == BracingSec.Orientation;
 
-            return LowerSec.Orientation != AppTypes.SecOrientation.Deg90 || LowerSec.Orientation == BracingSec.Orientation;
+            return LowerSec.Orientation != AppTypes.SecOrientation.WEAK || LowerSec.Orientation == BracingSec.Orientation;
         }
 
 
@@ -1213,19 +1213,19 @@ namespace TP_Models.Structural
                 {
                     switch (beam.Type)
                     {
-                        case AppTypes.MemberType.Bracing:
+                        case AppTypes.MemberType.BRACING:
                             if (sec1 == null)
                                 sec1 = BracingSec.Sections.FirstOrDefault(i => i.Id == SectionId);
 
                             beam.Section = sec1.Clone() as Section;
                             break;
-                        case AppTypes.MemberType.Upper:
+                        case AppTypes.MemberType.UPPER_CHORD:
                             if (sec2 == null)
                                 sec2 = UpperSec.Sections.FirstOrDefault(i => i.Id == SectionId);
 
                             beam.Section = sec2.Clone() as Section;
                             break;
-                        case AppTypes.MemberType.Lower:
+                        case AppTypes.MemberType.LOWER_CHORD:
                             if (sec3 == null)
                                 sec3 = LowerSec.Sections.FirstOrDefault(i => i.Id == SectionId);
 
@@ -1282,15 +1282,15 @@ namespace TP_Models.Structural
 
                         switch (Beams[beamPos].Type)
                         {
-                            case AppTypes.MemberType.Upper:
+                            case AppTypes.MemberType.UPPER_CHORD:
                                 secPos = UpperSec.Sections.FindIndex(s => s.Id == sec.SectionId);
                                 Beams[beamPos].Section = UpperSec.Sections[secPos].Clone() as Section;
                                 break;
-                            case AppTypes.MemberType.Bracing:
+                            case AppTypes.MemberType.BRACING:
                                 secPos = BracingSec.Sections.FindIndex(s => s.Id == sec.SectionId);
                                 Beams[beamPos].Section = BracingSec.Sections[secPos].Clone() as Section;
                                 break;
-                            case AppTypes.MemberType.Lower:
+                            case AppTypes.MemberType.LOWER_CHORD:
                                 secPos = LowerSec.Sections.FindIndex(s => s.Id == sec.SectionId);
                                 Beams[beamPos].Section = LowerSec.Sections[secPos].Clone() as Section;
                                 break;
@@ -1523,7 +1523,7 @@ namespace TP_Models.Structural
             State.GeomChk = previous.State.GeomChk;
             bool flag = previous.Template != Template;
 
-            if (!flag && Template == AppTypes.Templates.T01)
+            if (!flag && Template == AppTypes.Templates.A_TRUSS)
                 flag = IsATrussWithAngle(Nodes) != IsATrussWithAngle(previous.Nodes);
 
             m_Bay = previous.InternalBay;
@@ -1566,8 +1566,8 @@ namespace TP_Models.Structural
             {
                 foreach (Beam beam in Beams)
                 {
-                    SectionFamily secFam = beam.Type == AppTypes.MemberType.Upper ? UpperSec :
-                                          (beam.Type == AppTypes.MemberType.Lower ? LowerSec : BracingSec);
+                    SectionFamily secFam = beam.Type == AppTypes.MemberType.UPPER_CHORD ? UpperSec :
+                                          (beam.Type == AppTypes.MemberType.LOWER_CHORD ? LowerSec : BracingSec);
 
                     if (secFam.SelectedSections.Count == 1)
                     {
@@ -1595,7 +1595,7 @@ namespace TP_Models.Structural
 
         private bool IsATrussWithAngle(List<Node> nodes)
         {
-            nodes = nodes.Where(n => n.LocationType == AppTypes.MemberType.Upper).ToList();
+            nodes = nodes.Where(n => n.LocationType == AppTypes.MemberType.UPPER_CHORD).ToList();
 
             return !(nodes[0].Y == nodes[1].Y);
         }
@@ -1778,19 +1778,19 @@ namespace TP_Models.Structural
         private double CalculateOuterPanelsMax()
         {
             double result;
-            if (Template.Equals(AppTypes.Templates.T06))
+            if (Template.Equals(AppTypes.Templates.WARREN_LATTICE))
             {
                 // special case of diamond template
-                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.Normal, AppTypes.MemberType.Lower);
-                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.Lower) { IsLateral = true };
-                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.Midspan, AppTypes.MemberType.Lower) { IsLateral = true };
+                Node aux1 = new Node(m_Length / 2, m_D - m_Height, AppTypes.PointTypes.NODE, AppTypes.MemberType.LOWER_CHORD);
+                Node aux2 = new Node(0, m_Height, AppTypes.PointTypes.Lateral, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
+                Node aux3 = new Node(aux1.X, aux1.Y + m_Height, AppTypes.PointTypes.RESTRAIN_NODE, AppTypes.MemberType.LOWER_CHORD) { IsLateral = true };
 
                 // calculte the distance between the supports
                 result = ((Geometry.LineLength(aux2.X, aux2.Y, aux3.X, aux3.Y) * 2) - ((Panels - 1) * Defaults.DEF_MIN_PANELS_LENGTH)) / 2;
             }
             else
             {
-                int factor = Template.Equals(AppTypes.Templates.T05) || Template.Equals(AppTypes.Templates.T07)
+                int factor = Template.Equals(AppTypes.Templates.WARREN) || Template.Equals(AppTypes.Templates.WARREN_PLUS)
                                 ? 1
                                 : 2;
                 result = (Length - ((Panels - factor) * Defaults.DEF_MIN_PANELS_LENGTH)) / 2;

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 
 using GalaSoft.MvvmLight;
 
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models.CustomExceptions;
 using TP_Models.Sections;
 
@@ -20,7 +20,7 @@ namespace TP_Models.Structural
     {
         #region ElementBase
 
-        public Elements Element { get { return Elements.Beam; } }
+        public Elements Element { get { return Elements.MEMBER; } }
 
         #endregion
 

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models.CustomExceptions;
 using TP_Models.Messages;
 
@@ -21,7 +21,7 @@ namespace TP_Models.Structural
     {
         #region ElementBase
 
-        public Elements Element { get { return Elements.Node; } }
+        public Elements Element { get { return Elements.POINT; } }
         
         #endregion
 
@@ -38,7 +38,7 @@ namespace TP_Models.Structural
         public Node()
         {
             Id = -1;
-            Type = PointTypes.GENERIC;
+            Type = PointTypes.NODE;
             LocationType = MemberType.CHORD;
             X = 0.0;
             Y = 0.0;
@@ -47,7 +47,7 @@ namespace TP_Models.Structural
             Draw = true;
         }
 
-        public Node(double x, double y, PointTypes type = PointTypes.GENERIC, MemberType locationType = MemberType.CHORD)
+        public Node(double x, double y, PointTypes type = PointTypes.NODE, MemberType locationType = MemberType.CHORD)
         {
             Id = -1;
             Type = type;
@@ -135,7 +135,7 @@ namespace TP_Models.Structural
                 /* Enforce lateral constraint for:
                  * - all points attached to a single member,
                  * - end points also connected with diagonal bracing */
-                if((Type != PointTypes.GENERIC) && (Type != PointTypes.STRAIGHT) && (!value))
+                if((Type != PointTypes.NODE) && (Type != PointTypes.STRAIGHT) && (!value))
                 {
                     RaisePropertyChanged(() => IsLateral);
                     return;
