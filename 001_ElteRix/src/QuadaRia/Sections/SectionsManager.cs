@@ -315,9 +315,9 @@ namespace QuadaRia.Sections
                 {
                     sec.DData.Add((int)pb.nDeliveries[i]);
                 }
-                if (sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.w2]] == sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.w1]])
+                if (sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b]] == sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.H]])
                 {
-                    sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.w2]] = -1;
+                    sec.Data[SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b]] = -1;
                 }
                 secs.Add(sec);
             }

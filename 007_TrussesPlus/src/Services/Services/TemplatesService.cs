@@ -8,7 +8,7 @@ using MathLib.Tools;
 
 namespace TP_Services.Templates
 {
-    using TP_Common.Enums.AppTypes;
+    using static TP_Common.Enums.AppTypes;
 
     public class TemplatesService : ITemplatesService
     {
@@ -49,47 +49,47 @@ namespace TP_Services.Templates
                 Structure Result;
                 switch (template)
                 {
-                    case Templates.Type00: // non-Lattice
+                    case Templates.V_TRUSS: // non-Lattice
                         m_D = 0;
                         Result = Type00(false, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type00_TransomBelow:
+                    case Templates.A_TRUSS:
                         if (m_D < m_Height || m_D == 0)
                             m_D = m_Height;
                         Result = Type00(true, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type01_Flat: // non-Lattice
+                    case Templates.N_TRUSS: // non-Lattice
                         m_D = m_Height;
                         Result = Type01(false, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type01_FlatLat: // Flat-Lattice, Old style
+                    case Templates.PRATT: // Flat-Lattice, Old style
                         if (m_D <= m_Height || m_D == 0)
                             m_D = m_Height + 1;
                         Result = Type01(false, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type01_FlatLat2: // Flat-lattice New Style
+                    case Templates.PRATT_LATTICE: // Flat-lattice New Style
                         if (m_D <= m_Height || m_D == 0)
                             m_D = m_Height + 1;
                         Result = Type01(true, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type02: // Pratt and Baltimore - Non-Lattice
+                    case Templates.WARREN: // Pratt and Baltimore - Non-Lattice
                         if (m_D <= m_Height || m_D == 0)
                             m_D = m_Height + 1;
                         Result = Type02(false, out m_GeomOK, template);
                         break;
 
-                    case Templates.Type03: // Pratt Lattice
+                    case Templates.WARREN_LATTICE: // Pratt Lattice
                         if (m_D <= m_Height || m_D == 0)
                             m_D = m_Height + 1;
                         Result = Type03(out m_GeomOK, template);
                         break;
 
-                    case Templates.Type02Plus: //Baltimore Lattice
+                    case Templates.WARREN_PLUS: //Baltimore Lattice
                         if (m_D <= m_Height || m_D == 0)
                             m_D = m_Height + 1;
                         Result = Type02(true, out m_GeomOK, template);
@@ -117,11 +117,11 @@ namespace TP_Services.Templates
             Result.Template = template;
 
             Result.Panels = m_Panels;
-            Result.Height = Units.I2E(Units.Defs.metres, m_Height);
-            Result.Length = Units.I2E(Units.Defs.metres, m_Length);
-            Result.PanelLength = Units.I2E(Units.Defs.metres, m_PanelLength);
-            Result.OuterPanelsLength = Units.I2E(Units.Defs.metres, m_OuterPanelsLength);
-            Result.D = Units.I2E(Units.Defs.metres, m_D);
+            Result.Height = Units.I2E(Units.Defs.U_Length, m_Height);
+            Result.Length = Units.I2E(Units.Defs.U_Length, m_Length);
+            Result.PanelLength = Units.I2E(Units.Defs.U_Length, m_PanelLength);
+            Result.OuterPanelsLength = Units.I2E(Units.Defs.U_Length, m_OuterPanelsLength);
+            Result.D = Units.I2E(Units.Defs.U_Length, m_D);
             Result.Inverted = m_Inverted;
             Result.RestrainMidspan = m_RestrainMidspan;
 
@@ -145,16 +145,16 @@ namespace TP_Services.Templates
 
                 if (Math.Abs(end.Y - start.Y) < 0.001)
                 {
-                    temp_point = new Node(start.X + half_d, end.Y, PointTypes.Normal, MemberType.Top);
-                    end = new Node(end.X - half_d, end.Y, PointTypes.Normal, MemberType.Top);
+                    temp_point = new Node(start.X + half_d, end.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
+                    end = new Node(end.X - half_d, end.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
                 }
                 else
                 {
                     Point p = Geometry.calculate_line_point(start.X, start.Y, end.X, end.Y, half_d);
-                    temp_point = new Node(p.X, p.Y, PointTypes.Normal, MemberType.Top);
+                    temp_point = new Node(p.X, p.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
 
                     p = Geometry.calculate_line_point(end.X, end.Y, start.X, start.Y, half_d, -1);
-                    end = new Node(p.X, p.Y, PointTypes.Normal, MemberType.Top);
+                    end = new Node(p.X, p.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
                 }
 
 
@@ -175,9 +175,9 @@ namespace TP_Services.Templates
                     {
                         if (i == 1 && outer_dist > 0)
                             temp_point = new Node(Result[i - 1].X + outer_dist,
-                                                end.Y, PointTypes.Normal, MemberType.Top);
+                                                end.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
                         else
-                            temp_point = new Node(Result[i - 1].X + dist, end.Y, PointTypes.Normal, MemberType.Top);
+                            temp_point = new Node(Result[i - 1].X + dist, end.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
                     }
                     else
                     {
@@ -201,7 +201,7 @@ namespace TP_Services.Templates
                             p = Geometry.calculate_line_point(Result[i - 1].X, Result[i - 1].Y,
                                                                 end.X, end.Y, dist);
 
-                        temp_point = new Node(p.X, p.Y, PointTypes.Normal, MemberType.Top);
+                        temp_point = new Node(p.X, p.Y, PointTypes.NODE, MemberType.LOWER_CHORD);
                     }
                 }
 
@@ -210,7 +210,7 @@ namespace TP_Services.Templates
 
             if (half_panel)
             {
-                Result.Add(new Node(end.X, end.Y, PointTypes.Normal, MemberType.Top));
+                Result.Add(new Node(end.X, end.Y, PointTypes.NODE, MemberType.LOWER_CHORD));
                 Result.Add(half);
             }
 
@@ -258,12 +258,12 @@ namespace TP_Services.Templates
 
             if (inversed)
             {
-                supports.Add(new Node { X = 0, Y = m_Height, IsSupport = true, IsLateral = true, Type = PointTypes.Left });
-                supports.Add(new Node { X = m_Length, Y = m_Height, IsSupport = true, IsLateral = true, Type = PointTypes.Right });
+                supports.Add(new Node { X = 0, Y = m_Height, IsSupport = true, IsLateral = true, Type = PointTypes.CHORD_START });
+                supports.Add(new Node { X = m_Length, Y = m_Height, IsSupport = true, IsLateral = true, Type = PointTypes.CHORD_END });
 
                 if (m_D > m_Height)
                 {
-                    Node mid = new Node(m_Length / 2, m_D, PointTypes.End, MemberType.Top)
+                    Node mid = new Node(m_Length / 2, m_D, PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD)
                     { IsLateral = true };
 
                     double dist = Geometry.LineLength(supports[0].X, supports[0].Y, mid.X, mid.Y) / (m_Panels / 2);
@@ -287,8 +287,8 @@ namespace TP_Services.Templates
             else
             {
                 double dist = m_Length / m_Panels;
-                supports.Add(new Node { X = 0, Y = 0, IsSupport = true, IsLateral = true, Type = PointTypes.Left });
-                supports.Add(new Node { X = m_Length, Y = 0, IsSupport = true, IsLateral = true, Type = PointTypes.Right });
+                supports.Add(new Node { X = 0, Y = 0, IsSupport = true, IsLateral = true, Type = PointTypes.CHORD_START });
+                supports.Add(new Node { X = m_Length, Y = 0, IsSupport = true, IsLateral = true, Type = PointTypes.CHORD_END });
 
                 chordPoints = GetStartChordPoints(supports[0], supports[1], dist, m_Panels, false);
 
@@ -296,7 +296,7 @@ namespace TP_Services.Templates
                     chordPoints[i] = Result.AddNode(chordPoints[i]);
 
                 for (int i = 1; i < chordPoints.Count; i++)
-                    Result.AddBeam(new Beam { Start = chordPoints[i - 1].Id, End = chordPoints[i].Id, Type = MemberType.Top });
+                    Result.AddBeam(new Beam { Start = chordPoints[i - 1].Id, End = chordPoints[i].Id, Type = MemberType.LOWER_CHORD });
 
                 Result.MaxX = m_Length;
                 Result.MaxY = m_Height;
@@ -330,7 +330,7 @@ namespace TP_Services.Templates
                         Y = Result.LeftHeight,
                         IsSupport = false,
                         IsLateral = true,
-                        Type = PointTypes.Left
+                        Type = PointTypes.CHORD_START
                     };
                 }
                 else if (i == (count - 1))
@@ -341,7 +341,7 @@ namespace TP_Services.Templates
                         Y = Result.LeftHeight,
                         IsSupport = false,
                         IsLateral = true,
-                        Type = PointTypes.Right
+                        Type = PointTypes.CHORD_END
                     };
                 }
                 else
@@ -365,15 +365,15 @@ namespace TP_Services.Templates
             if (inversed)
             {
                 for (int i = 1; i < panelPoints.Count; i++)
-                    Result.AddBeam(new Beam { Start = panelPoints[i - 1].Id, End = panelPoints[i].Id, Type = MemberType.Top });
+                    Result.AddBeam(new Beam { Start = panelPoints[i - 1].Id, End = panelPoints[i].Id, Type = MemberType.LOWER_CHORD });
 
                 for (int i = 1; i < chordPoints.Count; i++)
-                    Result.AddBeam(new Beam { Start = chordPoints[i - 1].Id, End = chordPoints[i].Id, Type = MemberType.Bottom });
+                    Result.AddBeam(new Beam { Start = chordPoints[i - 1].Id, End = chordPoints[i].Id, Type = MemberType.UPPER_CHORD });
             }
             else
             {
                 for (int i = 1; i < panelPoints.Count; i++)
-                    Result.AddBeam(new Beam { Start = panelPoints[i - 1].Id, End = panelPoints[i].Id, Type = MemberType.Bottom });
+                    Result.AddBeam(new Beam { Start = panelPoints[i - 1].Id, End = panelPoints[i].Id, Type = MemberType.UPPER_CHORD });
             }
 
             // create diagonals
@@ -388,7 +388,7 @@ namespace TP_Services.Templates
             panelPtCount++;
             chordPtCount++;
 
-            beam = new Beam { Start = start.Id, End = end.Id, Type = MemberType.Diagonal };
+            beam = new Beam { Start = start.Id, End = end.Id, Type = MemberType.BRACING };
             Result.AddBeam(beam);
 
             for (int i = 0; i < numDiags; i++)
@@ -405,7 +405,7 @@ namespace TP_Services.Templates
                     chordPtCount += 1;
                 }
 
-                beam = new Beam { Start = start.Id, End = end.Id, Type = MemberType.Diagonal };
+                beam = new Beam { Start = start.Id, End = end.Id, Type = MemberType.BRACING };
                 Result.AddBeam(beam);
             }
 
@@ -418,7 +418,7 @@ namespace TP_Services.Templates
                     double midx = (nodes[i - 1].X + nodes[i].X) / 2;
                     double? midy = Geometry.GetYOnLine(nodes[i - 1].X, nodes[i - 1].Y, nodes[i].X, nodes[i].Y, midx);
 
-                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.MidSpan, MemberType.Bottom);
+                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.RESTRAIN_NODE, MemberType.UPPER_CHORD);
                     Result.AddNode(node);
                 }
             }
@@ -440,15 +440,15 @@ namespace TP_Services.Templates
 
             double dist = 0;
             GeomOk = true;
-            supports.Add(new Node(0, 0, PointTypes.Left, MemberType.Top) { IsSupport = true, IsLateral = true });
-            supports.Add(new Node(m_Length, 0, PointTypes.Right, MemberType.Top) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(0, 0, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(m_Length, 0, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
 
-            heightPoints.Add(new Node(0, m_Height, PointTypes.Left, MemberType.Top) { IsLateral = true });
-            heightPoints.Add(new Node(m_Length, m_Height, PointTypes.Right, MemberType.Top) { IsLateral = true });
+            heightPoints.Add(new Node(0, m_Height, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsLateral = true });
+            heightPoints.Add(new Node(m_Length, m_Height, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsLateral = true });
 
             if (lattice)
             {
-                midpoint = new Node(m_Length / 2, m_D - m_Height, PointTypes.End, MemberType.Top) { IsLateral = true };
+                midpoint = new Node(m_Length / 2, m_D - m_Height, PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true };
 
                 dist = Geometry.LineLength(supports[0].X, supports[0].Y, midpoint.X, midpoint.Y) / (m_Panels / 2);
                 chordPoints = GetStartChordPoints(supports[0], midpoint, dist, m_Panels / 2, false);
@@ -460,7 +460,7 @@ namespace TP_Services.Templates
                 double angle = Math.Atan((m_D - m_Height) / (m_Length / 2));
                 gradient = m_Height * Math.Cos(angle);
 
-                midpoint = new Node(midpoint.X, m_D, midpoint.Type, MemberType.Top) { IsLateral = true };
+                midpoint = new Node(midpoint.X, m_D, midpoint.Type, MemberType.LOWER_CHORD) { IsLateral = true };
             }
             else
             {
@@ -468,17 +468,17 @@ namespace TP_Services.Templates
                 chordPoints = GetStartChordPoints(supports[0], supports[1], dist, m_Panels, false, m_OuterPanelsLength);
 
                 if (m_D > 0 && m_D != m_Height)
-                    midpoint = new Node(chordPoints[(chordPoints.Count - 1) / 2].X, m_D, PointTypes.End,
-                                                MemberType.Top) { IsLateral = true };
+                    midpoint = new Node(chordPoints[(chordPoints.Count - 1) / 2].X, m_D, PointTypes.CHORD_MIDDLE,
+                                                MemberType.LOWER_CHORD) { IsLateral = true };
                 else
-                    midpoint = new Node(chordPoints[(chordPoints.Count - 1) / 2].X, m_D, PointTypes.Normal, MemberType.Top);
+                    midpoint = new Node(chordPoints[(chordPoints.Count - 1) / 2].X, m_D, PointTypes.NODE, MemberType.LOWER_CHORD);
             }
 
             for (int i = 0; i < chordPoints.Count; i++)
                 chordPoints[i] = Result.AddNode(chordPoints[i]);
 
             for (int i = 1; i < chordPoints.Count; i++)
-                Result.AddBeam(new Beam(chordPoints[i - 1].Id, chordPoints[i].Id, MemberType.Top));
+                Result.AddBeam(new Beam(chordPoints[i - 1].Id, chordPoints[i].Id, MemberType.LOWER_CHORD));
 
             Result.MaxX = m_Length;
             Result.MaxY = m_D;
@@ -514,7 +514,7 @@ namespace TP_Services.Templates
                         else
                         {
                             y = Geometry.GetYOnLine(heightPoints[0].X, m_Height, midpoint.X, m_D, chordPoints[i].X);
-                            pt = new Node(chordPoints[i].X, y != null ? y.Value : 0, PointTypes.Normal, MemberType.Top);
+                            pt = new Node(chordPoints[i].X, y != null ? y.Value : 0, PointTypes.NODE, MemberType.LOWER_CHORD);
                         }
                     }
                     // or on the right
@@ -529,7 +529,7 @@ namespace TP_Services.Templates
                         else
                         {
                             y = Geometry.GetYOnLine(midpoint.X, m_D, heightPoints[1].X, m_Height, chordPoints[i].X);
-                            pt = new Node(chordPoints[i].X, y != null ? y.Value : 0, PointTypes.Normal, MemberType.Top);
+                            pt = new Node(chordPoints[i].X, y != null ? y.Value : 0, PointTypes.NODE, MemberType.LOWER_CHORD);
                         }
                     }
 
@@ -547,7 +547,7 @@ namespace TP_Services.Templates
                 verticalPoints[i] = Result.AddNode(verticalPoints[i]);
 
             for (int i = 1; i < verticalPoints.Count; i++)
-                Result.AddBeam(new Beam(verticalPoints[i - 1].Id, verticalPoints[i].Id, MemberType.Bottom));
+                Result.AddBeam(new Beam(verticalPoints[i - 1].Id, verticalPoints[i].Id, MemberType.UPPER_CHORD));
 
             // now link the top and bottom chord with verticals
             Beam beam = null;
@@ -556,7 +556,7 @@ namespace TP_Services.Templates
             {
                 if (i == 0) // do the left support to  to left of TOP
                 {
-                    beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.Diagonal);
+                    beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.BRACING);
                     Result.AddBeam(beam);
                     vPtCount++;
                 }
@@ -564,33 +564,33 @@ namespace TP_Services.Templates
                 {
                     if (m_Inverted && (chordPoints.Count - 1) / 2 == i)
                     {
-                        beam = new Beam(chordPoints[i - 1].Id, verticalPoints[vPtCount].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i - 1].Id, verticalPoints[vPtCount].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
-                        beam = new Beam(verticalPoints[vPtCount].Id, chordPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(verticalPoints[vPtCount].Id, chordPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                     }
                     else if (m_Inverted && (chordPoints.Count + 1) / 2 == i)
                     {
-                        beam = new Beam(verticalPoints[vPtCount - 1].Id, chordPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(verticalPoints[vPtCount - 1].Id, chordPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
-                        beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                     }
                     else if (chordPoints[i].X <= midpoint.X)
                     {
-                        beam = new Beam(verticalPoints[vPtCount - 1].Id, chordPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(verticalPoints[vPtCount - 1].Id, chordPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
-                        beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i].Id, verticalPoints[vPtCount].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                     }
                     else
                     {
-                        beam = new Beam(chordPoints[i - 1].Id, verticalPoints[vPtCount].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i - 1].Id, verticalPoints[vPtCount].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
-                        beam = new Beam(verticalPoints[vPtCount].Id, chordPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(verticalPoints[vPtCount].Id, chordPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                     }
 
@@ -607,7 +607,7 @@ namespace TP_Services.Templates
                     double midx = (nodes[i - 1].X + nodes[i].X) / 2;
                     double? midy = Geometry.GetYOnLine(nodes[i - 1].X, nodes[i - 1].Y, nodes[i].X, nodes[i].Y, midx);
 
-                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.MidSpan, MemberType.Bottom);
+                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.RESTRAIN_NODE, MemberType.UPPER_CHORD);
                     Result.AddNode(node);
                 }
             }
@@ -628,22 +628,22 @@ namespace TP_Services.Templates
             Structure Result = InitModel(template);
             GeomOk = true;
 
-            supports.Add(new Node(0, 0, PointTypes.Left, MemberType.Top) { IsSupport = true, IsLateral = true });
-            supports.Add(new Node(m_Length, 0, PointTypes.Right, MemberType.Top) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(0, 0, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(m_Length, 0, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
 
-            heightPoints.Add(new Node(0, m_Height, PointTypes.Left, MemberType.Top) { IsLateral = true });
-            heightPoints.Add(new Node(m_Length, m_Height, PointTypes.Right, MemberType.Top) { IsLateral = true });
+            heightPoints.Add(new Node(0, m_Height, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsLateral = true });
+            heightPoints.Add(new Node(m_Length, m_Height, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsLateral = true });
 
             double dist = m_PanelLength;
             chordPoints = GetStartChordPoints(supports[0], supports[1], dist, m_Panels, true, m_OuterPanelsLength);
 
             midpoint = new Node(chordPoints[chordPoints.Count - 1].X / 2, m_D,
-                                    PointTypes.End, MemberType.Top) { IsLateral = true };
+                                    PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true };
 
             if (m_Inverted & plus)
             {
                 Node n1 = new Node(chordPoints[chordPoints.Count - 1].X / 2, 0,
-                                        PointTypes.End, MemberType.Top) { IsLateral = true };
+                                        PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true };
                 chordPoints.Insert(chordPoints.Count / 2, n1);
             }
 
@@ -651,7 +651,7 @@ namespace TP_Services.Templates
                 chordPoints[i] = Result.AddNode(chordPoints[i]);
 
             for (int i = 1; i < chordPoints.Count; i++)
-                Result.AddBeam(new Beam(chordPoints[i - 1].Id, chordPoints[i].Id, MemberType.Top));
+                Result.AddBeam(new Beam(chordPoints[i - 1].Id, chordPoints[i].Id, MemberType.LOWER_CHORD));
 
             Result.MaxX = m_Length;
             Result.MaxY = m_D;
@@ -695,9 +695,9 @@ namespace TP_Services.Templates
 
                 if (plus && ry2.HasValue)
                     pt2 = new Node(chordPoints[j].X, ry2.Value,
-                                   PointTypes.Normal, MemberType.Top);
+                                   PointTypes.NODE, MemberType.LOWER_CHORD);
 
-                pt = new Node(dist, ry1 != null ? ry1.Value : 0, PointTypes.Normal, MemberType.Top);
+                pt = new Node(dist, ry1 != null ? ry1.Value : 0, PointTypes.NODE, MemberType.LOWER_CHORD);
 
                 if (plus && pt2 != null)
                     verticalPoints.Add(pt2);
@@ -709,7 +709,7 @@ namespace TP_Services.Templates
             if (plus)
             {
                 ry2 = Geometry.GetYOnLine(midpoint.X, m_D, heightPoints[1].X, m_Height, chordPoints[chordPoints.Count - 2].X);
-                verticalPoints.Add(new Node(chordPoints[chordPoints.Count - 2].X, ry2 != null ? ry2.Value : 0, PointTypes.Normal, MemberType.Top));
+                verticalPoints.Add(new Node(chordPoints[chordPoints.Count - 2].X, ry2 != null ? ry2.Value : 0, PointTypes.NODE, MemberType.LOWER_CHORD));
             }
 
             verticalPoints.Add(heightPoints[1]);
@@ -726,7 +726,7 @@ namespace TP_Services.Templates
             }
 
             for (int i = 1; i < verticalPoints.Count; i++)
-                Result.AddBeam(new Beam(verticalPoints[i - 1].Id, verticalPoints[i].Id, MemberType.Bottom));
+                Result.AddBeam(new Beam(verticalPoints[i - 1].Id, verticalPoints[i].Id, MemberType.UPPER_CHORD));
 
             Beam beam = null;
             int yOffset = 0;
@@ -734,13 +734,13 @@ namespace TP_Services.Templates
             {
                 if (i == 0)
                 {
-                    beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.Diagonal);
+                    beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.BRACING);
                     Result.AddBeam(beam);
                     yOffset += 1;
                 }
                 else if (i == chordPoints.Count - 1)
                 {
-                    beam = new Beam(chordPoints[i].Id, verticalPoints[verticalPoints.Count - 1].Id, MemberType.Diagonal);
+                    beam = new Beam(chordPoints[i].Id, verticalPoints[verticalPoints.Count - 1].Id, MemberType.BRACING);
                     Result.AddBeam(beam);
                 }
                 else
@@ -748,7 +748,7 @@ namespace TP_Services.Templates
                     if (m_Inverted & plus && Math.Abs(chordPoints[i].X - midpoint.X) < 0.001)
                     {
                         beam = new Beam(chordPoints[(chordPoints.Count - 1) / 2].Id,
-                                        verticalPoints[(verticalPoints.Count - 1) / 2].Id, MemberType.Diagonal);
+                                        verticalPoints[(verticalPoints.Count - 1) / 2].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                         continue;
                     }
@@ -758,26 +758,26 @@ namespace TP_Services.Templates
                     {
                         if (m_Inverted && (chordPoints.Count + 1) / 2 == i)
                         {
-                            beam = new Beam(chordPoints[i - 1].Id, verticalPoints[yOffset].Id, MemberType.Diagonal);
+                            beam = new Beam(chordPoints[i - 1].Id, verticalPoints[yOffset].Id, MemberType.BRACING);
                             Result.AddBeam(beam);
                         }
                         else
                         {
-                            beam = new Beam(verticalPoints[yOffset - 1].Id, chordPoints[i].Id, MemberType.Diagonal);
+                            beam = new Beam(verticalPoints[yOffset - 1].Id, chordPoints[i].Id, MemberType.BRACING);
                             Result.AddBeam(beam);
                         }
 
-                        beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
                         if (m_Inverted && (chordPoints.Count - 1) / 2 - 1 == i)
                         {
-                            beam = new Beam(verticalPoints[yOffset].Id, chordPoints[i + 1].Id, MemberType.Diagonal);
+                            beam = new Beam(verticalPoints[yOffset].Id, chordPoints[i + 1].Id, MemberType.BRACING);
                             Result.AddBeam(beam);
                         }
                         else
                         {
-                            beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset + 1].Id, MemberType.Diagonal);
+                            beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset + 1].Id, MemberType.BRACING);
                             Result.AddBeam(beam);
                         }
 
@@ -785,10 +785,10 @@ namespace TP_Services.Templates
                     }
                     else
                     {
-                        beam = new Beam(verticalPoints[yOffset - 1].Id, chordPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(verticalPoints[yOffset - 1].Id, chordPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
-                        beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.Diagonal);
+                        beam = new Beam(chordPoints[i].Id, verticalPoints[yOffset].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
 
                         yOffset += 1;
@@ -805,7 +805,7 @@ namespace TP_Services.Templates
                     double midx = (nodes[i - 1].X + nodes[i].X) / 2;
                     double? midy = Geometry.GetYOnLine(nodes[i - 1].X, nodes[i - 1].Y, nodes[i].X, nodes[i].Y, midx);
 
-                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.MidSpan, MemberType.Bottom);
+                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.RESTRAIN_NODE, MemberType.UPPER_CHORD);
                     Result.AddNode(node);
                 }
             }
@@ -827,16 +827,16 @@ namespace TP_Services.Templates
 
             double dist = 0;
             GeomOk = true;
-            supports.Add(new Node(0, 0, PointTypes.Left, MemberType.Top) { IsSupport = true, IsLateral = true });
-            supports.Add(new Node(m_Length, 0, PointTypes.Right, MemberType.Top) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(0, 0, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
+            supports.Add(new Node(m_Length, 0, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsSupport = true, IsLateral = true });
 
-            verticalPoints.Add(new Node(0, m_Height, PointTypes.Left, MemberType.Top) { IsLateral = true });
-            verticalPoints.Add(new Node(m_Length, m_Height, PointTypes.Right, MemberType.Top) { IsLateral = true });
+            verticalPoints.Add(new Node(0, m_Height, PointTypes.CHORD_START, MemberType.LOWER_CHORD) { IsLateral = true });
+            verticalPoints.Add(new Node(m_Length, m_Height, PointTypes.CHORD_END, MemberType.LOWER_CHORD) { IsLateral = true });
 
-            midpoint = new Node(m_Length / 2, m_D - m_Height, PointTypes.Normal, MemberType.Top);
+            midpoint = new Node(m_Length / 2, m_D - m_Height, PointTypes.NODE, MemberType.LOWER_CHORD);
 
-            supports.Add(new Node((midpoint.X), midpoint.Y, PointTypes.End, MemberType.Top) { IsLateral = true });
-            verticalPoints.Add(new Node(midpoint.X, midpoint.Y + m_Height, PointTypes.End, MemberType.Top) { IsLateral = true });
+            supports.Add(new Node((midpoint.X), midpoint.Y, PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true });
+            verticalPoints.Add(new Node(midpoint.X, midpoint.Y + m_Height, PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true });
 
             dist = m_PanelLength;
             panelPoints = GetStartChordPoints(verticalPoints[0], verticalPoints[2], dist, m_Panels / 2, false, m_OuterPanelsLength);
@@ -852,14 +852,14 @@ namespace TP_Services.Templates
             Result.MaxX = m_Length;
             Result.MaxY = m_D;
 
-            midpoint = new Node(midpoint.X, midpoint.Y + m_Height, PointTypes.End, MemberType.Top) { IsLateral = true };
+            midpoint = new Node(midpoint.X, midpoint.Y + m_Height, PointTypes.CHORD_MIDDLE, MemberType.LOWER_CHORD) { IsLateral = true };
             Node pt = null;
             topPoints.Add(supports[0]);
             for (int i = 1; i < panelPoints.Count; i++)
             {
                 if (Math.Abs(panelPoints[i - 1].X - midpoint.X) < 0.01)
                 {
-                    pt = new Node(midpoint.X, midpoint.Y - m_Height, midpoint.Type, MemberType.Top) { IsLateral = true };
+                    pt = new Node(midpoint.X, midpoint.Y - m_Height, midpoint.Type, MemberType.LOWER_CHORD) { IsLateral = true };
                     topPoints.Add(pt);
                 }
 
@@ -906,13 +906,13 @@ namespace TP_Services.Templates
                 topPoints[i] = Result.AddNode(topPoints[i]);
 
             for (int i = 1; i < topPoints.Count; i++)
-                Result.AddBeam(new Beam(topPoints[i - 1].Id, topPoints[i].Id, MemberType.Top));
+                Result.AddBeam(new Beam(topPoints[i - 1].Id, topPoints[i].Id, MemberType.LOWER_CHORD));
 
             for (int i = 0; i < panelPoints.Count; i++)
                 panelPoints[i] = Result.AddNode(panelPoints[i]);
 
             for (int i = 1; i < panelPoints.Count; i++)
-                Result.AddBeam(new Beam(panelPoints[i - 1].Id, panelPoints[i].Id, MemberType.Bottom));
+                Result.AddBeam(new Beam(panelPoints[i - 1].Id, panelPoints[i].Id, MemberType.UPPER_CHORD));
 
             Beam beam = null;
             int topOffset = 0;
@@ -920,27 +920,27 @@ namespace TP_Services.Templates
             {
                 if (i == 0)
                 {
-                    beam = new Beam(topPoints[i].Id, panelPoints[topOffset].Id, MemberType.Diagonal);
+                    beam = new Beam(topPoints[i].Id, panelPoints[topOffset].Id, MemberType.BRACING);
                     Result.AddBeam(beam);
                     topOffset++;
                 }
                 else if (i == topPoints.Count - 1)
                 {
-                    beam = new Beam(topPoints[i].Id, panelPoints[panelPoints.Count - 1].Id, MemberType.Diagonal);
+                    beam = new Beam(topPoints[i].Id, panelPoints[panelPoints.Count - 1].Id, MemberType.BRACING);
                     Result.AddBeam(beam);
                 }
                 else
                 {
                     if (Math.Abs(topPoints[i].X - midpoint.X) < 0.01)
                     {
-                        beam = new Beam(panelPoints[topOffset - 1].Id, topPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(panelPoints[topOffset - 1].Id, topPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                     }
                     else
                     {
-                        beam = new Beam(panelPoints[topOffset - 1].Id, topPoints[i].Id, MemberType.Diagonal);
+                        beam = new Beam(panelPoints[topOffset - 1].Id, topPoints[i].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
-                        beam = new Beam(topPoints[i].Id, panelPoints[topOffset].Id, MemberType.Diagonal);
+                        beam = new Beam(topPoints[i].Id, panelPoints[topOffset].Id, MemberType.BRACING);
                         Result.AddBeam(beam);
                         topOffset++;
                     }
@@ -955,7 +955,7 @@ namespace TP_Services.Templates
                     double midx = (panelPoints[i - 1].X + panelPoints[i].X) / 2;
                     double? midy = Geometry.GetYOnLine(panelPoints[i - 1].X, panelPoints[i - 1].Y, panelPoints[i].X, panelPoints[i].Y, midx);
 
-                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.MidSpan, MemberType.Bottom);
+                    Node node = new Node(midx, midy != null ? midy.Value : 0, PointTypes.RESTRAIN_NODE, MemberType.UPPER_CHORD);
                     Result.AddNode(node);
                 }
             }

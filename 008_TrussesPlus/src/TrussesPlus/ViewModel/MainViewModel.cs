@@ -941,9 +941,12 @@ namespace TrussesPlus.ViewModel
                 }
             }
 
+            TheStructure.AdjustOuterPanelsLength((Templates_Enum)type);
+            TheStructure.AdjustPanelLength((Templates_Enum)type);
             Structure structure = _constructor.Create((Templates_Enum)type,
                 TheStructure.Panels, Units.E2I(DEF_DIM, TheStructure.Height),
-                Units.E2I(DEF_DIM, TheStructure.Length), Units.E2I(DEF_DIM, TheStructure.D));
+                Units.E2I(DEF_DIM, TheStructure.Length), TheStructure.InternalPanelLength, TheStructure.InternalOuterPanelsLength,
+                Units.E2I(DEF_DIM, TheStructure.D), TheStructure.Inverted, TheStructure.RestrainMidspan);
 
             UpdateMsgList(MsgType.None, string.Empty, true);
             if (structure == null || !_constructor.IsGeomOk())

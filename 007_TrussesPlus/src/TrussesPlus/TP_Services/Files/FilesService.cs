@@ -13,14 +13,14 @@ namespace TP_Services.Files
         private string GetAppPath()
         {
             // Remove file protocol
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", string.Empty);
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
         #endregion
 
-        public string GetUIResourceFolder() => Path.Combine(GetAppPath(), @"Resources\UI");
-        public string GetReportResourceFolder() => Path.Combine(GetAppPath(), @"Resources\Report");
-        public string GetHelpFolder() => Path.Combine(GetAppPath(), @"Resources\Help");
+        public string GetUIResourceFolder() => Path.Combine(GetAppPath(), "Resources", "UI");
+        public string GetReportResourceFolder() => Path.Combine(GetAppPath(), "Resources", "Report");
+        public string GetHelpFolder() => Path.Combine(GetAppPath(), "Resources", "Help");
 
         public void SetDbPath(string DirectoryPath)
         {

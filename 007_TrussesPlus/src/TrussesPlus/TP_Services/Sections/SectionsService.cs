@@ -43,8 +43,8 @@ namespace TP_Services.Sections
         {
             switch (secType)
             {
-                case AppTypes.SectionTypes.I2: return m_SectionsMan.GetICatalogues(removeSpaces, false);
-                case AppTypes.SectionTypes.L: return m_SectionsMan.GetLCatalogues(removeSpaces, false);
+                case AppTypes.SectionTypes.I: return m_SectionsMan.GetICatalogues(removeSpaces, false);
+                case AppTypes.SectionTypes.DOUBLE_L: return m_SectionsMan.GetLCatalogues(removeSpaces, false);
             }
             return m_SectionsMan.GetICatalogues(removeSpaces, false);
         }
@@ -206,14 +206,14 @@ namespace TP_Services.Sections
 
                 if (beta > 0)   // Adjust I and W in case of beta rotation
                 {
-                    if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.WEL_Z])
-                        || attrName == SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.IZ])
+                    if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iy])
+                        || attrName == SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iz])
                     {
                         // swap IZ and WEL_Z
-                        if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.WEL_Z]))
-                            attrName = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.IZ]; // get IZ
+                        if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iy]))
+                            attrName = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iz]; // get IZ
                         else
-                            attrName = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.WEL_Z]; // get WEL_Z
+                            attrName = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iy]; // get WEL_Z
                     }
                 }
 
@@ -223,21 +223,21 @@ namespace TP_Services.Sections
                     return -1;
 
                 // Correct for Units of Measure
-                if (attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.IZ]) ||
-                    attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.AY]))
+                if (attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A]) ||
+                    attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax]))
                 {
                     result *= 100; // cm / centi-meters
                     // Double Angle adjustment
-                    if (secType == AppTypes.SectionTypes.L) result = 2 * result;
+                    if (secType == AppTypes.SectionTypes.DOUBLE_L) result = 2 * result;
                 }
-                else if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.WEL_Z]) ||
-                    attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.IZ]) ||
-                    attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.IW]) ||
-                    attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.IP]))
+                else if (attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iy]) ||
+                    attrName.Equals(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iz]) ||
+                    attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iy]) ||
+                    attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iz]))
                 {
                     result *= 10000; // cm^4 / centi - meters ^ 4
                 }
-                else if (attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.AREA]))
+                else if (attrName.Equals(SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.i_y]))
                 {
                     result *= 10; // cm^2 / centi-meters^2
                 }
@@ -291,7 +291,7 @@ namespace TP_Services.Sections
             List<Section> filteredSections = new List<Section>();
 
             // Read all sections of the Family
-            if (secType == AppTypes.SectionTypes.I2)
+            if (secType == AppTypes.SectionTypes.I)
                 catSections = m_SectionsMan.GetICatalogueProfiles(FamilyName.Trim(), false);
             else
                 catSections = m_SectionsMan.GetLCatalogueProfiles(FamilyName.Trim(), false);
@@ -312,16 +312,16 @@ namespace TP_Services.Sections
                 if (iStandard <= sec.SData.Count && sec.SData[iStandard - 1] == 1)
                 {
                     // Get the properties from the array
-                    if (secType == AppTypes.SectionTypes.L)
+                    if (secType == AppTypes.SectionTypes.DOUBLE_L)
                     {
-                        minT = GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LEG0], 0, secType);
+                        minT = GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, secType);
                         // Add to the begining the s because Db works on single angles...
                         if (!sec.Name.StartsWith("2")) sec.Name = "2" + sec.Name;
                     }
                     else
                     {
-                        double tw = GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.TW], 0, secType);
-                        double tf = GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.TF], 0, secType);
+                        double tw = GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tw], 0, secType);
+                        double tf = GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tf], 0, secType);
                         minT = Math.Min(tw, tf);
                     }
 
@@ -341,7 +341,7 @@ namespace TP_Services.Sections
         /// <returns>The sections of the specified Family as a List</returns>
         public List<Section> GetAllSections(string FamilyName, AppTypes.SectionTypes secType)
         {
-            return secType == AppTypes.SectionTypes.I2 ? m_SectionsMan.GetICatalogueProfiles(FamilyName.Trim(), false) :
+            return secType == AppTypes.SectionTypes.I ? m_SectionsMan.GetICatalogueProfiles(FamilyName.Trim(), false) :
                 m_SectionsMan.GetLCatalogueProfiles(FamilyName.Trim(), false);
         }
 
@@ -361,7 +361,7 @@ namespace TP_Services.Sections
             List<Section> currProfiles;
 
             // Read all sections of the Family
-            if (secType == AppTypes.SectionTypes.I2)
+            if (secType == AppTypes.SectionTypes.I)
                 currProfiles = m_SectionsMan.GetICatalogueProfiles(FamilyName.Trim(), false);
             else
                 currProfiles = m_SectionsMan.GetLCatalogueProfiles(FamilyName.Trim(), false);

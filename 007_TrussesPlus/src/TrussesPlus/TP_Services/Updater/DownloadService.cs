@@ -103,7 +103,7 @@ namespace TP_Services.Updater
         private void EnableSSLProtocols()
         {
             // enable ssl protocols (ssl 3, tls (0, 1.1, 1.2)
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls |
                 SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
         }
     }

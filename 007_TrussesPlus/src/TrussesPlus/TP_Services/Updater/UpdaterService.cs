@@ -110,9 +110,9 @@ namespace TP_Services.Updater
                     if (line.Contains(this.Software))
                         this.m_Versions.Add(AppTypes.UpdateTxtNode.Software, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.SECS_I))
-                        this.m_Versions.Add(AppTypes.UpdateTxtNode.SECS_I, this.GetDataOfLine(line, this.Separator));
+                        this.m_Versions.Add(AppTypes.UpdateTxtNode.Secs_I, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.SECS_L))
-                        this.m_Versions.Add(AppTypes.UpdateTxtNode.SECS_L, this.GetDataOfLine(line, this.Separator));
+                        this.m_Versions.Add(AppTypes.UpdateTxtNode.Secs_L, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.Steel))
                         this.m_Versions.Add(AppTypes.UpdateTxtNode.Steel, this.GetDataOfLine(line, this.Separator));
                 }
@@ -121,9 +121,9 @@ namespace TP_Services.Updater
                     if (line.Contains(this.Software))
                         this.m_Uris.Add(AppTypes.UpdateTxtNode.Software, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.SECS_I))
-                        this.m_Uris.Add(AppTypes.UpdateTxtNode.SECS_I, this.GetDataOfLine(line, this.Separator));
+                        this.m_Uris.Add(AppTypes.UpdateTxtNode.Secs_I, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.SECS_L))
-                        this.m_Uris.Add(AppTypes.UpdateTxtNode.SECS_L, this.GetDataOfLine(line, this.Separator));
+                        this.m_Uris.Add(AppTypes.UpdateTxtNode.Secs_L, this.GetDataOfLine(line, this.Separator));
                     else if (line.Contains(this.Steel))
                         this.m_Uris.Add(AppTypes.UpdateTxtNode.Steel, this.GetDataOfLine(line, this.Separator));
                 }
@@ -177,7 +177,7 @@ namespace TP_Services.Updater
                             (softUri.Scheme != Uri.UriSchemeHttp && softUri.Scheme != Uri.UriSchemeHttps))
                             return false;
 
-                        Process.Start(softUri.AbsoluteUri);
+                        Process.Start(new ProcessStartInfo(softUri.AbsoluteUri) { UseShellExecute = true });
                         return true;
                     }
 
@@ -208,8 +208,8 @@ namespace TP_Services.Updater
                         {
                             switch(item.Key)
                             {
-                                case AppTypes.UpdateTxtNode.SECS_I: currFile = this._filesSvc.GetISecFileName(); break;
-                                case AppTypes.UpdateTxtNode.SECS_L: currFile = this._filesSvc.GetLSecFileName(); break;
+                                case AppTypes.UpdateTxtNode.Secs_I: currFile = this._filesSvc.GetISecFileName(); break;
+                                case AppTypes.UpdateTxtNode.Secs_L: currFile = this._filesSvc.GetLSecFileName(); break;
                                 case AppTypes.UpdateTxtNode.Steel: currFile = this._filesSvc.GetSteelsFileName(); break;
                                 default: continue;
                             }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TP_Common.Operations;
 using TP_Models.Loads;
 using TP_Models.Results;
 using TP_Models.Results.UI;

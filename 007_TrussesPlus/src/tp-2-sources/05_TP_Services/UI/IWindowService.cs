@@ -1,6 +1,5 @@
 using System;
 using TP_Models.Messages;
-using TP_Models.Mouse;
 
 namespace TP_Services.UI
 {

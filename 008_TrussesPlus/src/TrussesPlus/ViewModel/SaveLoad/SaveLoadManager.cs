@@ -112,7 +112,7 @@ namespace TrussesPlus.ViewModel.SaveLoad
 				}
 				catch (Exception e)
 				{
-					if (e.InnerException is FileVersionException)
+					if (e.GetBaseException() is FileVersionException)
 					{
 						this.LoadState = State.FAILED_VERSION;
 					}

@@ -77,7 +77,7 @@ namespace MathLib.Geom
       return Math.Sqrt((n1 + n2));
     }
 
-    public static Point calculate_line_point(double x1, double y1, double x2, double y2, double distance, int dir)
+    public static Point calculate_line_point(double x1, double y1, double x2, double y2, double distance, int dir = 1)
     {
       double x = 0;
       double? newY = 0;
