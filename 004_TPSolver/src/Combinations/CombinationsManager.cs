@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Common.Tools;
 using TP_Models.Loads;
 using TP_Models.Results;

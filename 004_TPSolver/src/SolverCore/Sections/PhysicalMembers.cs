@@ -92,6 +92,7 @@ namespace Solver.MemberDesign
                             MaxNed = combination.Efforts[beams[j] - 1].Results[1];
                         }
                 }
+                MaxNed *= 1000.0; // kN from the analysis, N in the design
             }
             catch
             {
@@ -136,7 +137,7 @@ namespace Solver.MemberDesign
                 {
                     switch (ModelBeams[i].Type) // check Node Colinearity
                     {
-                        case MemberType.UPPERMEMBER:
+                        case MemberType.UPPER_CHORD:
                             if (lastUpSec < 0) // first upper 
                             {
                                 if (PhMember.Count > 0) //if any Lower member is included
@@ -149,12 +150,12 @@ namespace Solver.MemberDesign
                             }
                             else
                             {
-                                Boolean colinear = ModelBeams[i].Id == ModelBeams[PhMember[PhMember.Count - 1]].Id;
+                                Boolean colinear = ModelBeams[i].Id == ModelBeams[PhMember[PhMember.Count - 1] - 1].Id;
 
                                 Node1 = (GetNode(ModelNodes, ModelBeams[i].Start));
                                 Node2 = (GetNode(ModelNodes, ModelBeams[i].End));
-                                Node3 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1]].Start));
-                                Node4 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1]].End));
+                                Node3 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1] - 1].Start));
+                                Node4 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1] - 1].End));
                                 colinear = colinear || IsColinear(Node1, Node2, Node3, Node4);
 
                                 if (lastUpSec == ModelBeams[i].Section.Id && colinear && !Node1.IsLateral)
@@ -182,7 +183,7 @@ namespace Solver.MemberDesign
                             PhMember = new List<Int32>();
                           
                             break;
-                        case MemberType.LOWERMEMBER:
+                        case MemberType.LOWER_CHORD:
                             if (lastLowSec < 0) // first lower 
                             {
                                 if (PhMember.Count > 0) //if any Upper member is included
@@ -195,12 +196,12 @@ namespace Solver.MemberDesign
                             }
                             else
                             {
-                                Boolean colinear = ModelBeams[i].Id == ModelBeams[PhMember[PhMember.Count - 1]].Id;
+                                Boolean colinear = ModelBeams[i].Id == ModelBeams[PhMember[PhMember.Count - 1] - 1].Id;
 
                                 Node1 = (GetNode(ModelNodes, ModelBeams[i].Start));
                                 Node2 = (GetNode(ModelNodes, ModelBeams[i].End));
-                                Node3 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1]].Start));
-                                Node4 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1]].End));
+                                Node3 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1] - 1].Start));
+                                Node4 = (GetNode(ModelNodes, ModelBeams[PhMember[PhMember.Count - 1] - 1].End));
                                 colinear = colinear || IsColinear(Node1, Node2, Node3, Node4);
 
                                 if (lastLowSec == ModelBeams[i].Section.Id && colinear && !Node1.IsLateral)
@@ -257,9 +258,9 @@ namespace Solver.MemberDesign
                         iPhMember.InPlane.Add(new BucklingLength
                             {Beams = new List<Int32> {SingleBeam.Id}, Length = LengthInPlane});
 
-                        if (SingleBeam.Type == MemberType.UPPERMEMBER && RestrainMidspan)
+                        if (SingleBeam.Type == MemberType.UPPER_CHORD && RestrainMidspan)
                         {
-                            if (ModelNodes.Single(n => n.Type == PointTypes.SECONDARY_BEAM && StartNode.X < n.X && n.X < EndNode.X).IsLateral)
+                            if (ModelNodes.Single(n => n.Type == PointTypes.RESTRAIN_NODE && StartNode.X < n.X && n.X < EndNode.X).IsLateral)
                             {
                                 iPhMember.HasRestrainedMidspan = true;
                                 LengthInPlane = LengthInPlane/2;
@@ -319,10 +320,10 @@ namespace Solver.MemberDesign
                     Beam SingleBeam = model.GetBeam(phMember.InPlane[0].Beams[0]);
                     switch (SingleBeam.Type)
                     {
-                        case MemberType.UPPERMEMBER:
+                        case MemberType.UPPER_CHORD:
                             secfam = model.UpperSec;
                             break;
-                        case MemberType.LOWERMEMBER:
+                        case MemberType.LOWER_CHORD:
                             secfam = model.LowerSec;
                             break;
                         case MemberType.BRACING:
@@ -333,34 +334,34 @@ namespace Solver.MemberDesign
                     }
                     if (secfam.Type == SectionTypes.I)
                     {
-                        H_web = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.h], 0, SectionTypes.I);
+                        H_web = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.H], 0, SectionTypes.I);
                         t_w = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tw], 0, SectionTypes.I);
-                        b_fl = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.b_down], 0, SectionTypes.I);
+                        b_fl = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.b], 0, SectionTypes.I);
                         if (H_web < 0 || t_w < 0 || b_fl < 0)
                             return false;
-                        A = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A], 0, SectionTypes.I);
-                        Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.iy], (Int32)secfam.Orientation, SectionTypes.I);
-                        Iz = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.iz], (Int32)secfam.Orientation, SectionTypes.I);
+                        A = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax], 0, SectionTypes.I);
+                        Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iy], (Int32)secfam.Orientation, SectionTypes.I);
+                        Iz = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iz], (Int32)secfam.Orientation, SectionTypes.I);
 
                     }
-                    else if (secfam.Type == SectionTypes.L)
+                    else if (secfam.Type == SectionTypes.DOUBLE_L)
                     {
-                        A = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A], 0, SectionTypes.L);
-                        t_w = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, SectionTypes.L);
-                        b_fl = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, SectionTypes.L);
-                        r = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r], 0, SectionTypes.L);
+                        A = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A], 0, SectionTypes.DOUBLE_L);
+                        t_w = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, SectionTypes.DOUBLE_L);
+                        b_fl = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, SectionTypes.DOUBLE_L);
+                        r = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r1], 0, SectionTypes.DOUBLE_L);
                         r = r < 0 ? 0 : r;
 
                         if (b_fl < 0) // single angle 
                         {
-                            Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.iy], 0, SectionTypes.L);
+                            Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iy], 0, SectionTypes.DOUBLE_L);
                             Iz = Geometry.GetDLIz(A / 2.0, t_w, Neff, r);
                             Neff = 2 * Neff;
                         }
                         else // Double angle 
                         {
-                            Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.iy], 0, SectionTypes.L) * 2;
-                            Iz = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.iy_ch], 0, SectionTypes.L);
+                            Neff = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iy], 0, SectionTypes.DOUBLE_L) * 2;
+                            Iz = m_secSvc.GetSecAttribute(SingleBeam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iz], 0, SectionTypes.DOUBLE_L);
                             Iz = Geometry.GetDLIz(A / 2.0, t_w, Iz, r);
                         }  
                     }
@@ -368,17 +369,17 @@ namespace Solver.MemberDesign
                         return false;
                     
                     if (secfam.Type == SectionTypes.I && secfam.Orientation > 0)
-                        axis = Axis.W_AXIS;
+                        axis = Axis.Z;
                     else
-                        axis = Axis.Y_AXIS;
+                        axis = Axis.Y;
 
                     FcrdX = Buckling.GetBucklingCurve(secfam.Type, t_w, H_web, b_fl, secfam.Grade, axis);
                     if (FcrdX < 0)
                         return false;
                     if (secfam.Type == SectionTypes.I && secfam.Orientation > 0)
-                        axisOutPlane = Axis.Y_AXIS;
+                        axisOutPlane = Axis.Y;
                     else
-                        axisOutPlane = Axis.W_AXIS;
+                        axisOutPlane = Axis.Z;
 
                     FcrdY = Buckling.GetBucklingCurve(secfam.Type, t_w, H_web, b_fl, secfam.Grade, axisOutPlane);
                     if (FcrdY < 0)
@@ -425,7 +426,7 @@ namespace Solver.MemberDesign
                                     buckResInPlane.CombinationNameId = comb.IdName;
                                     buckResInPlane.Axis = axis;
                                     buckResInPlane.A = FcrdX;
-                                    buckResInPlane.Plane = Plane.IP;
+                                    buckResInPlane.Plane = Plane.IN;
                                 }
                             }
 
@@ -462,7 +463,7 @@ namespace Solver.MemberDesign
                                     buckResOutPlane.CombinationId = comb.Id;
                                     buckResOutPlane.CombinationNameId = comb.IdName;
                                     buckResOutPlane.Ned = Nd;
-                                    buckResOutPlane.Plane = Plane.OP;
+                                    buckResOutPlane.Plane = Plane.OUT;
                                     buckResOutPlane.Axis = axisOutPlane;
                                     buckResOutPlane.A = FcrdY;
                                 }

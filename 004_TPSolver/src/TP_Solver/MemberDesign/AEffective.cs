@@ -1,6 +1,6 @@
 using System;
 
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Common.Section;
 using TP_Services.Sections;
 using TP_Models.Sections;
@@ -112,7 +112,7 @@ namespace Solver.MemberDesign
             double ffEFactor = Math.Sqrt(235.0 / fy);
             if (secType == SectionTypes.I)
             {
-                double h = secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.h],
+                double h = secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.H],
                     0, SectionTypes.I);
                 double b = secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.b],
                     0, SectionTypes.I);
@@ -127,14 +127,14 @@ namespace Solver.MemberDesign
             }
             else
             {
-                double h = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.h],
-                    0, SectionTypes.L);
+                double h = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.H],
+                    0, SectionTypes.DOUBLE_L);
                 double b = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b],
-                    0, SectionTypes.L);
+                    0, SectionTypes.DOUBLE_L);
                 double t = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t],
-                    0, SectionTypes.L);
-                double r = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r],
-                    0, SectionTypes.L);
+                    0, SectionTypes.DOUBLE_L);
+                double r = secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r1],
+                    0, SectionTypes.DOUBLE_L);
                 if (h < 0.0 || t < 0.0 || r < 0.0) return null;
                 if (b < 0.0) // equal leg corner
                     b = h;

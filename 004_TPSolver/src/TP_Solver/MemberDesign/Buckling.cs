@@ -1,5 +1,5 @@
 using System;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models;
 using TP_Models.Results.Buckling;
 
@@ -21,7 +21,7 @@ namespace Solver.MemberDesign
             {
                 switch (secType)
                 {
-                    case SectionTypes.L:
+                    case SectionTypes.DOUBLE_L:
                         return bucklingCurveB; // for both axis'
                     case SectionTypes.L2:
                     case SectionTypes.L4:

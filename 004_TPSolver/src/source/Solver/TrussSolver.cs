@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ANASIS;
 using ANASIS.AnasisIO;
 using TP_Common.Section;
-using TP_Models.ModelAdapter.Structural;
 using TP_Models.Structural;
 
 namespace Solver
@@ -18,15 +17,12 @@ namespace Solver
     using MemberDesign;
     using TP_Common.Enums;
     using static TP_Common.Enums.AppTypes;
-    using TP_Common.ModelReading;
-    using TP_Common.WinDialogs;
     using TP_Models.Loads;
     using TP_Models.Results;
     using TP_Models.Results.Anasis;
     using TP_Models.Results.PhysicalMembers;
     using TP_Models.Results.Sections;
     using TP_Models.Sections;
-    using TP_Services.Fonts;
     using TP_Services.Sections;
     using TP_Services.Files;
 
@@ -91,13 +87,13 @@ namespace Solver
             BracingBeams = new List<BeamChk>();
             LowerBeams = new List<BeamChk>();
 
-            if (m_Mode == SolveMode.NormalMinimum) {
+            if (m_Mode == SolveMode.VERIFY) {
                 Report("SOL:NM1");
                 Solve(true);
             }
             else {
                 Report("SOL:AM1");
-                Optimizer(true, m_Mode == SolveMode.AdvancedMinimum, false);
+                Optimizer(true, m_Mode == SolveMode.OPTIMIZE_ADVANCE, false);
             }
         }
 
@@ -120,13 +116,13 @@ namespace Solver
             try {
                 SectionTypes secType = SectionTypes.CHS;
                 switch (beamType) {
-                    case MemberType.Lower:
+                    case MemberType.LOWER_CHORD:
                         secType = m_Model.LowerSec.Type;
                         break;
-                    case MemberType.Upper:
+                    case MemberType.UPPER_CHORD:
                         secType = m_Model.UpperSec.Type;
                         break;
-                    case MemberType.Bracing:
+                    case MemberType.BRACING:
                         secType = m_Model.BracingSec.Type;
                         break;
                 }
@@ -136,8 +132,8 @@ namespace Solver
                 double A = 0d;
 
                 if (secType == SectionTypes.CHS) {
-                    t = m_SecSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.t], 0, secType);
-                    A = m_SecSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A], 0, secType);
+                    t = m_SecSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tw], 0, secType);
+                    A = m_SecSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax], 0, secType);
                 }
                 else {
                     t = m_SecSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, secType);
@@ -174,9 +170,9 @@ namespace Solver
                 Beam beam1 = new Beam();
                 Beam chBeam = new Beam();
 
-                chk1 = model.BracingSec.Orientation == SecOrientation.HStrong && model.BracingSec.Type == SectionTypes.CHS;
-                lwChk = model.LowerSec.Orientation == SecOrientation.HStrong;
-                upChk = model.UpperSec.Orientation == SecOrientation.HStrong;
+                chk1 = model.BracingSec.Orientation == SecOrientation.STRONG && model.BracingSec.Type == SectionTypes.CHS;
+                lwChk = model.LowerSec.Orientation == SecOrientation.STRONG;
+                upChk = model.UpperSec.Orientation == SecOrientation.STRONG;
 
                 if (!chk1 || (!lwChk && !upChk)) {
                     return new SectionCompatibility();
@@ -203,12 +199,12 @@ namespace Solver
                                     {
                                         if (!lwChk) //check weld for all diagonal beams
                                         {
-                                            if (beam1.Type == MemberType.Lower || chBeam.Type == MemberType.Lower) {
+                                            if (beam1.Type == MemberType.LOWER_CHORD || chBeam.Type == MemberType.LOWER_CHORD) {
                                                 singleTrChk = true;
                                             }
                                         }
                                         if (!upChk) {
-                                            if (beam1.Type == MemberType.Upper || chBeam.Type == MemberType.Upper) {
+                                            if (beam1.Type == MemberType.UPPER_CHORD || chBeam.Type == MemberType.UPPER_CHORD) {
                                                 singleTrChk = true;
                                             }
                                         }
@@ -217,9 +213,9 @@ namespace Solver
                                         }
                                     }
                                 }
-                                else if ((beam1.Type == MemberType.Bracing && !chk1) ||
-                                         (beam1.Type == MemberType.Lower && !lwChk) ||
-                                         (beam1.Type == MemberType.Upper && !upChk)) //if same types but no weld
+                                else if ((beam1.Type == MemberType.BRACING && !chk1) ||
+                                         (beam1.Type == MemberType.LOWER_CHORD && !lwChk) ||
+                                         (beam1.Type == MemberType.UPPER_CHORD && !upChk)) //if same types but no weld
                                 {
                                     singleTrChk = true;
                                 }
@@ -268,8 +264,8 @@ namespace Solver
             try {
                 int count = sections.Count;
 
-                string key = (sections[0].Data.ContainsKey(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A]))
-                    ? SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A]
+                string key = (sections[0].Data.ContainsKey(SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax]))
+                    ? SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax]
                     : SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A];
                 double r2Val;
                 Section tsec;
@@ -354,7 +350,7 @@ namespace Solver
 
             for (int i = 0; i < m_Model.Beams.Count; i++) {
                 if (upFail) {
-                    if (m_Model.Beams[i].Type == MemberType.Upper) {
+                    if (m_Model.Beams[i].Type == MemberType.UPPER_CHORD) {
                         if (indxUp == -2) {
                             indxUp = (m_Model.UpperSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id)) + 1;
                             if (indxUp >= m_Model.UpperSec.Sections.Count) {
@@ -370,7 +366,7 @@ namespace Solver
                     }
                 }
                 if (brFail) {
-                    if (m_Model.Beams[i].Type == MemberType.Bracing) {
+                    if (m_Model.Beams[i].Type == MemberType.BRACING) {
                         if (indxBr == -2) {
                             indxBr = (m_Model.BracingSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id)) + 1;
                             if (indxBr >= m_Model.BracingSec.Sections.Count) {
@@ -386,7 +382,7 @@ namespace Solver
                     }
                 }
                 if (lowFail) {
-                    if (m_Model.Beams[i].Type == MemberType.Lower) {
+                    if (m_Model.Beams[i].Type == MemberType.LOWER_CHORD) {
                         if (indxLow == -2) {
                             indxLow = (m_Model.LowerSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id)) + 1;
                             if (indxLow >= m_Model.LowerSec.Sections.Count) {
@@ -500,14 +496,14 @@ namespace Solver
                     AnasisExport AnaExporter = new AnasisExport(m_SecSvc, m_AnaIo);
                     bool export = AnaExporter.Export(m_Model);
                     if (!export) {
-                        m_Results.ErrorCode = SolverError.AnasisModelExportError;
+                        m_Results.ErrorCode = SolverError.ANASIS_EXPORT;
                         return false;
                     }
 
                     m_AnaIo.InitFiW();
 
                     if (!AnaSolve()) {
-                        m_Results.ErrorCode = SolverError.AnasisRunError;
+                        m_Results.ErrorCode = SolverError.ANASIS_ERROR;
                         return false;
                     }
 
@@ -526,7 +522,7 @@ namespace Solver
                         MarkCombinations();
                     }
                     else {
-                        m_Results.ErrorCode = SolverError.CombinationsManagerError;
+                        m_Results.ErrorCode = SolverError.COMBINATIONS_GENERATION;
                     }
                 }
 
@@ -539,14 +535,14 @@ namespace Solver
                 MemberDesignFacade run = new MemberDesignFacade(m_SecSvc, m_FactorLocator);
                 bool success = run.Run(m_Model, m_Results.Combinations);
                 if (!success) {
-                    if (run.ExecutionStep == MemberDesignFacade.MemberDesignStep.Preparation) {
-                        m_Results.ErrorCode = SolverError.SolverValidationError;
+                    if (run.ExecutionStep == MemberDesignFacade.Step.SECTION_CLASSIFCATION) {
+                        m_Results.ErrorCode = SolverError.MEMBER_DESIGN_SECTION;
                     }
-                    else if (run.ExecutionStep > MemberDesignFacade.MemberDesignStep.Preparation) {
-                        m_Results.ErrorCode = SolverError.DesphyError;
+                    else if (run.ExecutionStep > MemberDesignFacade.Step.SECTION_CLASSIFCATION) {
+                        m_Results.ErrorCode = SolverError.MEMBER_DESIGN_PH_MEMBERS;
                     }
                     else {
-                        m_Results.ErrorCode = SolverError.SolverInitError;
+                        m_Results.ErrorCode = SolverError.MEMBER_DESIGN;
                     }
                 }
                 m_Results.RatioG1 = run.RatioG1;
@@ -556,15 +552,15 @@ namespace Solver
                 #endregion
             }
             catch {
-                m_Results.ErrorCode = SolverError.UnknownError;
+                m_Results.ErrorCode = SolverError.UNKNOWN;
             }
 
-            if (m_Mode == SolveMode.NormalMinimum &&
-                m_Results.ErrorCode == SolverError.NoError) {
+            if (m_Mode == SolveMode.VERIFY &&
+                m_Results.ErrorCode == SolverError.NO_ERROR) {
                 setSections();
             }
 
-            return m_Results.ErrorCode == SolverError.NoError;
+            return m_Results.ErrorCode == SolverError.NO_ERROR;
         }
 
         private bool AnaSolve()
@@ -672,13 +668,13 @@ namespace Solver
         {
             try {
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
-                    if (m_Model.Beams[i].Type == MemberType.Upper) {
+                    if (m_Model.Beams[i].Type == MemberType.UPPER_CHORD) {
                         m_Model.Beams[i].Section = m_Model.UpperSec.Sections.First();
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Bracing) {
+                    else if (m_Model.Beams[i].Type == MemberType.BRACING) {
                         m_Model.Beams[i].Section = m_Model.BracingSec.Sections.First();
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Lower) {
+                    else if (m_Model.Beams[i].Type == MemberType.LOWER_CHORD) {
                         m_Model.Beams[i].Section = m_Model.LowerSec.Sections.First();
                     }
                 }
@@ -694,13 +690,13 @@ namespace Solver
                 double secA = 0;
 
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
-                    if (m_Model.Beams[i].Type == MemberType.Lower) {
+                    if (m_Model.Beams[i].Type == MemberType.LOWER_CHORD) {
                         secTy = m_Model.LowerSec.Type;
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Upper) {
+                    else if (m_Model.Beams[i].Type == MemberType.UPPER_CHORD) {
                         secTy = m_Model.UpperSec.Type;
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Bracing) {
+                    else if (m_Model.Beams[i].Type == MemberType.BRACING) {
                         secTy = m_Model.BracingSec.Type;
                     }
                     else {
@@ -709,7 +705,7 @@ namespace Solver
 
                     secA = m_SecSvc.GetSecAttribute(
                         m_Model.Beams[i].Section,
-                        SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A],
+                        SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax],
                         0,
                         secTy);
 
@@ -795,13 +791,13 @@ namespace Solver
             try {
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
                     switch (m_Model.Beams[i].Type) {
-                        case MemberType.Upper:
+                        case MemberType.UPPER_CHORD:
                             m_Model.Beams[i].Section = m_Model.UpperSec.Sections[UpSecIndex];
                             break;
-                        case MemberType.Bracing:
+                        case MemberType.BRACING:
                             m_Model.Beams[i].Section = m_Model.BracingSec.Sections[BrSecIndex];
                             break;
-                        case MemberType.Lower:
+                        case MemberType.LOWER_CHORD:
                             m_Model.Beams[i].Section = m_Model.LowerSec.Sections[LowSecIndex];
                             break;
                     }
@@ -821,21 +817,21 @@ namespace Solver
 
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
                     switch (m_Model.Beams[i].Type) {
-                        case MemberType.Upper:
+                        case MemberType.UPPER_CHORD:
                             A = AxUp;
                             if (AxUp < 0d) {
-                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.Upper).A;
+                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.UPPER_CHORD).A;
                             }
                             break;
-                        case MemberType.Bracing:
+                        case MemberType.BRACING:
                             A = AxBr; if (AxBr < 0d) {
-                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.Bracing).A;
+                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.BRACING).A;
                             }
                             break;
-                        case MemberType.Lower:
+                        case MemberType.LOWER_CHORD:
                             A = AxLow;
                             if (AxLow < 0d) {
-                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.Lower).A;
+                                A = getGeomChkSecData(m_Model.Beams[i].Section, MemberType.LOWER_CHORD).A;
                             }
                             break;
                         default: continue;
@@ -864,9 +860,9 @@ namespace Solver
         private int NormalOptimizer902()
         {
             try {
-                if (m_Mode == SolveMode.AdvancedMinimum ||
-                    (m_Model.UpperSec.Orientation == SecOrientation.VStrong &&
-                    m_Model.LowerSec.Orientation == SecOrientation.VStrong) ||
+                if (m_Mode == SolveMode.OPTIMIZE_ADVANCE ||
+                    (m_Model.UpperSec.Orientation == SecOrientation.WEAK &&
+                    m_Model.LowerSec.Orientation == SecOrientation.WEAK) ||
                     m_Model.BracingSec.Type == SectionTypes.I) {
                     return 0;
                 }
@@ -879,13 +875,13 @@ namespace Solver
                 int Success = 0;
 
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
-                    if (m_Model.Beams[i].Type == MemberType.Upper && StUp < 0) {
+                    if (m_Model.Beams[i].Type == MemberType.UPPER_CHORD && StUp < 0) {
                         StUp = m_Model.UpperSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id);
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Bracing && StBr < 0) {
+                    else if (m_Model.Beams[i].Type == MemberType.BRACING && StBr < 0) {
                         StBr = m_Model.BracingSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id);
                     }
-                    else if (m_Model.Beams[i].Type == MemberType.Lower && StLo < 0) {
+                    else if (m_Model.Beams[i].Type == MemberType.LOWER_CHORD && StLo < 0) {
                         StLo = m_Model.LowerSec.Sections.FindIndex(s => s.Id == m_Model.Beams[i].Section.Id);
                     }
 
@@ -902,13 +898,13 @@ namespace Solver
                 SectionGeomData dataLow;
 
                 for (int i = StUp; i < m_Model.UpperSec.Sections.Count; i++) {
-                    dataUp = getGeomChkSecData(m_Model.UpperSec.Sections[i], MemberType.Upper);
+                    dataUp = getGeomChkSecData(m_Model.UpperSec.Sections[i], MemberType.UPPER_CHORD);
 
                     for (int j = StBr; j < m_Model.BracingSec.Sections.Count; j++) {
-                        dataBr = getGeomChkSecData(m_Model.BracingSec.Sections[j], MemberType.Bracing);
+                        dataBr = getGeomChkSecData(m_Model.BracingSec.Sections[j], MemberType.BRACING);
 
                         for (int k = StLo; k < m_Model.LowerSec.Sections.Count; k++) {
-                            dataLow = getGeomChkSecData(m_Model.LowerSec.Sections[k], MemberType.Lower);
+                            dataLow = getGeomChkSecData(m_Model.LowerSec.Sections[k], MemberType.LOWER_CHORD);
 
                             if (checkState(dataUp, dataBr, dataLow, true, true)) {
                                 SolTbl.Add(new SolutionData {
@@ -979,7 +975,7 @@ namespace Solver
                     res = (res) ? SortSections(m_Model.BracingSec.Sections) : res;
                     res = (res) ? SortSections(m_Model.LowerSec.Sections) : res;
                     if (!res) {
-                        m_Results.ErrorCode = SolverError.ModelSectionsSortError;
+                        m_Results.ErrorCode = SolverError.OPTIMIZER_SECTIONS;
                         returnStatus = -1;
                     }
 
@@ -987,7 +983,7 @@ namespace Solver
                 }
                 else if (!anaRun) {
                     if (!SetANASIS()) {
-                        m_Results.ErrorCode = SolverError.AnasisModelUpdateError;
+                        m_Results.ErrorCode = SolverError.OPTIMIZER_ANASIS;
                         returnStatus = -1;
                     }
                 }
@@ -1018,7 +1014,7 @@ namespace Solver
                         critCheck = (sres.MaxCriterion > 1.0) ? sres.MaxCriterion : getMaxBeamCriterion(m_Model.Beams[i].Id);
 
                         switch (m_Model.Beams[i].Type) {
-                            case MemberType.Upper:
+                            case MemberType.UPPER_CHORD:
                                 if (sres.MaxCriterion > 1d || critCheck > 1.0) {
                                     upperFail = true;
                                     UpperBeams.Add(new BeamChk {
@@ -1033,7 +1029,7 @@ namespace Solver
                                     });
                                 }
                                 break;
-                            case MemberType.Bracing:
+                            case MemberType.BRACING:
                                 if (sres.MaxCriterion > 1d || critCheck > 1.0) {
                                     bracingFail = true;
                                     BracingBeams.Add(new BeamChk {
@@ -1048,7 +1044,7 @@ namespace Solver
                                     });
                                 }
                                 break;
-                            case MemberType.Lower:
+                            case MemberType.LOWER_CHORD:
                                 if (sres.MaxCriterion > 1d || critCheck > 1.0) {
                                     lowerFail = true;
                                     LowerBeams.Add(new BeamChk {
@@ -1088,7 +1084,7 @@ namespace Solver
                             }
                             break;
                         case -1:
-                            m_Results.ErrorCode = SolverError.OptimizingStepError;
+                            m_Results.ErrorCode = SolverError.OPTIMIZER_NO_MORE_SECTIONS;
                             break;
                         case 0: default:
                             if (!advanced && !init) {
@@ -1108,7 +1104,7 @@ namespace Solver
                 if (returnStatus == 0 || returnStatus == -1) {
 
                     if (!init) {
-                        m_Results.ErrorCode = (returnStatus == 0) ? SolverError.NoError : m_Results.ErrorCode;
+                        m_Results.ErrorCode = (returnStatus == 0) ? SolverError.NO_ERROR : m_Results.ErrorCode;
                         setSections();
                     }
                     else {
@@ -1118,11 +1114,11 @@ namespace Solver
                 }
                 else {
                     setSections();
-                    m_Results.ErrorCode = SolverError.OptimizingStepError;
+                    m_Results.ErrorCode = SolverError.OPTIMIZER_NO_MORE_SECTIONS;
                 }
             }
             catch {
-                m_Results.ErrorCode = SolverError.UnknownError;
+                m_Results.ErrorCode = SolverError.UNKNOWN;
             }
 
         }

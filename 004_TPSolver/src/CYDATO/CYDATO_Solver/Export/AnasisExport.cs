@@ -112,7 +112,7 @@ namespace Solver.Export
 
                     if (model.Nodes[i].IsSupport)
                     {
-                        if (model.Nodes[i].Type == AppTypes.PointTypes.Hinge)
+                        if (model.Nodes[i].Type == AppTypes.PointTypes.CHORD_START)
                         {
                             m_AnaIo.Fir1.REC[i + 1].NDDL[1] = 1;
                             m_AnaIo.Fir1.REC[i + 1].NDDL[2] = 1;
@@ -141,13 +141,13 @@ namespace Solver.Export
         {
             try
             {
-                string StrAtt = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Section_Area];
+                string StrAtt = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax];
                 double d1 = 0.0;
                 AppTypes.SectionTypes CurType = model.UpperSec.Type;
 
                 if (model == null) return false;
 
-                string tmp = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.COMP_AREA];
+                string tmp = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A];
 
                 for (int i = 0; i < model.Beams.Count; i++)
                 {
@@ -316,10 +316,10 @@ namespace Solver.Export
 
                 DLoad bloadSF = new DLoad();
                 bloadSF.Load = SelfWeight;
-                bloadSF.Type = AppTypes.LoadTypes.SelfDist;
+                bloadSF.Type = AppTypes.LoadTypes.PERMANENT;
 
-                bloadSF.Loads.Add(new CLoad() { Start = StartNode, End = new Node() { X = StartNode.X, Y = StartNode.Y + 1 }, Load = SelfWeight, Type = AppTypes.LoadTypes.SelfStart });
-                bloadSF.Loads.Add(new CLoad() { Start = EndNode, End = new Node() { X = EndNode.X, Y = EndNode.Y + 1 }, Load = SelfWeight, Type = AppTypes.LoadTypes.SelfEnd });
+                bloadSF.Loads.Add(new CLoad() { Start = StartNode, End = new Node() { X = StartNode.X, Y = StartNode.Y + 1 }, Load = SelfWeight, Type = AppTypes.LoadTypes.PERMANENT });
+                bloadSF.Loads.Add(new CLoad() { Start = EndNode, End = new Node() { X = EndNode.X, Y = EndNode.Y + 1 }, Load = SelfWeight, Type = AppTypes.LoadTypes.PERMANENT });
 
                 return bloadSF;
 
@@ -369,8 +369,8 @@ namespace Solver.Export
                         CurSec = model.UpperSec;
                         break;
                 }
-                Sec_AX = m_SecService.GetSecAttribute(bm.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Section_Area], 0, CurSec.Type);
-                Sec_AX = Sec_AX < 0 ? m_SecService.GetSecAttribute(bm.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.COMP_AREA], 0, CurSec.Type) : Sec_AX;
+                Sec_AX = m_SecService.GetSecAttribute(bm.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax], 0, CurSec.Type);
+                Sec_AX = Sec_AX < 0 ? m_SecService.GetSecAttribute(bm.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A], 0, CurSec.Type) : Sec_AX;
 
                 Sec_AX = Sec_AX / (1000.0 * 1000.0);
             

@@ -6,7 +6,7 @@ using TP_Models.Structural;
 using TP_Models.Results.Sections;
 using TP_Common.Section;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Services.Sections;
 using TP_Models.Loads;
 using TP_Common;
@@ -169,12 +169,12 @@ namespace Solver.MemberDesign
 
                 switch (secType)
                 {
-                    case SectionTypes.SEC_TYPE_I:
-                        double d = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecHei], 0, secType);
-                        double tw = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecWeb], 0, secType);
-                        double tf = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecFla], 0, secType);
-                        double b = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecWid], 0, secType);
-                        double r = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecRad], 0, secType);
+                    case SectionTypes.I:
+                        double d = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.d], 0, secType);
+                        double tw = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tw], 0, secType);
+                        double tf = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tf], 0, secType);
+                        double b = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.b], 0, secType);
+                        double r = m_secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.r], 0, secType);
 
                         if (d < 0 || tw < 0 || tf < 0 || b < 0 || r < 0)
                         {
@@ -193,11 +193,11 @@ namespace Solver.MemberDesign
                         classifier.FlangeCriterion = ratio;
 
                         return classifier;
-                    case SectionTypes.SEC_TYPE_L:
-                        double d2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecLeg1], 0, secType);
-                        double tw2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecThi], 0, secType);
-                        double b2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecLeg2], 0, secType);
-                        double r2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecRad], 0, secType);
+                    case SectionTypes.DOUBLE_L:
+                        double d2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.H], 0, secType);
+                        double tw2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, secType);
+                        double b2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, secType);
+                        double r2 = m_secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r1], 0, secType);
 
                         if (d2 < 0 || tw2 < 0 || r2 < 0)
                         {
@@ -250,15 +250,15 @@ namespace Solver.MemberDesign
                 double t = 0;
                 switch (secType)
                 {
-                    case SectionTypes.SEC_TYPE_I:
-                        double tw = m_secSvc.GetSecAttribute(Sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecWeb], 0, secType);
-                        double tf = m_secSvc.GetSecAttribute(Sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecFla], 0, secType);
+                    case SectionTypes.I:
+                        double tw = m_secSvc.GetSecAttribute(Sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tw], 0, secType);
+                        double tf = m_secSvc.GetSecAttribute(Sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.tf], 0, secType);
                         t = Math.Max(tw, tf);
                         break;
-                    case SectionTypes.SEC_TYPE_L:
-                    case SectionTypes.SEC_TYPE_CIRCLE:
-                    case SectionTypes.SEC_TYPE_CHS:
-                        t = m_secSvc.GetSecAttribute(Sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecThi], 0, secType);
+                    case SectionTypes.DOUBLE_L:
+                    case SectionTypes.CIRCULAR:
+                    case SectionTypes.CHS:
+                        t = m_secSvc.GetSecAttribute(Sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, secType);
                         break;
                     default:
                         return -1;
@@ -318,13 +318,13 @@ namespace Solver.MemberDesign
                 {
                     switch (beam.Type)
                     {
-                        case MemberType.BEAM_TYPE_BEAM:
+                        case MemberType.UPPER_CHORD:
                             family = model.UpperSec;
                             break;
-                        case MemberType.BEAM_TYPE_POLE:
+                        case MemberType.BRACING:
                             family = model.BracingSec;
                             break;
-                        case MemberType.BEAM_TYPE_TENSION:
+                        case MemberType.LOWER_CHORD:
                             family = model.LowerSec;
                             break;
                         default:
@@ -333,13 +333,13 @@ namespace Solver.MemberDesign
 
                     fy = GetSectionSteel(beam.Section, family.iStandard, family.Grade, family.Curve, family.Label, family.Type, true);
                     fu = GetSectionSteel(beam.Section, family.iStandard, family.Grade, family.Curve, family.Label, family.Type, false);
-                    if (family.Type == SectionTypes.SEC_TYPE_I)
+                    if (family.Type == SectionTypes.I)
                     {
-                        Area = m_secSvc.GetSecAttribute(beam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.ISecAre], 0, family.Type);
+                        Area = m_secSvc.GetSecAttribute(beam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax], 0, family.Type);
                     }
                     else
                     {
-                        Area = m_secSvc.GetSecAttribute(beam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.LSecare], 0, family.Type);
+                        Area = m_secSvc.GetSecAttribute(beam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A], 0, family.Type);
                     }
 
                     if (fy < 0)
@@ -376,7 +376,7 @@ namespace Solver.MemberDesign
                             int index = beam.Id - 1;
                             if (LC.Efforts[index].BeamId == beamRes.BeamId)
                             {
-                                Ned = LC.Efforts[index].Results[1];
+                                Ned = LC.Efforts[index].Results[1] * 1000.0; // kN from the analysis, N in the design
                                 if (Ned > 0)
                                 {
                                     double Avaliable = Area;

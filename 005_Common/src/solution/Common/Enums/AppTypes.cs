@@ -49,6 +49,8 @@ namespace TP_Common.Enums
             RECTANGULAR,
             CIRCULAR,
             CHS,
+            L2,
+            L4,
         }
 
         public enum SecOrientation
