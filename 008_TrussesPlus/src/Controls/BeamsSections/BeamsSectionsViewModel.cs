@@ -6,12 +6,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models;
-using TP_Models.Enums;
 using TP_Models.Messages;
 using TP_Models.Structural;
-using TP_Models.Units;
 using TP_Services.UI;
 using TrussesPlus.ViewModel;
 

@@ -12,7 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models;
 using TP_Models.CustomExceptions;
 using TP_Models.Loads;

@@ -12,7 +12,7 @@ using TP_Models.Structural;
 
 namespace TrussesPlus.Windows.PartialFactors
 {
-    public class PartialFactorsViewModel : ViewModelBase
+    public class PartialFactorsViewModel : TrussesPlus.ViewModel.ViewModelBase
     {
         #region Properties
 

@@ -10,7 +10,7 @@ namespace TP_Services.UI
 	{
 		void SetByLoad(bool isByLoad);
 		bool GetByLoad();
-		Structure CalculateWeigth(Structure model);
+		double CalculateWeigth(Structure model);
 		List<UIResultListItem> GetResultCategories();
 		List<UIResultListItem> GetCategoryViews(UIResultListItem category, bool ByLoad, List<Combination> combs);
 		List<UIDeflectionResItem> GetDeflectionResults(SolveResults res, UIResultListItem view);

@@ -9,7 +9,6 @@ using System.Windows.Ink;
 using TPCommon = TP_Common;
 using TPServices = TP_Services;
 using TrussesPlus.ViewModel;
-using TrussesPlus.Helpers;
 using TPModels = TP_Models;
 using System.Xml.Serialization;
 using System.IO.Compression;

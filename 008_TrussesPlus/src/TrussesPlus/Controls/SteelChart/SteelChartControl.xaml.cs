@@ -13,7 +13,6 @@ using TrussesPlus.ViewModel;
 using TPModels = TP_Models;
 using System.Xml.Serialization;
 using System.IO.Compression;
-using TrussesPlus.Helpers;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using TrussesPlus.Controls.Draw;

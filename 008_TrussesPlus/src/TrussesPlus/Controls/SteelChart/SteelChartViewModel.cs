@@ -5,7 +5,6 @@ using System.Windows;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using TrussesPlus.ViewModel;
-using TrussesPlus.Commands;
 using TPCommon = TP_Common;
 using TPModels = TP_Models;
 using TPServices = TP_Services;

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TrussesPlus.Properties;
 using TrussesPlus.UIServices;
 

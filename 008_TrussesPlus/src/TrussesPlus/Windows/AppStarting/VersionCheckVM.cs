@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Common.Section;
 using TP_Models.Messages;
 using TP_Services.UI;

@@ -10,7 +10,7 @@ using TP_Models.Messages;
 using TP_Services.UI;
 using TP_Services.Sections;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 
 namespace TrussesPlus.Windows.FamilySteel
 {

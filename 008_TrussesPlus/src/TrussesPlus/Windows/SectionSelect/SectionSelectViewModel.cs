@@ -12,7 +12,7 @@ using TP_Models.Messages;
 
 namespace TrussesPlus.Windows.SectionSelect
 {
-    public class SectionSelectViewModel : ViewModelBase
+    public class SectionSelectViewModel : TrussesPlus.ViewModel.ViewModelBase
     {
         #region Data Members
 
