@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Documents.Core;
 
 namespace Infragistics.Documents.OfficeOpenXml.Core
 {

@@ -31,7 +31,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 
         public override string ToString()
         {
-            return ToString(ST_ConformanceClass.Agile);
+            return ToString(ST_ConformanceClass.transitional);
         }
 
         public string ToString(ST_ConformanceClass conformance)

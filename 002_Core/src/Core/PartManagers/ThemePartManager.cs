@@ -1,4 +1,3 @@
-using Infragistics.Documents.OfficeOpenXml.Core.PackageReferenceModel;
 
 namespace Infragistics.Documents.OfficeOpenXml.Core.PartManagers
 {

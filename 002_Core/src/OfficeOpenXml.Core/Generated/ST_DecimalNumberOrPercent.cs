@@ -41,7 +41,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 
         public override string ToString()
         {
-            return ToString(ST_ConformanceClass.Strict);
+            return ToString(ST_ConformanceClass.strict);
         }
 
         public string ToString(ST_ConformanceClass conformance)

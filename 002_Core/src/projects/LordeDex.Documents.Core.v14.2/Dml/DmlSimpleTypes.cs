@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 using Infragistics.Documents.Core;
-using Infragistics.Documents.Core.Dml;
 using Infragistics.Documents.OfficeOpenXml.Core;
 
 namespace Infragistics.Documents.OfficeOpenXml.Core

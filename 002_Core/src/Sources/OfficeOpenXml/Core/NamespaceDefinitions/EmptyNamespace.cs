@@ -4,7 +4,6 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions
 	using Infragistics.Documents.OfficeOpenXml;
 	using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
 	using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
-	using Infragistics.Documents.OfficeOpenXml.Packaging;
 	
 	internal sealed class EmptyNamespace : XmlNamespaceDefinitionBase
 	{

@@ -6,7 +6,6 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions
 	using Infragistics.Documents.OfficeOpenXml;
 	using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
 	using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
-	using Infragistics.Documents.OfficeOpenXml.Packaging;
 	
 	internal sealed class MarkupCompatibility2006 : XmlNamespaceDefinitionBase
 	{

@@ -84,7 +84,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 		#region Member Variables
 
 		private readonly Stack<AlternateContentChoiceContext> _alternateContentChoiceContexts;
-		private readonly List<AttributeValue> _currentElementAttributes;
+		private readonly AttributeValueCollection _currentElementAttributes;
 		private int _currentElementContextIndex;
 		private int _currentElementIndex;
 		private QualifiedNameInfo _currentElementName;
@@ -103,7 +103,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 		public XmlReadManager(XmlPartManagerBase partManager, XmlReader xmlReader)
 		{
 			_alternateContentChoiceContexts = new Stack<AlternateContentChoiceContext>();
-			_currentElementAttributes = new List<AttributeValue>();
+			_currentElementAttributes = new AttributeValueCollection();
 			_currentElementContextIndex = -1;
 			_elementContexts = new ElementContext[16];
 
@@ -733,7 +733,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 
 		#region Public Properties
 
-		public List<AttributeValue> CurrentElementAttributes
+		public AttributeValueCollection CurrentElementAttributes
 		{
 			get { return _currentElementAttributes; }
 		}

@@ -4468,8 +4468,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions
 					, t
 					, _NamespacePrefix
 					, value
-					, preserveSpaceValue: null
-					, preserveSpaceMode: PreserveSpaceMode.HonorBoth
+					, beforeWriteValueCallback: null
+					, defaultPreserveSpaceMode: PreserveSpaceMode.HonorBoth
 				  );
 		}
 	#endregion //t
@@ -4509,7 +4509,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions
 					
 				partManager.XmlWriteManager.WriteAttribute( name_Attribute, val );	
 			}
-			partManager.XmlWriteManager.WriteNamespaceDeclaration( IGOfficeExtensions.Instance, isDefaultNamespace: true );
+			partManager.XmlWriteManager.WriteNamespaceDeclaration( IGOfficeExtensions.Instance, isIgnorable: true );
 		}
 	#endregion //theme
 

@@ -69,9 +69,6 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
             if (TryParseHelper(value, out numericValue, out unitType) == false)
                 return null;
 
-            if (numericValue < 0)
-                return null;
-
             return new ST_UniversalMeasure(numericValue, unitType);
         }
 

@@ -1,0 +1,9 @@
+using System;
+
+namespace Infragistics.Documents.Core
+{
+	internal static class StringUtilities
+	{
+		public static readonly StringComparer StringComparerInvariantCultureIgnoreCase = StringComparer.InvariantCultureIgnoreCase;
+	}
+}
