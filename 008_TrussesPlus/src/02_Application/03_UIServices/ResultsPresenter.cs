@@ -32,9 +32,9 @@ namespace TrussesPlus.UIServices
         private List<UIResultListItem> getDeflectionViews()
         {
             List<UIResultListItem> lst = new List<UIResultListItem>();
-            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} +/- {2} |{3}|", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.def });
-            lst.Add(new UIResultListItem { Id = 1, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.reac });
-            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.axial });
+            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} +/- {2} |{3}|", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.Deflections });
+            lst.Add(new UIResultListItem { Id = 1, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.Reactions });
+            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("WValue")), Type = (int)ResultTypes.AxialForces });
             return lst;
         }
 
@@ -43,9 +43,9 @@ namespace TrussesPlus.UIServices
             //Type = 0 Envelopes, 1 Max 2 Min
             return new List<UIResultListItem>()
             {
-                new UIResultListItem{Id = 0, Name = string.Format("{0} +/- {1} |{2}|",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.def},
-                new UIResultListItem{Id = 1, Name = string.Format("{0} {1} {2}",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.reac},
-                new UIResultListItem{Id = 0, Name = string.Format("{0} {1} {2}",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.axial}
+                new UIResultListItem{Id = 0, Name = string.Format("{0} +/- {1} |{2}|",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.Deflections},
+                new UIResultListItem{Id = 1, Name = string.Format("{0} {1} {2}",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.Reactions},
+                new UIResultListItem{Id = 0, Name = string.Format("{0} {1} {2}",_resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("RValue")), Type = (int)ResultTypes.AxialForces}
             }
             ;
         }
@@ -53,9 +53,9 @@ namespace TrussesPlus.UIServices
         private List<UIResultListItem> getAxialViews()
         {
             List<UIResultListItem> lst = new List<UIResultListItem>();
-            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} +/- {2} |{3}|", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.def });
-            lst.Add(new UIResultListItem { Id = 1, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.reac });
-            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.axial });
+            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} +/- {2} |{3}|", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.Deflections });
+            lst.Add(new UIResultListItem { Id = 1, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Max"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.Reactions });
+            lst.Add(new UIResultListItem { Id = 0, Name = string.Format("{0} {1} {2} {3}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("CombsEnvelopes"), _resSvc.GetUIString("Min"), _resSvc.GetUIString("NValue")), Type = (int)ResultTypes.AxialForces });
 
             return lst;
         }
@@ -64,7 +64,7 @@ namespace TrussesPlus.UIServices
         {
             return new List<UIResultListItem>()
             {
-                new UIResultListItem{Id = 0, Name = string.Empty, Type = (int)ResultTypes.def}
+                new UIResultListItem{Id = 0, Name = string.Empty, Type = (int)ResultTypes.Deflections}
             }
             ;
         }
@@ -84,25 +84,25 @@ namespace TrussesPlus.UIServices
             List<UIResultListItem> lst = new List<UIResultListItem>();
             if (Primitives)
             {
-                lst.Add(new UIResultListItem { Id = 0, Name = _resSvc.GetUIString("Permanent"), Type = (int)ResultTypes.def });
+                lst.Add(new UIResultListItem { Id = 0, Name = _resSvc.GetUIString("Permanent"), Type = (int)ResultTypes.Deflections });
                 if (combs.Any(i => i.FactorsName.Contains("Q")))
                 {
-                    lst.Add(new UIResultListItem { Id = 1, Name = _resSvc.GetUIString("Imposed"), Type = (int)ResultTypes.def });
+                    lst.Add(new UIResultListItem { Id = 1, Name = _resSvc.GetUIString("Imposed"), Type = (int)ResultTypes.Deflections });
                 }
                 if (combs.Any(i => i.FactorsName.Contains("W")))
                 {
-                    lst.Add(new UIResultListItem { Id = 2, Name = _resSvc.GetUIString("Wind"), Type = (int)ResultTypes.def });
+                    lst.Add(new UIResultListItem { Id = 2, Name = _resSvc.GetUIString("Wind"), Type = (int)ResultTypes.Deflections });
                 }
                 if (combs.Any(i => i.FactorsName.Contains("S")))
                 {
-                    lst.Add(new UIResultListItem { Id = 3, Name = _resSvc.GetUIString("Snow"), Type = (int)ResultTypes.def });
+                    lst.Add(new UIResultListItem { Id = 3, Name = _resSvc.GetUIString("Snow"), Type = (int)ResultTypes.Deflections });
                 }
             }
             foreach (Combination item in combs)
             {
                 if ((ULS || !item.Type.Equals(Defaults.ST_COMB_ULS)) && (SLS || !item.Type.Equals(Defaults.ST_COMB_SLS)))
                 {
-                    lst.Add(new UIResultListItem { Id = item.Id, Name = _resSvc.GetLocalizedLoadingCaseName(item.Name,true) , Type = (int)ResultTypes.reac });
+                    lst.Add(new UIResultListItem { Id = item.Id, Name = _resSvc.GetLocalizedLoadingCaseName(item.Name,true) , Type = (int)ResultTypes.Reactions });
                 }
             }
             return lst;
@@ -123,7 +123,7 @@ namespace TrussesPlus.UIServices
             double w = 0,wu = 0, l = 0;
             TP_Models.Sections.SectionFamily uSec;
             string wSecAttr = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.G];
-            string wLSecAttr = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.ML];
+            string wLSecAttr = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.G];
 
             try
             {
@@ -131,13 +131,13 @@ namespace TrussesPlus.UIServices
                 {
                     switch (beam.Type)
                     {
-                        case TP_Common.Enums.AppTypes.MemberType.Upper:
+                        case TP_Common.Enums.AppTypes.MemberType.UPPER_CHORD:
                             uSec = model.UpperSec;
                             break;
-                        case TP_Common.Enums.AppTypes.MemberType.Bracing:
+                        case TP_Common.Enums.AppTypes.MemberType.BRACING:
                             uSec = model.BracingSec;
                             break;
-                        case TP_Common.Enums.AppTypes.MemberType.Lower:
+                        case TP_Common.Enums.AppTypes.MemberType.LOWER_CHORD:
                             uSec = model.LowerSec;
                             break;
                         default:
@@ -171,11 +171,11 @@ namespace TrussesPlus.UIServices
         {
             return new List<UIResultListItem>()
             {
-                new UIResultListItem { Id = 0, Name = _resSvc.GetUIString("Deflections"), Type = (int)ResultTypes.def },
-                new UIResultListItem { Id = 1, Name = _resSvc.GetUIString("Reactions"), Type = (int)ResultTypes.reac },
-                new UIResultListItem { Id = 2, Name = _resSvc.GetUIString("Axial"), Type = (int)ResultTypes.axial },
-                new UIResultListItem { Id = 3, Name = string.Format("{0} {1}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("Verification")), Type = (int)ResultTypes.sls },
-                new UIResultListItem { Id = 4, Name = string.Format("{0} {1}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("Verification")), Type = (int)ResultTypes.uls },
+                new UIResultListItem { Id = 0, Name = _resSvc.GetUIString("Deflections"), Type = (int)ResultTypes.Deflections },
+                new UIResultListItem { Id = 1, Name = _resSvc.GetUIString("Reactions"), Type = (int)ResultTypes.Reactions },
+                new UIResultListItem { Id = 2, Name = _resSvc.GetUIString("Axial"), Type = (int)ResultTypes.AxialForces },
+                new UIResultListItem { Id = 3, Name = string.Format("{0} {1}", _resSvc.GetUIString("SLS"), _resSvc.GetUIString("Verification")), Type = (int)ResultTypes.SLS },
+                new UIResultListItem { Id = 4, Name = string.Format("{0} {1}", _resSvc.GetUIString("ULS"), _resSvc.GetUIString("Verification")), Type = (int)ResultTypes.ULS },
             };
         }
 
@@ -183,24 +183,24 @@ namespace TrussesPlus.UIServices
         {
             m_ByLoad = ByLoad;
             m_Category = category;
-            if ((m_ByLoad) && (m_Category.Type != (int)ResultTypes.sls))
+            if ((m_ByLoad) && (m_Category.Type != (int)ResultTypes.SLS))
             {
-                bool ULN = !(m_Category.Type == (int)ResultTypes.uls);
-                bool prims = m_Category.Type != (int)ResultTypes.def;
-                bool sls = !(m_Category.Type == (int)ResultTypes.uls);
+                bool ULN = !(m_Category.Type == (int)ResultTypes.ULS);
+                bool prims = m_Category.Type != (int)ResultTypes.Deflections;
+                bool sls = !(m_Category.Type == (int)ResultTypes.ULS);
                 return getByLoadViews(combs, ULN, prims, sls);
             }
             switch ((ResultTypes)m_Category.Type)
             {
-                case ResultTypes.def:
+                case ResultTypes.Deflections:
                     return getDeflectionViews();
-                case ResultTypes.reac:
+                case ResultTypes.Reactions:
                     return getReactionViews();
-                case ResultTypes.axial:
+                case ResultTypes.AxialForces:
                     return getAxialViews();
-                case ResultTypes.sls:
+                case ResultTypes.SLS:
                     return getSLSlViews();
-                case ResultTypes.uls:
+                case ResultTypes.ULS:
                     return getULSlViews();
                 default:
                     return null;
@@ -218,7 +218,7 @@ namespace TrussesPlus.UIServices
                 bool isHigher = true;
                 List<UIDeflectionResItem> lst = new List<UIDeflectionResItem>();
 
-                if ((m_ByLoad) && (view.Type == (int)ResultTypes.def))
+                if ((m_ByLoad) && (view.Type == (int)ResultTypes.Deflections))
                 {
                     foreach (var item in res.RECNUML[view.Id].RecNumn)
                     {
@@ -267,14 +267,14 @@ namespace TrussesPlus.UIServices
                             foreach (var disp in item.Disps)
                             {
                                 isHigher = false;
-                                if (view.Type == (int)ResultTypes.def)
+                                if (view.Type == (int)ResultTypes.Deflections)
                                 {
                                     if (Math.Abs(disp.Results[2]) > Math.Abs(lst[disp.NodeId - 1].W_Orig))
                                     {
                                         isHigher = true;
                                     }
                                 }
-                                else if (view.Type == (int)ResultTypes.reac)
+                                else if (view.Type == (int)ResultTypes.Reactions)
                                 {
                                     if (disp.Results[2] > lst[disp.NodeId - 1].W_Orig)
                                     {
@@ -320,7 +320,7 @@ namespace TrussesPlus.UIServices
                 int idx = -1;
                 List<UIReactionResItem> lst = new List<UIReactionResItem>();
 
-                if ((m_ByLoad) && (view.Type == (int)ResultTypes.def))
+                if ((m_ByLoad) && (view.Type == (int)ResultTypes.Deflections))
                 {
                     foreach (var item in res.RECNUML[view.Id].RecNumsp)
                     {
@@ -328,7 +328,7 @@ namespace TrussesPlus.UIServices
                         {
                             Id = lst.Count + 1,
                             Node = int.Parse(item.INOD.Replace("N", string.Empty)),
-                            R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, item.REAC[2], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3),
+                            R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, item.REAC[2], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3),
                             LoadingCase = _resSvc.GetLocalizedLoadingCaseName(view.Name, true)
                         });
                     }
@@ -352,7 +352,7 @@ namespace TrussesPlus.UIServices
                                 Id = lst.Count + 1,
                                 Node = rec.NodeId,
                                 R_Orig = rec.Results[2],
-                                R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, rec.Results[2], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3),
+                                R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, rec.Results[2], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3),
                                 LoadingCase = _resSvc.GetLocalizedLoadingCaseName(item.Name, true)
                             });
                         }
@@ -363,14 +363,14 @@ namespace TrussesPlus.UIServices
                         {
                             isHigher = false;
                             idx = lst.FindIndex(i => i.Node == rec.NodeId);
-                            if (view.Type == (int)ResultTypes.def)
+                            if (view.Type == (int)ResultTypes.Deflections)
                             {
                                 if (Math.Abs(rec.Results[2]) > Math.Abs(lst[idx].R_Orig))
                                 {
                                     isHigher = true;
                                 }
                             }
-                            else if (view.Type == (int)ResultTypes.reac)
+                            else if (view.Type == (int)ResultTypes.Reactions)
                             {
                                 if (rec.Results[2] > lst[idx].R_Orig)
                                 {
@@ -388,7 +388,7 @@ namespace TrussesPlus.UIServices
                             {
                                 lst[idx].LoadingCase = _resSvc.GetLocalizedLoadingCaseName(item.Name, true);
                                 lst[idx].R_Orig = rec.Results[2];
-                                lst[idx].R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, rec.Results[2], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3);
+                                lst[idx].R = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, rec.Results[2], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3);
                             }
                         }
                     }
@@ -413,7 +413,7 @@ namespace TrussesPlus.UIServices
                 int idx = -1;
                 List<UIAxialResItem> lst = new List<UIAxialResItem>();
 
-                if ((m_ByLoad) && (view.Type == (int)ResultTypes.def))
+                if ((m_ByLoad) && (view.Type == (int)ResultTypes.Deflections))
                 {
                     foreach (var item in res.RECNUML[view.Id].RecNumbe)
                     {
@@ -422,7 +422,7 @@ namespace TrussesPlus.UIServices
                             Id = lst.Count + 1,
                             BeamId = item.JBR,
                             Beam = beams[item.JBR - 1].FullName,
-                            N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, item.EFFORE[1], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3),
+                            N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, item.EFFORE[1], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3),
                             LoadingCase = _resSvc.GetLocalizedLoadingCaseName(view.Name,true)
                         });
                     }
@@ -447,7 +447,7 @@ namespace TrussesPlus.UIServices
                                 BeamId = eff.BeamId,
                                 Beam = beams[eff.BeamId - 1].FullName,
                                 N_Orig = eff.Results[1],
-                                N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, eff.Results[1], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3),
+                                N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, eff.Results[1], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3),
                                 LoadingCase = _resSvc.GetLocalizedLoadingCaseName(item.Name, true),
                             });
                         }
@@ -458,14 +458,14 @@ namespace TrussesPlus.UIServices
                         {
                             isHigher = false;
                             idx = lst.FindIndex(i => i.BeamId == rec.BeamId);
-                            if (view.Type == (int)ResultTypes.def)
+                            if (view.Type == (int)ResultTypes.Deflections)
                             {
                                 if (Math.Abs(rec.Results[1]) > Math.Abs(lst[idx].N_Orig))
                                 {
                                     isHigher = true;
                                 }
                             }
-                            else if (view.Type == (int)ResultTypes.reac)
+                            else if (view.Type == (int)ResultTypes.Reactions)
                             {
                                 if (rec.Results[1] > lst[idx].N_Orig)
                                 {
@@ -483,7 +483,7 @@ namespace TrussesPlus.UIServices
                             {
                                 lst[idx].LoadingCase = _resSvc.GetLocalizedLoadingCaseName(item.Name, true);
                                 lst[idx].N_Orig = rec.Results[1];
-                                lst[idx].N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Kn, rec.Results[1], MathLib.Tools.Units.Types.Kg), Properties.Settings.Default.AMDigitRule, 3);
+                                lst[idx].N = MathLib.Tools.Units.GetOutAccDouble(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.KN, rec.Results[1], MathLib.Tools.Units.Types.KN), Properties.Settings.Default.AMDigitRule, 3);
                             }
                         }
                     }
@@ -518,13 +518,13 @@ namespace TrussesPlus.UIServices
                             if (Math.Abs(disp.Results[2]) > Math.Abs(row.W_Orig))
                             {
                                 row.W_Orig = disp.Results[2];
-                                isL1 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.meter, row.W_Orig, MathLib.Tools.Units.Types.mm)) <= (ModelLength / N1);
+                                isL1 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, row.W_Orig, MathLib.Tools.Units.Types.MM)) <= (ModelLength / N1);
                                 row.W = MathLib.Tools.Units.GetOutAccDouble(row.W_Orig, Properties.Settings.Default.AMDigitRule, 3);
                             }
                             if (Math.Abs(disp.Results[2] - res.RECNUML[0].RecNumn[disp.NodeId - 1].V[2]) > Math.Abs(row.W3_Orig))
                             {
                                 row.W3_Orig = disp.Results[2] - res.RECNUML[0].RecNumn[disp.NodeId - 1].V[2];
-                                isL3 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.meter, row.W3_Orig, MathLib.Tools.Units.Types.mm)) <= (ModelLength / N2);
+                                isL3 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, row.W3_Orig, MathLib.Tools.Units.Types.MM)) <= (ModelLength / N2);
                                 row.W3 = MathLib.Tools.Units.GetOutAccDouble(row.W3_Orig, Properties.Settings.Default.AMDigitRule, 3);
                             }
                         }

@@ -54,7 +54,7 @@ namespace TrussesPlus.Controls.BeamsSections
             {
                 List<Beam> SortedBeams = beams.Where(i => i.Type == memType).ToList();
 
-                if (memType == MemberType.Chord_Web)
+                if (memType == MemberType.BRACING)
                 {
                     foreach (var beam in SortedBeams)
                     {
@@ -106,7 +106,7 @@ namespace TrussesPlus.Controls.BeamsSections
                 StartNodeId = startNodeId,
                 EndNodeId = endNodeId,
                 Type = (int)type,
-                TypeName = _resSvc.GetUIString(type == MemberType.Chord_Lower ? "LowerChordMin" : type == MemberType.Chord_Upper ? "UpperChordMin" : "BracingsMin"),
+                TypeName = _resSvc.GetUIString(type == MemberType.LOWER_CHORD ? "LowerChordMin" : type == MemberType.UPPER_CHORD ? "UpperChordMin" : "BracingsMin"),
                 SectionId = sectionId,
                 SectionName =  SectionName,
                 Valid = valid
@@ -123,11 +123,11 @@ namespace TrussesPlus.Controls.BeamsSections
 
             StructuralBeams = new ObservableCollection<BeamSection>();
 
-            GetSectionsOfType(MemberType.Chord_Lower, beams);
+            GetSectionsOfType(MemberType.LOWER_CHORD, beams);
 
-            GetSectionsOfType(MemberType.Chord_Upper, beams);
+            GetSectionsOfType(MemberType.UPPER_CHORD, beams);
 
-            GetSectionsOfType(MemberType.Chord_Web, beams);
+            GetSectionsOfType(MemberType.BRACING, beams);
 
             RaisePropertyChanged(() => StructuralBeams);
         }

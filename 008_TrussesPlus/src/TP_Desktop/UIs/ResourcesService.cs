@@ -90,10 +90,10 @@ namespace TrussesPlus.UIServices
         {
             switch (lang)
             {
-                case AppTypes.Languages.English: UIResourcer.SetUILanguage(enLang); break;
-                case AppTypes.Languages.French: UIResourcer.SetUILanguage(frLang); break;
-                case AppTypes.Languages.German: UIResourcer.SetUILanguage(gerLang); break;
-                case AppTypes.Languages.Spanish: UIResourcer.SetUILanguage(espLang); break;
+                case AppTypes.Languages.EN: UIResourcer.SetUILanguage(enLang); break;
+                case AppTypes.Languages.FR: UIResourcer.SetUILanguage(frLang); break;
+                case AppTypes.Languages.DE: UIResourcer.SetUILanguage(gerLang); break;
+                case AppTypes.Languages.ES: UIResourcer.SetUILanguage(espLang); break;
             }
         }
 
@@ -102,31 +102,31 @@ namespace TrussesPlus.UIServices
             UIResourcer.ResetReport();
             switch (lang)
             {
-                case AppTypes.Languages.English: UIResourcer.SetRepLanguage(enLang); break;
-                case AppTypes.Languages.French: UIResourcer.SetRepLanguage(frLang); break;
-                case AppTypes.Languages.German: UIResourcer.SetRepLanguage(gerLang); break;
-                case AppTypes.Languages.Spanish: UIResourcer.SetRepLanguage(espLang); break;
+                case AppTypes.Languages.EN: UIResourcer.SetRepLanguage(enLang); break;
+                case AppTypes.Languages.FR: UIResourcer.SetRepLanguage(frLang); break;
+                case AppTypes.Languages.DE: UIResourcer.SetRepLanguage(gerLang); break;
+                case AppTypes.Languages.ES: UIResourcer.SetRepLanguage(espLang); break;
             }
         }
 
         public AppTypes.Languages GetUILang()
         {
             string cult = UIResourcer.GetUICulture();
-            if (cult.Equals(enLang)) return AppTypes.Languages.English;
-            else if (cult.Equals(frLang)) return AppTypes.Languages.French;
-            else if (cult.Equals(gerLang)) return AppTypes.Languages.German;
-            else if (cult.Equals(espLang)) return AppTypes.Languages.Spanish;
-            else return AppTypes.Languages.English;
+            if (cult.Equals(enLang)) return AppTypes.Languages.EN;
+            else if (cult.Equals(frLang)) return AppTypes.Languages.FR;
+            else if (cult.Equals(gerLang)) return AppTypes.Languages.DE;
+            else if (cult.Equals(espLang)) return AppTypes.Languages.ES;
+            else return AppTypes.Languages.EN;
         }
 
         public AppTypes.Languages GetReportLang()
         {
             string cult = UIResourcer.GetRepCulture();
-            if (cult.Equals(enLang)) return AppTypes.Languages.English;
-            else if (cult.Equals(frLang)) return AppTypes.Languages.French;
-            else if (cult.Equals(gerLang)) return AppTypes.Languages.German;
-            else if (cult.Equals(espLang)) return AppTypes.Languages.Spanish;
-            else return AppTypes.Languages.English;
+            if (cult.Equals(enLang)) return AppTypes.Languages.EN;
+            else if (cult.Equals(frLang)) return AppTypes.Languages.FR;
+            else if (cult.Equals(gerLang)) return AppTypes.Languages.DE;
+            else if (cult.Equals(espLang)) return AppTypes.Languages.ES;
+            else return AppTypes.Languages.EN;
         }
 
         public string GetUILangName()

@@ -18,8 +18,8 @@ namespace TrussesPlus.UIServices
         {
             switch (Element)
             {
-                case AppTypes.DrawElement.Beam: return Settings.Default.DrawBeams;
-                case AppTypes.DrawElement.Section: return Settings.Default.DrawSections;
+                case AppTypes.DrawElement.BEAM: return Settings.Default.DrawBeams;
+                case AppTypes.DrawElement.SECTION: return Settings.Default.DrawSections;
                 default: return Settings.Default.DrawNodes;
             }
         }
@@ -59,8 +59,8 @@ namespace TrussesPlus.UIServices
         {
             switch (Element)
             {
-                case AppTypes.DrawElement.Beam: Settings.Default.DrawBeams = Active; break;
-                case AppTypes.DrawElement.Section: Settings.Default.DrawSections = Active; break;
+                case AppTypes.DrawElement.BEAM: Settings.Default.DrawBeams = Active; break;
+                case AppTypes.DrawElement.SECTION: Settings.Default.DrawSections = Active; break;
                 default: Settings.Default.DrawNodes = Active; break;
             }
             Settings.Default.Save();
@@ -99,10 +99,10 @@ namespace TrussesPlus.UIServices
         {
             switch (lang)
             {
-                case AppTypes.Languages.English: UIResourcer.SetRepLanguage("en"); break;
-                case AppTypes.Languages.French: UIResourcer.SetRepLanguage("fr"); break;
-                case AppTypes.Languages.German: UIResourcer.SetRepLanguage("de"); break;
-                case AppTypes.Languages.Spanish: UIResourcer.SetRepLanguage("es"); break;
+                case AppTypes.Languages.EN: UIResourcer.SetRepLanguage("en"); break;
+                case AppTypes.Languages.FR: UIResourcer.SetRepLanguage("fr"); break;
+                case AppTypes.Languages.DE: UIResourcer.SetRepLanguage("de"); break;
+                case AppTypes.Languages.ES: UIResourcer.SetRepLanguage("es"); break;
             }
         }
 

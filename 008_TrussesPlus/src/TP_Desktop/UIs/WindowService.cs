@@ -143,7 +143,7 @@ namespace TrussesPlus.UIServices
         public void OpenUpdateVersion()
         {
             var owner = LastWindow();
-            var win = new Windows.AppStarting.VersionCheckWin(isForced:true) { ShowInTaskbar = false, Owner = owner };
+            var win = new Windows.AppStarting.VersionCheckWin(CheckAll:true) { ShowInTaskbar = false, Owner = owner };
             win.ShowDialog();
         }
 
@@ -163,7 +163,7 @@ namespace TrussesPlus.UIServices
             {
                 helpFile = Path.Combine(_filesSvc.GetHelpFolder(), string.Format("{0}_{1}.pdf", helpFileName, lang));
             }
-            Process.Start(helpFile);
+            Process.Start(new ProcessStartInfo(helpFile) { UseShellExecute = true });
         }
         #endregion
 

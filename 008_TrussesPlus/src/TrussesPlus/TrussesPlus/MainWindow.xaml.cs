@@ -41,7 +41,7 @@ namespace TrussesPlus
         private double StartX = 0.0d;
         private double StartY = 0.0d;
         List<HitTestResult> _hitResultsList;
-        private CanvasActionModes _ActionMode = CanvasActionModes.Select;
+        private CanvasActionModes _ActionMode = CanvasActionModes.NONE;
         private IDrawService _drawer;
         private int _ActiveTab;
         private bool _asked = false;
@@ -214,7 +214,7 @@ namespace TrussesPlus
                 return;
             }
             _ActiveTab = xamTabControl.SelectedIndex;
-            _vm.Redraw(xamTabControl.SelectedIndex);
+            _vm.Redraw(xamTabControl.SelectedIndex, -1, -1, false);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace TrussesPlus
         {
             try
             {
-                Process p = System.Diagnostics.Process.Start(Properties.Settings.Default.AMLink);
+                Process p = System.Diagnostics.Process.Start(new ProcessStartInfo(Properties.Settings.Default.AMLink) { UseShellExecute = true });
             }
             catch { }
         }
@@ -309,7 +309,7 @@ namespace TrussesPlus
         {
             try
             {
-                Process p = System.Diagnostics.Process.Start(Properties.Settings.Default.VELRANEXLink);
+                Process p = System.Diagnostics.Process.Start(new ProcessStartInfo(Properties.Settings.Default.VELRANEXLink) { UseShellExecute = true });
             }
             catch { }
         }
@@ -361,9 +361,9 @@ namespace TrussesPlus
         {
             if (_ActionMode == obj.Mode)
             {
-                if (_ActionMode == CanvasActionModes.Addnode)
+                if (_ActionMode == CanvasActionModes.LATERAL)
                 {
-                    _ActionMode = CanvasActionModes.Select;
+                    _ActionMode = CanvasActionModes.NONE;
                 }
             }
             else
@@ -372,13 +372,13 @@ namespace TrussesPlus
             }
 
             System.Drawing.Color color = TP_Common.Tools.Colors.GetColorFromString(Application.Current.Resources["BtnDefaultColor"].ToString());
-            if (_ActionMode == CanvasActionModes.Addnode)
+            if (_ActionMode == CanvasActionModes.LATERAL)
             {
                 color = TP_Common.Tools.Colors.GetColorFromString(Application.Current.Resources["BtnActiveColor"].ToString());
             }
 
             btnLateralNode.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
-            if (_ActionMode == CanvasActionModes.Select)
+            if (_ActionMode == CanvasActionModes.NONE)
             {
                 mainCanvas.Cursor = Cursors.Arrow;
             }
@@ -395,7 +395,7 @@ namespace TrussesPlus
             StartX = e.GetPosition(mainCanvas).X;
             StartY = e.GetPosition(mainCanvas).Y;
 
-            if (_ActionMode != CanvasActionModes.Select)
+            if (_ActionMode != CanvasActionModes.NONE)
             {
                 _hitResultsList.Clear();
                 VisualTreeHelper.HitTest(mainCanvas, null, new HitTestResultCallback(MyHitTestResult),

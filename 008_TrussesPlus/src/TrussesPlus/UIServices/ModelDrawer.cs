@@ -113,7 +113,7 @@ namespace TrussesPlus.UIServices
 
             try
             {
-                if (mode.RenderMode == global::TP_Common.Enums.AppTypes.RenderType.Results && _model.State.Solved)
+                if (mode.RenderMode == global::TP_Common.Enums.AppTypes.RenderType.RESULTS && _model.State.Solved)
                     DrawResults(false);
                 else
                     DrawStructure(false);
@@ -127,7 +127,7 @@ namespace TrussesPlus.UIServices
                     //get a little more out
                     Zoom(false, false);
                 }
-                if (mode.RenderMode == global::TP_Common.Enums.AppTypes.RenderType.Loads)
+                if (mode.RenderMode == global::TP_Common.Enums.AppTypes.RenderType.LOADS)
                     DrawLoads(mode.LoadsMode);
 
                 //this means zooming or panning is happening
@@ -181,7 +181,7 @@ namespace TrussesPlus.UIServices
                 right = nE.X * scale_x;
                 bottom = _canvas.ActualHeight - nE.Y * scale_y;
 
-                if (beam.Type != global::TP_Common.Enums.AppTypes.MemberType.Bracing)
+                if (beam.Type != global::TP_Common.Enums.AppTypes.MemberType.BRACING)
                     _canvas.Children.Add(CreateLine("b" + beam.Id, left, top, right, bottom, _chBrush, 4));
                 else
                     _canvas.Children.Add(CreateLine("b" + beam.Id, left, top, right, bottom, _brBrush, 4));
@@ -207,7 +207,7 @@ namespace TrussesPlus.UIServices
                 top = _canvas.ActualHeight - nd.Y * scale_y;
 
                 if (nd.IsSupport && !isZooming)
-                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.Free, left, top);
+                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.CHORD_END, left, top);
 
                 if (nd.IsLateral)
                     _canvas.Children.Add(CreateNode("n" + nd.Id, left, top, _latsBrush));
@@ -231,7 +231,7 @@ namespace TrussesPlus.UIServices
                     tb.IsHitTestVisible = false;
                     _canvas.Children.Add(tb);
                     //change alignment
-                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.Free)
+                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.CHORD_END)
                         isUp = !isUp;
                 }
             }
@@ -300,7 +300,7 @@ namespace TrussesPlus.UIServices
                 {
                     var d1 = new TrussesPlus.Controls.Draw.TextShape()
                     {
-                        Text = MathLib.Tools.Units.GetAccString(MathLib.Tools.Units.Defs.DistributedForce, MathLib.Tools.Units.I2E(MathLib.Tools.Units.Defs.DistributedForce, l.Load)),
+                        Text = MathLib.Tools.Units.GetAccString(MathLib.Tools.Units.Defs.U_Pressure, MathLib.Tools.Units.I2E(MathLib.Tools.Units.Defs.U_Pressure, l.Load)),
                         Y = (bottom1 < top1 ? bottom1 - 15d : bottom1 + 15d),
                         TextColor = _disLBrush.Color,
                         TextHeight = 11d,
@@ -349,7 +349,7 @@ namespace TrussesPlus.UIServices
                 _canvas.Children.Add(CreateArrow(left, top, right, bottom, _conLBrush, 0.65));
                 var d1 = new TrussesPlus.Controls.Draw.TextShape()
                 {
-                    Text = MathLib.Tools.Units.GetAccString(MathLib.Tools.Units.Defs.Force, MathLib.Tools.Units.I2E(MathLib.Tools.Units.Defs.Force, cl.Load)),
+                    Text = MathLib.Tools.Units.GetAccString(MathLib.Tools.Units.Defs.U_Force, MathLib.Tools.Units.I2E(MathLib.Tools.Units.Defs.U_Force, cl.Load)),
                     Y = (bottom < top ? bottom - 15d : bottom + 15d),
                     TextColor = _conLBrush.Color,
                     TextHeight = 11d,
@@ -376,7 +376,7 @@ namespace TrussesPlus.UIServices
                             DrawDefelctions();
                         break;
                     }
-                case global::TP_Common.Enums.AppTypes.ResultTypes.Axials:
+                case global::TP_Common.Enums.AppTypes.ResultTypes.AxialForces:
                     {
                         //no need to draw section
                         bool sectFlag = _mode.DrawSections;
@@ -484,11 +484,11 @@ namespace TrussesPlus.UIServices
                 //get the item
                 res1 = deflRes[beam.Start - 1].Node == beam.Start ? deflRes[beam.Start - 1] : deflRes.First(i => i.Node == beam.Start);
                 res2 = deflRes[beam.Start - 1].Node == beam.End ? deflRes[beam.End - 1] : deflRes.First(i => i.Node == beam.End);
-                left = (n1.X + Units.ConvertTo(Units.Types.Def, res1.DX_Orig, Units.Types.Mm) * 10) * scale_x;
-                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.Def, res1.W_Orig, Units.Types.Mm) * magScl) * scale_y;
+                left = (n1.X + Units.ConvertTo(Units.Types.M, res1.DX_Orig, Units.Types.MM) * 10) * scale_x;
+                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.M, res1.W_Orig, Units.Types.MM) * magScl) * scale_y;
 
-                right = (n2.X + Units.ConvertTo(Units.Types.Def, res2.DX_Orig, Units.Types.Mm) * magScl) * scale_x;
-                top = _canvas.ActualHeight - (n2.Y + Units.ConvertTo(Units.Types.Def, res2.W_Orig, Units.Types.Mm) * magScl) * scale_y;
+                right = (n2.X + Units.ConvertTo(Units.Types.M, res2.DX_Orig, Units.Types.MM) * magScl) * scale_x;
+                top = _canvas.ActualHeight - (n2.Y + Units.ConvertTo(Units.Types.M, res2.W_Orig, Units.Types.MM) * magScl) * scale_y;
 
                 System.Windows.Shapes.Path curve = CreateLine(string.Empty, left, bottom, right, top, _deflectionsBrush, 2d);
                 curve.Opacity = 0.5;
@@ -498,8 +498,8 @@ namespace TrussesPlus.UIServices
             foreach (var res in deflRes)
             {
                 n1 = _model.GetNode(res.Node);
-                left = (n1.X + Units.ConvertTo(Units.Types.Def, res.DX_Orig, Units.Types.Mm) * magScl) * scale_x;
-                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.Def, res.W_Orig, Units.Types.Mm) * magScl) * scale_y;
+                left = (n1.X + Units.ConvertTo(Units.Types.M, res.DX_Orig, Units.Types.MM) * magScl) * scale_x;
+                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.M, res.W_Orig, Units.Types.MM) * magScl) * scale_y;
                 System.Windows.Shapes.Path node = CreateNode(string.Empty, left, bottom, _deflectionsBrush);
                 node.Opacity = 0.5;
                 _canvas.Children.Add(node);
@@ -573,7 +573,7 @@ namespace TrussesPlus.UIServices
                 top = _canvas.ActualHeight - nd.Y * scale_y;
 
                 if (nd.IsSupport && !isZooming)
-                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.Free, left, top);
+                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.CHORD_END, left, top);
 
                 if (nd.IsLateral)
                     _canvas.Children.Add(CreateNode("n" + nd.Id, left, top, _latsBrush));
@@ -597,7 +597,7 @@ namespace TrussesPlus.UIServices
                     tb.IsHitTestVisible = false;
                     _canvas.Children.Add(tb);
                     //change alignment
-                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.Free)
+                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.CHORD_END)
                         isUp = !isUp;
                 }
             }
@@ -702,7 +702,7 @@ namespace TrussesPlus.UIServices
                 top = _canvas.ActualHeight - nd.Y * scale_y;
 
                 if (nd.IsSupport && !isZooming)
-                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.Free, left, top);
+                    DrawSupport(nd.Type == global::TP_Common.Enums.AppTypes.PointTypes.CHORD_END, left, top);
 
                 if (nd.IsLateral)
                     _canvas.Children.Add(CreateNode("n" + nd.Id, left, top, _latsBrush));
@@ -726,7 +726,7 @@ namespace TrussesPlus.UIServices
                     tb.IsHitTestVisible = false;
                     _canvas.Children.Add(tb);
                     //change alignment
-                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.Free)
+                    if (nd.Type == TP_Common.Enums.AppTypes.PointTypes.CHORD_END)
                         isUp = !isUp;
                 }
             }
@@ -837,12 +837,12 @@ namespace TrussesPlus.UIServices
             double _drawMaxXb = drawMaxX, _drawMinYb = drawMinY;
 
             //redraw again
-            if (_mode.RenderMode == TP_Common.Enums.AppTypes.RenderType.Results && _model.State.Solved)
+            if (_mode.RenderMode == TP_Common.Enums.AppTypes.RenderType.RESULTS && _model.State.Solved)
                 DrawResults(isZooming);
             else
                 DrawStructure(isZooming);
 
-            if (_mode.RenderMode == TP_Common.Enums.AppTypes.RenderType.Loads && !isZooming)
+            if (_mode.RenderMode == TP_Common.Enums.AppTypes.RenderType.LOADS && !isZooming)
                 DrawLoads(_mode.LoadsMode);
 
             if (mouseCanvasPosition.HasValue)

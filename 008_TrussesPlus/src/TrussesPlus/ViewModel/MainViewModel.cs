@@ -100,66 +100,66 @@ namespace TrussesPlus.ViewModel
 
         public double Permanent
         {
-            get { return Units.I2E(DEF_FLD, m_Permanent); }
+            get { return Units.I2E(U_Pressure, m_Permanent); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetDisLoadInBounds(value); }
-                if (Set(() => Permanent, ref m_Permanent, Units.E2I(DEF_FLD, value)))
+                if (Set(() => Permanent, ref m_Permanent, Units.E2I(U_Pressure, value)))
                 {
                     RaisePropertyChanged(() => Permanent);
-                    UpdateDLoad(LoadTypes.Permanent, m_Permanent);
+                    UpdateDLoad(LoadTypes.PERMANENT, m_Permanent);
                 }
             }
         }
 
         public double Imposed
         {
-            get { return Units.I2E(DEF_FLD, m_Imposed); }
+            get { return Units.I2E(U_Pressure, m_Imposed); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetDisLoadInBounds(value); }
-                if (Set(() => Imposed, ref m_Imposed, Units.E2I(DEF_FLD, value)))
+                if (Set(() => Imposed, ref m_Imposed, Units.E2I(U_Pressure, value)))
                 {
                     RaisePropertyChanged(() => Imposed);
-                    UpdateDLoad(LoadTypes.Imposed, m_Imposed);
+                    UpdateDLoad(LoadTypes.IMPOSED, m_Imposed);
                 }
             }
         }
         public double Wind
         {
-            get { return Units.I2E(DEF_FLD, m_Wind); }
+            get { return Units.I2E(U_Pressure, m_Wind); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetDisLoadInBounds(value); }
-                if (Set(() => Wind, ref m_Wind, Units.E2I(DEF_FLD, value)))
+                if (Set(() => Wind, ref m_Wind, Units.E2I(U_Pressure, value)))
                 {
                     RaisePropertyChanged(() => Wind);
-                    UpdateDLoad(LoadTypes.Wind, m_Wind);
+                    UpdateDLoad(LoadTypes.WIND, m_Wind);
                 }
             }
         }
         public double Snow
         {
-            get { return Units.I2E(DEF_FLD, m_Snow); }
+            get { return Units.I2E(U_Pressure, m_Snow); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetDisLoadInBounds(value); }
-                if (Set(() => Snow, ref m_Snow, Units.E2I(DEF_FLD, value)))
+                if (Set(() => Snow, ref m_Snow, Units.E2I(U_Pressure, value)))
                 {
                     RaisePropertyChanged(() => Snow);
-                    UpdateDLoad(LoadTypes.Snow, m_Snow);
+                    UpdateDLoad(LoadTypes.SNOW, m_Snow);
                 }
             }
         }
 
         public double ConPermanent
         {
-            get { return Units.I2E(DEF_CFLD, m_ConPermanent); }
+            get { return Units.I2E(U_Force, m_ConPermanent); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetConLoadInBounds(value); }
 
-                if (Set(() => ConPermanent, ref m_ConPermanent, Units.E2I(DEF_CFLD, value)))
+                if (Set(() => ConPermanent, ref m_ConPermanent, Units.E2I(U_Force, value)))
                 {
                     RaisePropertyChanged(() => ConPermanent);
                 }
@@ -167,12 +167,12 @@ namespace TrussesPlus.ViewModel
         }
         public double ConImposed
         {
-            get { return Units.I2E(DEF_CFLD, m_ConImposed); }
+            get { return Units.I2E(U_Force, m_ConImposed); }
             set
             {
                 if (!AdvancedMode) { value = ValueChecker.SetConLoadInBounds(value); }
 
-                if (Set(() => ConImposed, ref m_ConImposed, Units.E2I(DEF_CFLD, value)))
+                if (Set(() => ConImposed, ref m_ConImposed, Units.E2I(U_Force, value)))
                 {
                     RaisePropertyChanged(() => ConImposed);
                 }
@@ -235,12 +235,12 @@ namespace TrussesPlus.ViewModel
 
         public bool DrawNodes
         {
-            get { return _settSvc.GetElementStatus(DrawElement.Notes); }
+            get { return _settSvc.GetElementStatus(DrawElement.NODE); }
             set
             {
-                if (_settSvc.GetElementStatus(DrawElement.Notes) != value)
+                if (_settSvc.GetElementStatus(DrawElement.NODE) != value)
                 {
-                    _settSvc.SetElementStatus(DrawElement.Notes, value);
+                    _settSvc.SetElementStatus(DrawElement.NODE, value);
                     RaisePropertyChanged(() => DrawNodes);
                     Redraw(-1, -1, -1, false);
                 }
@@ -249,12 +249,12 @@ namespace TrussesPlus.ViewModel
 
         public bool DrawSections
         {
-            get { return _settSvc.GetElementStatus(DrawElement.Sections); }
+            get { return _settSvc.GetElementStatus(DrawElement.SECTION); }
             set
             {
-                if (_settSvc.GetElementStatus(DrawElement.Sections) != value)
+                if (_settSvc.GetElementStatus(DrawElement.SECTION) != value)
                 {
-                    _settSvc.SetElementStatus(DrawElement.Sections, value);
+                    _settSvc.SetElementStatus(DrawElement.SECTION, value);
                     RaisePropertyChanged(() => DrawSections);
                     Redraw(-1, -1, -1, false);
                 }
@@ -263,12 +263,12 @@ namespace TrussesPlus.ViewModel
 
         public bool DrawBeams
         {
-            get { return _settSvc.GetElementStatus(DrawElement.Beams); }
+            get { return _settSvc.GetElementStatus(DrawElement.BEAM); }
             set
             {
-                if (_settSvc.GetElementStatus(DrawElement.Beams) != value)
+                if (_settSvc.GetElementStatus(DrawElement.BEAM) != value)
                 {
-                    _settSvc.SetElementStatus(DrawElement.Beams, value);
+                    _settSvc.SetElementStatus(DrawElement.BEAM, value);
                     RaisePropertyChanged(() => DrawBeams);
                     Redraw(-1, -1, -1, false);
                 }
@@ -280,7 +280,7 @@ namespace TrussesPlus.ViewModel
             get { return m_DrawColorRes; }
             set
             {
-                bool IsDrawBeam = _settSvc.GetElementStatus(DrawElement.Beams);
+                bool IsDrawBeam = _settSvc.GetElementStatus(DrawElement.BEAM);
                 if (m_DrawColorRes != value)
                 {
                     m_DrawColorRes = value;
@@ -395,8 +395,8 @@ namespace TrussesPlus.ViewModel
             m_SaveManager = new SaveLoadManager(_winSvc, _resSvc, _settSvc, _saveSvc, _secSvc);
 
             Messages = new ObservableCollection<ListMsg>();
-            RenderType = RenderType.Topology;
-            LoadType = LoadTypes.Permanent;
+            RenderType = RenderType.STRUCTURE;
+            LoadType = LoadTypes.PERMANENT;
             ResultsType = ResultTypes.None;
 
             DispatcherHelper.Initialize();
@@ -415,14 +415,14 @@ namespace TrussesPlus.ViewModel
 
             #region Templates
             Templates = new ObservableCollection<Template>();
-            Templates.Add(new Template((int)Templates_Enum.V, "V-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/V-truss.png"));
-            Templates.Add(new Template((int)Templates_Enum.A, "A-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/A-Truss.png"));
-            Templates.Add(new Template((int)Templates_Enum.N, "N-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/N-truss.png", false, Templates_Step.Regular));
-            Templates.Add(new Template((int)Templates_Enum.Pratt, "Pratt", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Pratt.png", true, Templates_Step.Regular));
-            Templates.Add(new Template((int)Templates_Enum.PrattLattice, "Pratt Lattice", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Pratt-Lattice.png", true, Templates_Step.Regular));
-            Templates.Add(new Template((int)Templates_Enum.Warren, "Warren", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren.png", true, Templates_Step.Regular));
-            Templates.Add(new Template((int)Templates_Enum.WarrenPlus, "Warren Plus", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren-Plus.png", true, Templates_Step.Regular));
-            Templates.Add(new Template((int)Templates_Enum.WarrenLattice, "Warren Lattice", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren-Lattice.png", true, Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.V_TRUSS, "V-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/V-truss.png"));
+            Templates.Add(new Template((int)Templates_Enum.A_TRUSS, "A-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/A-Truss.png"));
+            Templates.Add(new Template((int)Templates_Enum.N_TRUSS, "N-Truss", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/N-truss.png", false, panelsStep: (int)Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.PRATT, "Pratt", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Pratt.png", true, panelsStep: (int)Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.PRATT_LATTICE, "Pratt Lattice", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Pratt-Lattice.png", true, panelsStep: (int)Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.WARREN, "Warren", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren.png", true, panelsStep: (int)Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.WARREN_PLUS, "Warren Plus", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren-Plus.png", true, panelsStep: (int)Templates_Step.Regular));
+            Templates.Add(new Template((int)Templates_Enum.WARREN_LATTICE, "Warren Lattice", "pack://application:,,,/TrussesPlus;component/InternalResources/Images/Warren-Lattice.png", true, panelsStep: (int)Templates_Step.Regular));
             ActiveTemplate = Templates.First();
             #endregion
 
@@ -470,20 +470,20 @@ namespace TrussesPlus.ViewModel
                 else
                 {
                     NormalModeError error = m_SaveManager.CheckLoadedModel(TheStructure, false);
-                    if (error != NormalModeError.None)
+                    if (error != NormalModeError.NONE)
                     {
                         SetWorking(false);
 
                         string wdErr = _resSvc.GetUIString("Err_Downgrade");
                         switch (error)
                         {
-                            case NormalModeError.Dimensions:
+                            case NormalModeError.DIMENSIONS:
                                 { wdErr = string.Format(_resSvc.GetUIString("Err_Downgrade"), _resSvc.GetUIString("TheDimensions")); }
                                 break;
-                            case NormalModeError.Loads:
+                            case NormalModeError.LOADS:
                                 { wdErr = string.Format(_resSvc.GetUIString("Err_Downgrade"), _resSvc.GetUIString("TheLoads")); }
                                 break;
-                            case NormalModeError.Grades:
+                            case NormalModeError.GRADES:
                                 { wdErr = string.Format(_resSvc.GetUIString("Err_Downgrade"), _resSvc.GetUIString("TheGrades")); }
                                 break;
                             default: break;
@@ -513,16 +513,16 @@ namespace TrussesPlus.ViewModel
         {
             if (clear) { Messages.Clear(); }
             if (string.IsNullOrEmpty(newMsg.Trim())) { return; }
-            if (msgType == MsgType.Processing && newMsg.Contains("SOL:"))
+            if (msgType == MsgType.Solver && newMsg.Contains("SOL:"))
             {
                 newMsg = newMsg.Replace("SOL:", string.Empty);
                 if (newMsg.Contains("AM5"))
                 {
                     int tPos = newMsg.IndexOf(":At:") + 4;
                     int msgPos = newMsg.IndexOf(":Max:") + 5;
-                    Messages.Add(new ListMsg((int)MsgSol.Processing, $"{_resSvc.GetUIString("SOL_AM5")} {newMsg.Substring(tPos, msgPos - 5 - tPos)}/{newMsg.Substring(msgPos, newMsg.Length - msgPos)}"));
+                    Messages.Add(new ListMsg((int)MsgType.Solver, $"{_resSvc.GetUIString("SOL_AM5")} {newMsg.Substring(tPos, msgPos - 5 - tPos)}/{newMsg.Substring(msgPos, newMsg.Length - msgPos)}"));
                 }
-                else { Messages.Add(new ListMsg((int)MsgSol.Processing, _resSvc.GetUIString("SOL_" + newMsg))); }
+                else { Messages.Add(new ListMsg((int)MsgType.Solver, _resSvc.GetUIString("SOL_" + newMsg))); }
                 MessagesUpdated(this, new EventArgs());
                 return;
             }
@@ -536,12 +536,12 @@ namespace TrussesPlus.ViewModel
             Units.Length = (SystemUnits)_settSvc.GetLengthUnit();
             Units.Force = (SystemUnits)_settSvc.GetForceUnit();
 
-            Units.LenAcc = Units.Length == SystemUnits.m ? 3 :
-                Units.Length == SystemUnits.cm ? 2 : 1;
-            Units.ForAcc = Units.Force == SystemUnits.kN ? 3 : 2;
+            Units.LenAcc = Units.Length == SystemUnits.M ? 3 :
+                Units.Length == SystemUnits.CM ? 2 : 1;
+            Units.ForAcc = Units.Force == SystemUnits.KN ? 3 : 2;
 
-            string sLength = Units.Length == SystemUnits.m ? "m" : Units.Length == SystemUnits.cm ? "cm" : "mm";
-            string sForce = Units.Force == SystemUnits.kN ? "kN" : "N";
+            string sLength = Units.Length == SystemUnits.M ? "m" : Units.Length == SystemUnits.CM ? "cm" : "mm";
+            string sForce = Units.Force == SystemUnits.KN ? "kN" : "N";
 
             LengthUnit = $"({sLength})";
             ForceUnit = $"({sForce})";
@@ -609,7 +609,7 @@ namespace TrussesPlus.ViewModel
             }
 
             #region Advanced Mode Update
-            bool advanceCompatible = m_SaveManager.CheckLoadedModel(loaded, AdvancedMode) == NormalModeError.None;
+            bool advanceCompatible = m_SaveManager.CheckLoadedModel(loaded, AdvancedMode) == NormalModeError.NONE;
             if (!advanceCompatible && !AdvancedMode)
             {
                 SetWorking(false);
@@ -754,7 +754,7 @@ namespace TrussesPlus.ViewModel
             if (obj.FamilyData == null) { return; }
 
             bool needed = false;
-            if (TheStructure.FamilyRequiresUpdate(obj.MemberType, obj.FamilyData) != FamilyResetTypes.None)
+            if (TheStructure.FamilyRequiresUpdate((MemberType)obj.MemberType, obj.FamilyData) != FamilyResetTypes.None)
             {
                 needed = true;
                 try
@@ -774,8 +774,8 @@ namespace TrussesPlus.ViewModel
                 }
             }
 
-            TheStructure.SetMembersFamily(obj.MemberType, obj.FamilyData);
-            CheckModelSections(false, obj.MemberType);
+            TheStructure.SetMembersFamily((MemberType)obj.MemberType, obj.FamilyData);
+            CheckModelSections(false, (MemberType)obj.MemberType);
             SetDirty(true);
             RaisePropertyChanged(() => TheStructure);
 
@@ -796,9 +796,9 @@ namespace TrussesPlus.ViewModel
             Beam beam = TheStructure.Beams.First(i => i.Id == obj.Beams[0]);
             _winSvc.OpenSectionSelection();
 
-            if (beam.Type == MemberType.Bracing)
+            if (beam.Type == MemberType.BRACING)
             { Messenger.Default.Send(new SectionChangeSetMsg(obj, TheStructure.BracingSec)); }
-            else if ((int)beam.Type == (int)MemberType.UpperChord)
+            else if ((int)beam.Type == (int)MemberType.UPPER_CHORD)
             { Messenger.Default.Send(new SectionChangeSetMsg(obj, TheStructure.UpperSec)); }
             else { Messenger.Default.Send(new SectionChangeSetMsg(obj, TheStructure.LowerSec)); }
         }
@@ -816,22 +816,22 @@ namespace TrussesPlus.ViewModel
                 Beam beam = TheStructure.Beams.First(i => i.Id == obj.Beams[0]);
                 string name = TheStructure.UpperSec.Name;
 
-                if (beam.Type == MemberType.Bracing) { name = TheStructure.BracingSec.Name; }
-                else if (beam.Type == MemberType.LowerChord) { name = TheStructure.LowerSec.Name; }
+                if (beam.Type == MemberType.BRACING) { name = TheStructure.BracingSec.Name; }
+                else if (beam.Type == MemberType.LOWER_CHORD) { name = TheStructure.LowerSec.Name; }
 
                 if (TheStructure.UpperSec.Name.Equals(name))
                 {
-                    change = TheStructure.SetSectionToBeams(MemberType.UpperChord, obj.SectionId);
+                    change = TheStructure.SetSectionToBeams(MemberType.UPPER_CHORD, obj.SectionId);
                 }
 
                 if (change && TheStructure.LowerSec.Name.Equals(name))
                 {
-                    change = TheStructure.SetSectionToBeams(MemberType.LowerChord, obj.SectionId);
+                    change = TheStructure.SetSectionToBeams(MemberType.LOWER_CHORD, obj.SectionId);
                 }
 
                 if (change && TheStructure.BracingSec.Name.Equals(name))
                 {
-                    change = TheStructure.SetSectionToBeams(MemberType.Bracing, obj.SectionId);
+                    change = TheStructure.SetSectionToBeams(MemberType.BRACING, obj.SectionId);
                 }
             }
             else { change = TheStructure.SetSectionToBeams(obj.Beams, obj.SectionId); }
@@ -874,18 +874,18 @@ namespace TrussesPlus.ViewModel
         public void SetNode(CanvasActionModes mode, int Id)
         {
             Node node = TheStructure.Nodes.First(i => i.Id == Id);
-            if (mode == CanvasActionModes.SetLateral)
+            if (mode == CanvasActionModes.LATERAL)
             {
                 node.SetLateralState(!node.IsLateral);
             }
-            else if (mode == CanvasActionModes.SetLoad)
+            else if (mode == CanvasActionModes.NODAL_LOAD)
             {
                 //If there is a load then nothing to do, user needs to click the load!
                 if (node.CLoads.Count > 0 && TheStructure.CLoads.Any(i => i.NodeId == node.Id && i.Type == LoadType))
                 { return; }
 
                 double newVal = ConPermanent;
-                if (LoadType == LoadTypes.Imposed) { newVal = ConImposed; }
+                if (LoadType == LoadTypes.IMPOSED) { newVal = ConImposed; }
 
                 CLoadUpdated(new CLoadUpdatedMsg(new CLoadControlModel(node.Id, newVal), LoadType), true);
             }
@@ -944,19 +944,19 @@ namespace TrussesPlus.ViewModel
             TheStructure.AdjustOuterPanelsLength((Templates_Enum)type);
             TheStructure.AdjustPanelLength((Templates_Enum)type);
             Structure structure = _constructor.Create((Templates_Enum)type,
-                TheStructure.Panels, Units.E2I(DEF_DIM, TheStructure.Height),
-                Units.E2I(DEF_DIM, TheStructure.Length), TheStructure.InternalPanelLength, TheStructure.InternalOuterPanelsLength,
-                Units.E2I(DEF_DIM, TheStructure.D), TheStructure.Inverted, TheStructure.RestrainMidspan);
+                TheStructure.Panels, Units.E2I(U_Length, TheStructure.Height),
+                Units.E2I(U_Length, TheStructure.Length), TheStructure.InternalPanelLength, TheStructure.InternalOuterPanelsLength,
+                Units.E2I(U_Length, TheStructure.D), TheStructure.Inverted, TheStructure.RestrainMidspan);
 
-            UpdateMsgList(MsgType.None, string.Empty, true);
+            UpdateMsgList(MsgType.Info, string.Empty, true);
             if (structure == null || !_constructor.IsGeomOk())
             {
                 TheStructure.State.GeomChk = false;
                 SetWorking(false);
-                UpdateMsgList(MsgType.None, _resSvc.GetUIString(_constructor.IsGeomOk() ? "Err_Topology" : "Err_Topology_Invalid"), false);
+                UpdateMsgList(MsgType.Info, _resSvc.GetUIString(_constructor.IsGeomOk() ? "Err_Topology" : "Err_Topology_Invalid"), false);
             }
 
-            if (savePrevious) { structure.CopyPreviousData(TheStructure); }
+            if (savePrevious) { structure.CopyPreviousData(TheStructure, true); }
 
             m_TheStructure.PropertyChanged -= TheStructure_PropertyChanged;
             m_TheStructure.SteelMaterial.PropertyChanged -= SteelMaterial_PropertyChanged;
@@ -971,7 +971,7 @@ namespace TrussesPlus.ViewModel
             if (!TheStructure.ValidateHeightLengthRatio())
             {
                 TheStructure.State.GeomChk = false;
-                UpdateMsgList(MsgType.None, _resSvc.GetUIString("Err_Topology_HLRatio"), false);
+                UpdateMsgList(MsgType.Info, _resSvc.GetUIString("Err_Topology_HLRatio"), false);
             }
 
             InitDLoads();
@@ -992,20 +992,20 @@ namespace TrussesPlus.ViewModel
             LateralMode set = (LateralMode)int.Parse(obj);
             switch (set)
             {
-                case LateralMode.All:
-                case LateralMode.None:
+                case LateralMode.SET_ALL:
+                case LateralMode.SET_NONE:
                     {
-                        TheStructure.SetAllNodesLateral(set == LateralMode.All);
+                        TheStructure.SetAllNodesLateral(set == LateralMode.SET_ALL);
                         RaisePropertyChanged(() => TheStructure);
                         SetDirty(true);
                         Redraw(-1, -1, -1, false);
                         break;
                     }
-                case LateralMode.Set:
-                    Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.SetLateral));
+                case LateralMode.SELECT_NODE:
+                    Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.LATERAL));
                     break;
-                case LateralMode.Edit:
-                    Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.None));
+                case LateralMode.NO_ACTION:
+                    Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.NONE));
                     break;
                 default: return;
             }
@@ -1018,7 +1018,7 @@ namespace TrussesPlus.ViewModel
             if (!TheStructure.State.Dirty)                  //Topology unchanged
             { return true; }
 
-            if (!CheckModelSections(true, MemberType.UpperChord)) //Sections unchanged
+            if (!CheckModelSections(true, MemberType.UPPER_CHORD)) //Sections unchanged
             { return false; }
 
             if (AdvancedMode) { return true; }              //Advanced mode do not care about the rest
@@ -1032,22 +1032,22 @@ namespace TrussesPlus.ViewModel
             return true;                                    //Valid
         }
 
-        private bool CheckModelSections(bool all, MemberType type = MemberType.UpperChord, bool checkGeom = true)
+        private bool CheckModelSections(bool all, MemberType type = MemberType.UPPER_CHORD, bool checkGeom = true)
         {
-            if (checkGeom | all) { UpdateMsgList(MsgType.None, string.Empty, true); }
+            if (checkGeom | all) { UpdateMsgList(MsgType.Info, string.Empty, true); }
 
             bool errors = false;
-            if (all || type == MemberType.UpperChord)
+            if (all || type == MemberType.UPPER_CHORD)
             {
                 if (TheStructure.UpperSec.Sections == null || TheStructure.UpperSec.Sections.Count == 0)
                 {
                     errors = true;
                     _winSvc.ShowWarningWindow(string.Format("{0}: {1}", _resSvc.GetUIString("UpperChord"), _resSvc.GetUIString("Err_No_Sections")));
-                    UpdateMsgList(MsgType.None, string.Format("{0}: {1}", _resSvc.GetUIString("UpperChord"), _resSvc.GetUIString("Err_No_Sections")), false);
+                    UpdateMsgList(MsgType.Info, string.Format("{0}: {1}", _resSvc.GetUIString("UpperChord"), _resSvc.GetUIString("Err_No_Sections")), false);
                 }
             }
 
-            if (all || type == MemberType.Bracing)
+            if (all || type == MemberType.BRACING)
             {
                 if (TheStructure.BracingSec.Sections == null || TheStructure.BracingSec.Sections.Count == 0)
                 {
@@ -1056,11 +1056,11 @@ namespace TrussesPlus.ViewModel
                         errors = true;
                         _winSvc.ShowWarningWindow(string.Format("{0}: {1}", _resSvc.GetUIString("Bracings"), _resSvc.GetUIString("Err_No_Sections")));
                     }
-                    UpdateMsgList(MsgType.None, string.Format("{0}: {1}", _resSvc.GetUIString("Bracings"), _resSvc.GetUIString("Err_No_Sections")), false);
+                    UpdateMsgList(MsgType.Info, string.Format("{0}: {1}", _resSvc.GetUIString("Bracings"), _resSvc.GetUIString("Err_No_Sections")), false);
                 }
             }
 
-            if (all || type == MemberType.LowerChord)
+            if (all || type == MemberType.LOWER_CHORD)
             {
                 if (TheStructure.LowerSec.Sections == null || TheStructure.LowerSec.Sections.Count == 0)
                 {
@@ -1069,7 +1069,7 @@ namespace TrussesPlus.ViewModel
                         errors = true;
                         _winSvc.ShowWarningWindow(string.Format("{0}: {1}", _resSvc.GetUIString("LowerChord"), _resSvc.GetUIString("Err_No_Sections")));
                     }
-                    UpdateMsgList(MsgType.None, string.Format("{0}: {1}", _resSvc.GetUIString("LowerChord"), _resSvc.GetUIString("Err_No_Sections")), false);
+                    UpdateMsgList(MsgType.Info, string.Format("{0}: {1}", _resSvc.GetUIString("LowerChord"), _resSvc.GetUIString("Err_No_Sections")), false);
                 }
             }
 
@@ -1078,7 +1078,7 @@ namespace TrussesPlus.ViewModel
             {
                 foreach (KeyValuePair<string, Tuple<int, string>> item in invalid)
                 {
-                    UpdateMsgList(MsgType.None, string.Format(_resSvc.GetUIString("Err_Section_Available"), item.Key, item.Value.Item2), false);
+                    UpdateMsgList(MsgType.Info, string.Format(_resSvc.GetUIString("Err_Section_Available"), item.Key, item.Value.Item2), false);
                 }
 
                 return false;
@@ -1094,7 +1094,7 @@ namespace TrussesPlus.ViewModel
                         Beam s2 = TheStructure.GetBeam(t.Result.Beam2Id);
                         if (beam != null && s2 != null && beam.Section != null && s2.Section != null)
                         {
-                            UpdateMsgList(MsgType.None, string.Format("{0}: {1} - {2}", _resSvc.GetUIString("Err_GeometryChk"), beam.Section.Name, s2.Section.Name));
+                            UpdateMsgList(MsgType.Info, string.Format("{0}: {1} - {2}", _resSvc.GetUIString("Err_GeometryChk"), beam.Section.Name, s2.Section.Name));
                         }
                     }
                     else { TheStructure.State.GeomChk = true; }
@@ -1105,7 +1105,7 @@ namespace TrussesPlus.ViewModel
 
             if (!TheStructure.CheckAxisCompatibility())
             {
-                UpdateMsgList(MsgType.None, _resSvc.GetUIString("Err_Geom_Weak_Axis"));
+                UpdateMsgList(MsgType.Info, _resSvc.GetUIString("Err_Geom_Weak_Axis"));
                 return false;
             }
 
@@ -1122,24 +1122,24 @@ namespace TrussesPlus.ViewModel
             Node end = null;
             Node load = null;
 
-            foreach (Beam beam in TheStructure.Beams.Where(i => i.Type == MemberType.UpperChord))    //Not using CLoads for DLoads
+            foreach (Beam beam in TheStructure.Beams.Where(i => i.Type == MemberType.UPPER_CHORD))    //Not using CLoads for DLoads
             {
                 Node node = TheStructure.GetNode(beam.Start);
-                if (node.Type == PointTypes.LeftTop) { start = node.Clone() as Node; }
-                if (node.Type == PointTypes.Top) { load = node.Clone() as Node; }
+                if (node.Type == PointTypes.CHORD_START) { start = node.Clone() as Node; }
+                if (node.Type == PointTypes.CHORD_MIDDLE) { load = node.Clone() as Node; }
 
                 node = TheStructure.GetNode(beam.End);
-                if (node.Type == PointTypes.RightTop) { end = node.Clone() as Node; }
+                if (node.Type == PointTypes.CHORD_END) { end = node.Clone() as Node; }
 
                 if (start != null && end != null) { break; }
             }
 
             if (!TheStructure.DLoads.Any())
             {
-                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.Permanent, Defaults.DEF_PERMANENT, start, end, load));
-                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.Imposed, Defaults.DEF_IMPOSED, start, end, load));
-                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.Snow, Defaults.DEF_SNOW, start, end, load));
-                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.Wind, Defaults.DEF_WIND, start, end, load));
+                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.PERMANENT, Defaults.DEF_PERMANENT, start, end, load));
+                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.IMPOSED, Defaults.DEF_IMPOSED, start, end, load));
+                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.SNOW, Defaults.DEF_SNOW, start, end, load));
+                TheStructure.AddDLoad(creator.addDLoadToChord(LoadTypes.WIND, Defaults.DEF_WIND, start, end, load));
             }
             else
             {
@@ -1152,10 +1152,10 @@ namespace TrussesPlus.ViewModel
                 }
             }
 
-            m_Permanent = TheStructure.DLoads.First(i => i.Type == LoadTypes.Permanent).Load;
-            m_Imposed = TheStructure.DLoads.First(i => i.Type == LoadTypes.Imposed).Load;
-            m_Snow = TheStructure.DLoads.First(i => i.Type == LoadTypes.Snow).Load;
-            m_Wind = TheStructure.DLoads.First(i => i.Type == LoadTypes.Wind).Load;
+            m_Permanent = TheStructure.DLoads.First(i => i.Type == LoadTypes.PERMANENT).Load;
+            m_Imposed = TheStructure.DLoads.First(i => i.Type == LoadTypes.IMPOSED).Load;
+            m_Snow = TheStructure.DLoads.First(i => i.Type == LoadTypes.SNOW).Load;
+            m_Wind = TheStructure.DLoads.First(i => i.Type == LoadTypes.WIND).Load;
 
             RaisePropertyChanged(() => Permanent);
             RaisePropertyChanged(() => Imposed);
@@ -1175,10 +1175,10 @@ namespace TrussesPlus.ViewModel
             Redraw(-1, -1, -1, false);
         }
 
-        private void ReadCLoads(bool all, LoadTypes loadType = LoadTypes.Permanent)
+        private void ReadCLoads(bool all, LoadTypes loadType = LoadTypes.PERMANENT)
         {
-            bool changePermanent = all || loadType == LoadTypes.Permanent;
-            bool changeImposed = all || loadType == LoadTypes.Imposed;
+            bool changePermanent = all || loadType == LoadTypes.PERMANENT;
+            bool changeImposed = all || loadType == LoadTypes.IMPOSED;
 
             if (changePermanent) { PermanentCLoads = new List<CLoadControlModel>(); }
             if (changeImposed) { ImposedCLoads = new List<CLoadControlModel>(); }
@@ -1188,17 +1188,17 @@ namespace TrussesPlus.ViewModel
             {
                 if (changePermanent)
                 {
-                    CLoad pLoad = TheStructure.CLoads.FirstOrDefault(i => i.NodeId == node.Id && i.Type == LoadTypes.Permanent);
-                    PermanentCLoads.Add(new CLoadControlModel(node.Id, pLoad == null ? 0 : Units.GetAccDouble(DEF_CFLD, Units.I2E(DEF_CFLD, pLoad.Load)), RowTitle));
+                    CLoad pLoad = TheStructure.CLoads.FirstOrDefault(i => i.NodeId == node.Id && i.Type == LoadTypes.PERMANENT);
+                    PermanentCLoads.Add(new CLoadControlModel(node.Id, pLoad == null ? 0 : Units.GetAccDouble(U_Force, Units.I2E(U_Force, pLoad.Load)), RowTitle));
                 }
 
                 if (changeImposed)
                 {
-                    CLoad iLoad = TheStructure.CLoads.FirstOrDefault(i => i.NodeId == node.Id && i.Type == LoadTypes.Imposed);
-                    ImposedCLoads.Add(new CLoadControlModel(node.Id, iLoad == null ? 0 : Units.GetAccDouble(DEF_CFLD, Units.I2E(DEF_CFLD, iLoad.Load)), RowTitle));
+                    CLoad iLoad = TheStructure.CLoads.FirstOrDefault(i => i.NodeId == node.Id && i.Type == LoadTypes.IMPOSED);
+                    ImposedCLoads.Add(new CLoadControlModel(node.Id, iLoad == null ? 0 : Units.GetAccDouble(U_Force, Units.I2E(U_Force, iLoad.Load)), RowTitle));
                 }
 
-                if(node.Type == PointTypes.RightTop) { RowTitle = _resSvc.GetUIString("UpperChord"); }
+                if(node.Type == PointTypes.CHORD_END) { RowTitle = _resSvc.GetUIString("UpperChord"); }
             }
 
             if (changePermanent) { RaisePropertyChanged(() => PermanentCLoads); }
@@ -1222,7 +1222,7 @@ namespace TrussesPlus.ViewModel
                     if (TheStructure.CLoads.FirstOrDefault(i => i.NodeId == node.Id && i.Type == loadType) == null)
                     {
                         changed = true;
-                        TheStructure.AddLoadToNode(node.Id, creator.CreateCLoad(TheStructure.GetNode(node.Id), loadType, Units.E2I(DEF_CFLD, value)));
+                        TheStructure.AddLoadToNode(node.Id, creator.CreateCLoad(TheStructure.GetNode(node.Id), loadType, Units.E2I(U_Force, value)));
                     }
                 }
             }
@@ -1263,11 +1263,11 @@ namespace TrussesPlus.ViewModel
             {
                 DLoadCreator creator = new DLoadCreator(TheStructure.InternalHeigth, TheStructure.InternalLength);
                 TheStructure.AddLoadToNode(obj.Load.Node, creator.CreateCLoad(TheStructure.GetNode(obj.Load.Node), obj.Type,
-                    Units.E2I(DEF_CFLD, obj.Load.Value)));
+                    Units.E2I(U_Force, obj.Load.Value)));
             }
             else
             {
-                load.Load = Units.E2I(DEF_CFLD, obj.Load.Value);
+                load.Load = Units.E2I(U_Force, obj.Load.Value);
                 if (obj.Load.Value == 0) { TheStructure.DeleteCLoad(load); }
             }
 
@@ -1284,9 +1284,9 @@ namespace TrussesPlus.ViewModel
             LoadType = (LoadTypes)obj.Type;
             Redraw(-1, -1, -1, false);
 
-            if (obj.CanSelect && (LoadType == LoadTypes.Permanent || LoadType == LoadTypes.Imposed))
+            if (obj.CanSelect && (LoadType == LoadTypes.PERMANENT || LoadType == LoadTypes.IMPOSED))
             {
-                Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.SetLoad, LoadType));
+                Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.NODAL_LOAD, LoadType));
             }
         }
         #endregion
@@ -1294,10 +1294,10 @@ namespace TrussesPlus.ViewModel
         #region Solve
         private void Solve(string obj)
         {
-            UpdateMsgList(MsgType.None, string.Empty, true);
+            UpdateMsgList(MsgType.Info, string.Empty, true);
 
             SolveMode mode = (SolveMode)int.Parse(obj);
-            if (mode != SolveMode.None)
+            if (mode != SolveMode.VERIFY)
             {
                 int idx = _winSvc.OpenOptimizerMode();
                 if (idx < 0) { return; }
@@ -1313,17 +1313,17 @@ namespace TrussesPlus.ViewModel
             .ContinueWith((t) =>
             {
                 TheStructure.UpdateResults(t.Result, true);
-                TheStructure.State.Optimized = mode != SolveMode.None;
-                TheStructure.State.AdvancedOpt = mode == SolveMode.Advanced;
+                TheStructure.State.Optimized = mode != SolveMode.VERIFY;
+                TheStructure.State.AdvancedOpt = mode == SolveMode.OPTIMIZE_ADVANCE;
                 RaisePropertyChanged(() => TheStructure);
-                UpdateMsgList(TP_Common.Enums.AppTypes.MsgType.None, string.Empty, true);
+                UpdateMsgList(TP_Common.Enums.AppTypes.MsgType.Info, string.Empty, true);
 
-                if (t.Result.ErrorCode == SolverError.OptNotFound)
+                if (t.Result.ErrorCode == SolverError.OPTIMIZER_NO_MORE_SECTIONS)
                 {
                     SetWorking(false);
                     _winSvc.ShowWarningWindow(_resSvc.GetUIString("Solution_Not_Found"));
                 }
-                else if (t.Result.ErrorCode != SolverError.None)
+                else if (t.Result.ErrorCode != SolverError.NO_ERROR)
                 {
                     SetWorking(false);
                     if (_settSvc.IsDebugMode())
@@ -1345,7 +1345,7 @@ namespace TrussesPlus.ViewModel
                     Beam s2 = TheStructure.GetBeam(compat.Beam2Id);
                     if (beam != null && s2 != null && beam.Section != null && s2.Section != null)
                     {
-                        UpdateMsgList(MsgType.None, string.Format("{0}: {1} - {2}", _resSvc.GetUIString("Err_GeometryChk"), beam.Section.Name, s2.Section.Name));
+                        UpdateMsgList(MsgType.Info, string.Format("{0}: {1} - {2}", _resSvc.GetUIString("Err_GeometryChk"), beam.Section.Name, s2.Section.Name));
                     }
                 }
 
@@ -1355,7 +1355,7 @@ namespace TrussesPlus.ViewModel
                 if (t.Result.RatioG1)
                 {
                     _winSvc.ShowWarningWindow(_resSvc.GetUIString("Solution_Failed"));
-                    UpdateMsgList(MsgType.None, _resSvc.GetUIString("Solution_Failed"), true);
+                    UpdateMsgList(MsgType.Info, _resSvc.GetUIString("Solution_Failed"), true);
                 }
 
             }, TaskScheduler.FromCurrentSynchronizationContext());
@@ -1367,7 +1367,7 @@ namespace TrussesPlus.ViewModel
             {
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    UpdateMsgList(MsgType.Processing, stepInfo);
+                    UpdateMsgList(MsgType.Solver, stepInfo);
                 });
             }
             catch { }
@@ -1466,17 +1466,17 @@ namespace TrussesPlus.ViewModel
             _resPresenter.SetByLoad(false);
 
             #region Generate images
-            _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.Topology, DrawNodes = true });
+            _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.STRUCTURE, DrawNodes = true });
             await Task.Run(() => { System.Threading.Thread.Sleep(200); return true; });
             bool export = _drawSvc.ExportCanvasAsImage(System.IO.Path.Combine(_filesSvc.GetTemplFolderPath(), Defaults.IMG_STRUCTURE_NAME));
 
-            if (repoType == ReportType.RollMethod_Report)
+            if (repoType == ReportType.Detailed)
             {
-                _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.Res, DrawNodes = true, ResultsMode = ResultTypes.Axials, ResultType = 1 });
+                _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.RESULTS, DrawNodes = true, ResultsMode = ResultTypes.AxialForces, ResultType = 1 });
                 await Task.Run(() => { System.Threading.Thread.Sleep(200); return true; });
                 export = export && _drawSvc.ExportCanvasAsImage(System.IO.Path.Combine(_filesSvc.GetTemplFolderPath(), Defaults.IMG_AXIAL_MAX_NAME));
 
-                _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.Res, DrawNodes = true, ResultsMode = ResultTypes.Axials, ResultType = 2 });
+                _drawSvc.Draw(TheStructure, new RedrawMsg(true) { RenderMode = RenderType.RESULTS, DrawNodes = true, ResultsMode = ResultTypes.AxialForces, ResultType = 2 });
                 await Task.Run(() => { System.Threading.Thread.Sleep(200); return true; });
                 export = export && _drawSvc.ExportCanvasAsImage(System.IO.Path.Combine(_filesSvc.GetTemplFolderPath(), Defaults.IMG_AXIAL_MIN_NAME));
             }
@@ -1487,8 +1487,8 @@ namespace TrussesPlus.ViewModel
             #region Create Report
             if (!await Task.Run(()=> 
             {
-                SolveMode solMode = SolveMode.None;
-                if (TheStructure.State.Optimized) { solMode = TheStructure.State.AdvancedOpt ? SolveMode.Advanced : SolveMode.Basic; }
+                SolveMode solMode = SolveMode.VERIFY;
+                if (TheStructure.State.Optimized) { solMode = TheStructure.State.AdvancedOpt ? SolveMode.OPTIMIZE_ADVANCE : SolveMode.OPTIMIZE_NORMAL; }
 
                 TheStructure.SetDbVersions(_secSvc.GetIDbVersion(), _secSvc.GetSteelDbVersion(), _secSvc.GetLDbVersion());
                 return _repoSvc.CreateReport(repoType, TheStructure, solMode, _settSvc.GetAppVersion(), true);
@@ -1516,20 +1516,20 @@ namespace TrussesPlus.ViewModel
                 switch (activeTab)
                 {
                     case 1:
-                        RenderType = RenderType.Loading;
+                        RenderType = RenderType.LOADS;
                         IsColorResAvailable = false;
                         break;
                     case 2:
-                        RenderType = RenderType.Res;
+                        RenderType = RenderType.RESULTS;
                         if (selectedResult < 0 && TheStructure.State.Solved) { selectedResult = (int)ResultTypes.All; }
                         break;
                     default:
-                        RenderType = RenderType.Topology;
+                        RenderType = RenderType.STRUCTURE;
                         IsColorResAvailable = false;
                         break;
                 }
 
-                Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.None));
+                Messenger.Default.Send(new CanvasModeMsg(CanvasActionModes.NONE));
             }
             if (selectedLoad >= 0) { LoadType = (LoadTypes)selectedLoad; }
             RedrawMsg msg;
@@ -1577,22 +1577,22 @@ namespace TrussesPlus.ViewModel
             if (!int.TryParse(DrawElementType, out Id)) { return; }
             switch ((DrawElement)Id)
             {
-                case DrawElement.Beams:
+                case DrawElement.BEAM:
                     {
                         DrawBeams = !DrawBeams;
                         break;
                     }
-                case DrawElement.Notes:
+                case DrawElement.NODE:
                     {
                         DrawNodes = !DrawNodes;
                         break;
                     }
-                case DrawElement.Sections:
+                case DrawElement.SECTION:
                     {
                         DrawSections = !DrawSections;
                         break;
                     }
-                case DrawElement.ColorRes:
+                case DrawElement.COLOR_VALUES:
                     {
                         DrawColorRes = !DrawColorRes;
                         break;

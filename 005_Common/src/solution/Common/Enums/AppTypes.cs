@@ -30,6 +30,11 @@ namespace TP_Common.Enums
             WARREN_PLUS
         }
 
+        public enum Templates_Step
+        {
+            Regular = 2
+        }
+
         public enum Plane
         {
             IN,
@@ -135,7 +140,8 @@ namespace TP_Common.Enums
             Reactions,
             AxialForces,
             SLS,
-            ULS
+            ULS,
+            All
         }
 
         public enum DrawElement

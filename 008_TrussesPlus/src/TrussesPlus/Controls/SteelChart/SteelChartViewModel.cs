@@ -104,7 +104,7 @@ namespace TrussesPlus.Controls.SteelChart {
 			double w = _secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.tw], 0, TPCommon.Enums.AppTypes.SectionTypes.I);
 			t = Math.Max(d, w);
 
-			if(t <= 0) t = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.th], 0, TPCommon.Enums.AppTypes.SectionTypes.L);
+			if(t <= 0) t = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, TPCommon.Enums.AppTypes.SectionTypes.DOUBLE_L);
 
 			double fy = _secSvc.GetSectionFy(iStandard, Grade, Curve, Label, t);
 			SectionFyPoints.Add(new ThicknessFyPoint(Double.Parse(t.ToString("#.0")), fy));

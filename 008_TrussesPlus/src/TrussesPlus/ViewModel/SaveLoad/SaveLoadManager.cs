@@ -69,8 +69,8 @@ namespace TrussesPlus.ViewModel.SaveLoad
 
 			if(string.IsNullOrEmpty(m_FullPath) | forceSaveAs)
 			{
-				m_FullPath = _winSvc.SaveFileDialog(filter: filter,
-						fileName: Model.Name, initialDir: _settSvc.GetWorkingDirectory());
+				m_FullPath = _winSvc.SaveFileDialog(title: string.Empty, filter: filter,
+						filename: Model.Name, selectedFilePath: _settSvc.GetWorkingDirectory());
 			}
 
 			if (string.IsNullOrEmpty(m_FullPath))
@@ -96,7 +96,7 @@ namespace TrussesPlus.ViewModel.SaveLoad
 
 			if (string.IsNullOrEmpty(m_FullPath))
 			{
-				m_FullPath = _winSvc.OpenFileDialog(filter: filter, initialDir: _settSvc.GetWorkingDirectory());
+				m_FullPath = _winSvc.OpenFileDialog(title: string.Empty, filter: filter, selectedFilePath: _settSvc.GetWorkingDirectory());
 			}
 
 			if (string.IsNullOrEmpty(m_FullPath))
@@ -163,26 +163,26 @@ namespace TrussesPlus.ViewModel.SaveLoad
 					{
 						switch (b.Type)
 						{
-							case AppTypes.MemberType.Inclined:
+							case AppTypes.MemberType.BRACING:
 								s = _secSvc.FetchProperSec(
-									name: model.BracingSec.Name,
-									id: b.Section.Id,
-									label: b.Section.Name,
-									type: model.BracingSec.Type);
+									FamilyName: model.BracingSec.Name,
+									secid: b.Section.Id,
+									sec_name: b.Section.Name,
+									secType: model.BracingSec.Type);
 								break;
-							case AppTypes.MemberType.Top:
+							case AppTypes.MemberType.UPPER_CHORD:
 								s = _secSvc.FetchProperSec(
-									name: model.UpperSec.Name,
-									id: b.Section.Id,
-									label: b.Section.Name,
-									type: model.UpperSec.Type);
+									FamilyName: model.UpperSec.Name,
+									secid: b.Section.Id,
+									sec_name: b.Section.Name,
+									secType: model.UpperSec.Type);
 								break;
-							case AppTypes.MemberType.Bottom:
+							case AppTypes.MemberType.LOWER_CHORD:
 								s = _secSvc.FetchProperSec(
-									name: model.LowerSec.Name,
-									id: b.Section.Id,
-									label: b.Section.Name,
-									type: model.LowerSec.Type);
+									FamilyName: model.LowerSec.Name,
+									secid: b.Section.Id,
+									sec_name: b.Section.Name,
+									secType: model.LowerSec.Type);
 								break;
 						}
 
@@ -210,7 +210,7 @@ namespace TrussesPlus.ViewModel.SaveLoad
 				}
 				else
 				{
-					_winSvc.ShowErrorWindow(_resSvc.GetUIString("Err_Section_Set"), message: e.Message);
+					_winSvc.ShowErrorWindow(_resSvc.GetUIString("Err_Section_Set"), ExMsg: e.Message);
 				}
 				model = null;
 				LoadState = State.FAILED;
@@ -223,7 +223,7 @@ namespace TrussesPlus.ViewModel.SaveLoad
 		{
 			//if solver version is 8.0 or lower we need to check if it has some conflict with sections
 
-			if (model.Results.ErrorCode == AppTypes.SolverError.OLD_SOLVER || string.IsNullOrEmpty(model.ISecDbVersion))
+			if (model.Results.ErrorCode == AppTypes.SolverError.RESULTS_VERSION || string.IsNullOrEmpty(model.ISecDbVersion))
 			{
 				return State.OLD_SOLVER;
 			}
@@ -264,42 +264,42 @@ namespace TrussesPlus.ViewModel.SaveLoad
 		/// <returns></returns>
 		public AppTypes.NormalModeError CheckLoadedModel(Structure model, bool AdvancedMode)
 		{
-			AppTypes.NormalModeError errCode = AppTypes.NormalModeError.OK;
+			AppTypes.NormalModeError errCode = AppTypes.NormalModeError.NONE;
 
 			// We need to retain the advanced dimensions of the model anyway, because we didn't selected the model in normal mode.
 			if (!model.ValidateAdvanceDimensions(true))
 			{
-				errCode = AppTypes.NormalModeError.DIMENSIONS_FAILED;
+				errCode = AppTypes.NormalModeError.DIMENSIONS;
 				// When this happens nothing is saved
 			}
 
 			if (!AdvancedMode)
 			{
-				errCode = model.ValidateNormalDimensions(false) ? AppTypes.NormalModeError.OK : AppTypes.NormalModeError.DIMENSIONS_FAILED;
-				if (errCode == AppTypes.NormalModeError.OK)
+				errCode = model.ValidateNormalDimensions(false) ? AppTypes.NormalModeError.NONE : AppTypes.NormalModeError.DIMENSIONS;
+				if (errCode == AppTypes.NormalModeError.NONE)
 				{
 					// Check load magnitudes
 					if (!model.DLoads.All(l => Math.Abs(l.Load) <= Defaults.DEF_MAX_DIS_LOAD))
 					{
-						errCode = AppTypes.NormalModeError.LOADS_FAILED;
+						errCode = AppTypes.NormalModeError.LOADS;
 					}
 				}
 
-				if (errCode == AppTypes.NormalModeError.OK)
+				if (errCode == AppTypes.NormalModeError.NONE)
 				{
 					// Check load magnitudes
 					if (!model.CLoads.All(l => Math.Abs(l.Load) <= Defaults.DEF_MAX_CON_LOAD))
 					{
-						errCode = AppTypes.NormalModeError.LOADS_FAILED;
+						errCode = AppTypes.NormalModeError.LOADS;
 					}
 				}
 
 
-				if(errCode == AppTypes.NormalModeError.OK)
+				if(errCode == AppTypes.NormalModeError.NONE)
 				{
 					if(Defaults.EXLUDED_GRADES.Any(i=> i.Equals(model.UpperSec.Grade) || i.Equals(model.BracingSec.Grade) || i.Equals(model.LowerSec.Grade) ))
 					{
-						errCode = AppTypes.NormalModeError.GRADES_FAILED;
+						errCode = AppTypes.NormalModeError.GRADES;
 					}
 				}
 

@@ -139,13 +139,13 @@ namespace TrussesPlus.Windows.AppStarting
                 if (_checkAll || _settSvc.ChkSoftUpdate())
                 {
                     verCurrent = DBVersion.GetDbVerion(_settSvc.GetAppVersion());
-                    verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.SoftwareVersion]);
+                    verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.Software]);
                     if (verCurrent != null && verLatest != null)
                     {
                         if (verLatest.CompareTo(verCurrent) > 0)
                         {
                             SoftwareOutOfDate = true;
-                            SoftwareVersionMsg = string.Format(_resSvc.GetUIString("AppUpdateMsg"), reply[UpdateTxtNode.SoftwareVersion]);
+                            SoftwareVersionMsg = string.Format(_resSvc.GetUIString("AppUpdateMsg"), reply[UpdateTxtNode.Software]);
                         }
                         else
                         {
@@ -169,49 +169,49 @@ namespace TrussesPlus.Windows.AppStarting
                 }
 
                 verCurrent = DBVersion.GetDbVerion(_secsSvc.GetIDbVersion());
-                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.IDatabaseVersion]);
+                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.Secs_I]);
                 if (verCurrent != null && verLatest != null)
                 {
                     if (verLatest.CompareTo(verCurrent) > 0)
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.IDatabaseVersion, true);
+                        m_DbUpdates.Add(UpdateTxtNode.Secs_I, true);
                         DbIVersionMsg = string.Format(_resSvc.GetUIString("DbVersionUpdate"), string.Format("{0}.{1}", verLatest.Major, verLatest.Minor), _resSvc.GetUIString("DbH"));
                     }
                     else
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.IDatabaseVersion, false);
+                        m_DbUpdates.Add(UpdateTxtNode.Secs_I, false);
                         DbIVersionMsg = string.Format(_resSvc.GetUIString("DbVersionOk"), _resSvc.GetUIString("DbH"));
                     }
                 }
 
                 verCurrent = DBVersion.GetDbVerion(_secsSvc.GetLDbVersion());
-                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.LDatabaseVersion]);
+                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.Secs_L]);
                 if (verCurrent != null && verLatest != null)
                 {
                     if (verLatest.CompareTo(verCurrent) > 0)
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.LDatabaseVersion, true);
+                        m_DbUpdates.Add(UpdateTxtNode.Secs_L, true);
                         DbLVersionMsg = string.Format(_resSvc.GetUIString("DbVersionUpdate"), string.Format("{0}.{1}", verLatest.Major, verLatest.Minor), _resSvc.GetUIString("DbL"));
                     }
                     else
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.LDatabaseVersion, false);
+                        m_DbUpdates.Add(UpdateTxtNode.Secs_L, false);
                         DbLVersionMsg = string.Format(_resSvc.GetUIString("DbVersionOk"), _resSvc.GetUIString("DbL"));
                     }
                 }
 
                 verCurrent = DBVersion.GetDbVerion(_secsSvc.GetSteelDbVersion());
-                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.SteelDatabaseVersion]);
+                verLatest = DBVersion.GetDbVerion(reply[UpdateTxtNode.Steel]);
                 if (verCurrent != null && verLatest != null)
                 {
                     if (verLatest.CompareTo(verCurrent) > 0)
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.SteelDatabaseVersion, true);
+                        m_DbUpdates.Add(UpdateTxtNode.Steel, true);
                         DbSteelVersionMsg = string.Format(_resSvc.GetUIString("DbVersionUpdate"), string.Format("{0}.{1}", verLatest.Major, verLatest.Minor), _resSvc.GetUIString("DbSteel"));
                     }
                     else
                     {
-                        m_DbUpdates.Add(UpdateTxtNode.SteelDatabaseVersion, false);
+                        m_DbUpdates.Add(UpdateTxtNode.Steel, false);
                         DbSteelVersionMsg = string.Format(_resSvc.GetUIString("DbVersionOk"), _resSvc.GetUIString("DbSteel"));
                     }
                 }

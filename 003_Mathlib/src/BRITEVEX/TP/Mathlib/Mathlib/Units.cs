@@ -16,7 +16,10 @@ namespace MathLib.Tools
       MM,
       KN,
       DN,
-      N
+      N,
+      ft,
+      in_,
+      lb
     }
 
 

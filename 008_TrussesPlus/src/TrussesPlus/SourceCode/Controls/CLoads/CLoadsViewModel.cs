@@ -32,7 +32,7 @@ namespace TrussesPlus.Controls.CLoads
         {
             get
             {
-                return _resSvc.GetUIString("Load") + (Units.Force == Units.SystemUnits.ImperialPound ? " (kN)" : " (N)");
+                return _resSvc.GetUIString("Load") + (Units.Force == Units.SystemUnits.KN ? " (kN)" : " (N)");
             }
         }
         /// <summary>
@@ -61,7 +61,7 @@ namespace TrussesPlus.Controls.CLoads
             : base(winSvc, resSvc)
         {
             CLoads = new List<CLoadControlModel>();
-            LoadType = AppTypes.LoadTypes.Node;
+            LoadType = AppTypes.LoadTypes.Concentrated;
             DefaultValue = TP_Common.Enums.Defaults.DEF_CON_LOAD;
             NodeSelect = false;
 
@@ -105,7 +105,7 @@ namespace TrussesPlus.Controls.CLoads
         /// <param name="obj"></param>
         private void SetCanvasMode(CanvasModeMsg obj)
         {
-            if (obj.Mode != AppTypes.CanvasActionModes.SelectNode || obj.LoadType != LoadType)
+            if (obj.Mode != AppTypes.CanvasActionModes.NODAL_LOAD || obj.LoadType != LoadType)
             {
                 NodeSelect = false;
                 return;
