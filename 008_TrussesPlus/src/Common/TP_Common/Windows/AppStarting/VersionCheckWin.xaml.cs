@@ -1,6 +1,7 @@
 using TrussesPlus.UIServices;
 
 using System;
+using System.Diagnostics;
 using System.Windows;
 
 namespace TrussesPlus.Windows.AppStarting
@@ -18,6 +19,7 @@ namespace TrussesPlus.Windows.AppStarting
 
             InitializeComponent();
             m_CheckAll = CheckAll;
+            chckNoMoreCheck.IsChecked = !Properties.Settings.Default.ChkDbVersion && !Properties.Settings.Default.ChkSoftVersion;
         }
 
         private void VersionCheckWin_Close(object sender, EventArgs e)
@@ -46,6 +48,31 @@ namespace TrussesPlus.Windows.AppStarting
             }
 
             Close();
+        }
+
+        private void chckNoMoreCheck_Click(object sender, RoutedEventArgs e)
+        {
+            if (chckNoMoreCheck.IsChecked.Value)
+            {
+                Properties.Settings.Default.ChkDbVersion = false;
+                Properties.Settings.Default.ChkSoftVersion = false;
+            }
+            else
+            {
+                Properties.Settings.Default.ChkDbVersion = true;
+                Properties.Settings.Default.ChkSoftVersion = true;
+            }
+
+            Properties.Settings.Default.Save();
+        }
+
+        private void btnAmLink_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(Properties.Settings.Default.AMLink) { UseShellExecute = true });
+            }
+            catch { }
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)

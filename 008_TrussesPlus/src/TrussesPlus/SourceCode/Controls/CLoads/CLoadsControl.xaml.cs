@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using TrussesPlus.UIServices;
 using TP_Common.Enums;
+using MathLib.Tools;
 
 namespace TrussesPlus.Controls.CLoads
 {
@@ -58,6 +59,15 @@ namespace TrussesPlus.Controls.CLoads
             Resources.MergedDictionaries.Add(UIResourcer.GetUILanguageDictionary());
             cLoadsDataGrid.FieldLayouts[0].Fields[0].Label = _vm.NodeLbl;
             cLoadsDataGrid.FieldLayouts[0].Fields[1].Label = _vm.ChordLbl;
+            cLoadsDataGrid.FieldLayouts[0].Fields[2].Label = _vm.ForceUnitLbl;
+        }
+
+        /// <summary>
+        /// Relabels what depends on the force unit (the value column, the digits of the default value)
+        /// </summary>
+        private void ReadUnits()
+        {
+            numDefaultValue.Format = "F" + Units.ForAcc;
             cLoadsDataGrid.FieldLayouts[0].Fields[2].Label = _vm.ForceUnitLbl;
         }
 
