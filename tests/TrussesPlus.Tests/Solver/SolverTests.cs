@@ -11,6 +11,7 @@ using TP_Models.Structural;
 using TP_Services.Files;
 using TP_Services.Sections;
 using TP_Services.Templates;
+using TrussesPlus.Controls.Draw;
 using TrussesPlus.Tests.Services;
 using Xunit;
 using static TP_Common.Enums.AppTypes;
@@ -35,20 +36,25 @@ namespace TrussesPlus.Tests.SolverTests
         }
 
         // A truss as the program builds it: template, section families from the database, roof loads on the upper chord.
-        private Structure Truss(Templates template, double snow = 1.0)
+        internal Structure Truss(Templates template, double snow = 1.0)
         {
             Structure s = TemplatesTests.Create(new TemplatesService(), template, false);
             s.SetMembersFamily(MemberType.UPPER_CHORD, Family(1, "HD", SectionTypes.I));
             s.SetMembersFamily(MemberType.LOWER_CHORD, Family(2, "HD", SectionTypes.I));
             s.SetMembersFamily(MemberType.BRACING, Family(3, "L", SectionTypes.DOUBLE_L));
-            Node[] upper = s.Nodes.Where(n => n.LocationType == MemberType.UPPER_CHORD).OrderBy(n => n.X).ToArray();
+            // the roof loads along the upper chord, as MainViewModel.InitDLoads builds them
+            Node start = null, end = null, top = null;
+            foreach (Beam beam in s.Beams.Where(b => b.Type == MemberType.UPPER_CHORD))
+            {
+                Node n1 = s.GetNode(beam.Start), n2 = s.GetNode(beam.End);
+                if (n1.Type == PointTypes.CHORD_START) start = n1;
+                if (n1.Type == PointTypes.CHORD_MIDDLE) top = n1;
+                if (n2.Type == PointTypes.CHORD_END) end = n2;
+            }
+            DLoadCreator creator = new DLoadCreator(s.InternalHeigth, s.InternalLength);
             foreach (var (type, q) in RoofLoads)
             {
-                double load = type == LoadTypes.SNOW ? snow : q;
-                DLoad d = new DLoad { Type = type, Load = load };
-                d.Loads.Add(new CLoad { Start = upper.First(), Load = load, Type = type });
-                d.Loads.Add(new CLoad { Start = upper.Last(), Load = load, Type = type });
-                s.AddDLoad(d);
+                s.AddDLoad(creator.addDLoadToChord(type, type == LoadTypes.SNOW ? snow : q, start, end, top));
             }
             return s;
         }
@@ -60,7 +66,7 @@ namespace TrussesPlus.Tests.SolverTests
             return f;
         }
 
-        private SolveResults Solve(Structure s, SolveMode mode, IFilesService files = null)
+        internal SolveResults Solve(Structure s, SolveMode mode, IFilesService files = null)
         {
             ISolverService solver = new TrussSolver(files ?? _files, _sections);
             solver.Run(s, mode);

@@ -122,8 +122,8 @@ namespace TrussesPlus.UIServices
         {
             double w = 0,wu = 0, l = 0;
             TP_Models.Sections.SectionFamily uSec;
-            string wSecAttr = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.G];
-            string wLSecAttr = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.G];
+            string wSecAttr = SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax];
+            string wLSecAttr = SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A];
 
             try
             {

@@ -37,7 +37,7 @@ namespace TrussesPlus.Windows.AppStarting
             Hide();
             SplashScreen tp_spash = new SplashScreen("InternalResources\\Images\\splashScreen.png");
             tp_spash.Show(false);
-            if (Settings.Default.ChkSoftVersion || Settings.Default.ChkDbVersion)
+            if (Properties.Settings.Default.ChkSoftVersion || Properties.Settings.Default.ChkDbVersion)
             {
                 VersionCheckWin checkWin = new VersionCheckWin(false);
                 checkWin.Show();

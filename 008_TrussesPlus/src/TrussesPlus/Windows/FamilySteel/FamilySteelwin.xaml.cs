@@ -88,7 +88,7 @@ namespace TrussesPlus.Windows.FamilySteel
             try
             {
                 object email = (e.Source as Button).Content;
-                System.Diagnostics.Process.Start(string.Format("mailto:{0}", email));
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(string.Format("mailto:{0}", email)) { UseShellExecute = true });
             }
             catch { }
         }
