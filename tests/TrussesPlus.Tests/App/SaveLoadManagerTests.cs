@@ -30,7 +30,7 @@ namespace TrussesPlus.Tests.App
             Structure model = _solver.Truss(Templates.PRATT);
             model.SetDbVersions(_sections.GetIDbVersion(), _sections.GetSteelDbVersion(), _sections.GetLDbVersion());
             SaveLoadManager manager = Manager();
-            string path = Path.Combine(Path.GetTempPath(), "tp-" + Guid.NewGuid().ToString("N") + ".wtrp");
+            string path = TestData.TempFile(".wtrp");
             Assert.True(new SaveLoadService(new FakeSettings()).Save(model, path));
 
             Structure loaded = manager.LoadModel(path).Result;

@@ -84,6 +84,8 @@ namespace TrussesPlus.Tests.Services
             return files;
         }
 
+        public static string TempFile(string ext) => Path.Combine(Path.GetTempPath(), "tp-" + Guid.NewGuid().ToString("N") + ext);
+
         public static string CopyDb()
         {
             string dir = Path.Combine(Path.GetTempPath(), "tp-db-" + Guid.NewGuid().ToString("N"));
