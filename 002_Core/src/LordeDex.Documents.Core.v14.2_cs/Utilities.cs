@@ -312,7 +312,7 @@ namespace Infragistics.Documents.Core
             return (source >> (32 - numberOfBits)) | (source << numberOfBits);
         }
 
-        public static int RoundUpToMultiple(int value, int multipleBase)
+        public static int RoundUpToMultiple(this int value, int multipleBase)
         {
             return value + (multipleBase - 1) - ((value - 1) % multipleBase);
         }
