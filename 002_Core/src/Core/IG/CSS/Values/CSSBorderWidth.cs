@@ -2,7 +2,6 @@ using System;
 using Infragistics.Documents.Core.CSS.Values;
 using Infragistics.Documents.Core.CSS.Cascading;
 using Infragistics.Documents.Core.CSS.Properties;
-using Infragistics.Documents.Core.Text.Svg;
 
 namespace Infragistics.Documents.Core.CSS.Values
 {

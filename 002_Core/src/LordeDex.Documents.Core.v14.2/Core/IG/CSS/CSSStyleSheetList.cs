@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Infragistics.Documents.Core.CSS.Values;
 using Infragistics.Documents.Core.CSS.Rules;
-using Infragistics.Documents.Core.Text.Svg;
 namespace Infragistics.Documents.Core.CSS
 {
 #region StyleSheetList Class

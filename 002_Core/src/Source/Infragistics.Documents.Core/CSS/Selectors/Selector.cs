@@ -441,6 +441,7 @@ namespace Infragistics.Documents.Core.CSS.Selectors
 		Before,
 		FirstLetter,
 		FirstLine,
+		Selection,
 	}
 
 	#endregion // PSEUDO ELEMENTS

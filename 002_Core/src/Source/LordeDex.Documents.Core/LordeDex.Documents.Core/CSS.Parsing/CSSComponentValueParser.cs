@@ -772,7 +772,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             attributeParser.ConsumeNextValue();
             if (attributeParser.IsEOF)
             {
-                valueComparison = AttributeValueComparison.None;
+                valueComparison = AttributeValueComparison.AnyValue;
                 value = null;
             }
             else
@@ -780,11 +780,11 @@ namespace Infragistics.Documents.Core.CSS.Parsing
                 var operatorToken = attributeParser.CurrentValue;
                 if (operatorToken.IsToken(TokenType.PrefixMatch))
                 {
-                    valueComparison = AttributeValueComparison.HyphenSeparated;
+                    valueComparison = AttributeValueComparison.StartsWithValue;
                 }
                 else if (operatorToken.IsToken(TokenType.SuffixMatch))
                 {
-                    valueComparison = AttributeValueComparison.EndWithValue;
+                    valueComparison = AttributeValueComparison.EndsWithValue;
                 }
                 else if (operatorToken.IsToken(TokenType.SubStringMatch))
                 {
@@ -792,15 +792,15 @@ namespace Infragistics.Documents.Core.CSS.Parsing
                 }
                 else if (operatorToken.IsToken(TokenType.IncludeMatch))
                 {
-                    valueComparison = AttributeValueComparison.SpaceSeparatedContainingValue;
+                    valueComparison = AttributeValueComparison.ContainsSpaceSeparatedValue;
                 }
                 else if (operatorToken.IsToken(TokenType.DashMatch))
                 {
-                    valueComparison = AttributeValueComparison.HyphenSeparatedValue;
+                    valueComparison = AttributeValueComparison.EqualsValueOrStartsWithValueDash;
                 }
                 else if (operatorToken.IsDelimiter("="))
                 {
-                    valueComparison = AttributeValueComparison.ExactlyEqualToValue;
+                    valueComparison = AttributeValueComparison.EqualsValue;
                 }
                 else
                 {
@@ -1548,7 +1548,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
                 return null;
             }
 
-            var compoundSelector = selector;
+            SingleElementSelector compoundSelector = selector;
             while (true)
             {
                 // Capture a state so we can 'rewind' if the combinator is not followed with a valid simple selector sequence 
@@ -1594,7 +1594,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
         {
             var sequence = new List<SimpleSelector>();
 
-            var simpleSelector = this.ParseTypeSelector();
+            SimpleSelector simpleSelector = this.ParseTypeSelector();
             if (simpleSelector != null)
             {
                 sequence.Add(simpleSelector);

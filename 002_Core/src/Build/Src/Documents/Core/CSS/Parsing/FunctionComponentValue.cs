@@ -41,7 +41,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             if (value == null)
                 return null;
 
-            var function = new Values.CSSFunction(this.Name, value);
+            var function = new CSSFunction(this.Name, value);
             return function;
         }
 

@@ -300,6 +300,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             if (null != context.HttpEncoding)
                 return context.HttpEncoding;
 
+            long start = styleSheetStream.Position;
             var charsetEmbedded = new byte[10];
             int read = styleSheetStream.Read(charsetEmbedded, 0, charsetEmbedded.Length);
             if (read == charsetEmbedded.Length && '@' == charsetEmbedded[0] && 'c' == charsetEmbedded[1] && 'h' == charsetEmbedded[2] && 'a' == charsetEmbedded[3] && 'r' == charsetEmbedded[4] && 's' == charsetEmbedded[5] && 'e' == charsetEmbedded[6] && 't' == charsetEmbedded[7] && ' ' == charsetEmbedded[8] && '"' == charsetEmbedded[9])
@@ -337,6 +338,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
                 }
             }
 
+            styleSheetStream.Seek(start, SeekOrigin.Begin);
             var environmentEncoding = GetEnvironmentEncoding(context);
             if (environmentEncoding != null)
                 return environmentEncoding;

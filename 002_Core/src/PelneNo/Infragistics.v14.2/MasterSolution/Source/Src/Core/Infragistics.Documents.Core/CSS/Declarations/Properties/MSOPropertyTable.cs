@@ -1,5 +1,3 @@
-using Infragistics.Documents.Core.CSS.Tokenization;
-using Infragistics.Documents.Core.Tokenization;
 
 namespace Infragistics.Documents.Core.CSS.Properties
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Documents.Core.CSS.Cascading;
-using Infragistics.Documents.Core.CSS.Tokenization;
-using Infragistics.Documents.Core.Tokenization;
-using Infragistics.Documents.Core.Utilities;
 
 namespace Infragistics.Documents.Core.CSS.Properties
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Documents.Core.CSS.Cascading;
 using Infragistics.Documents.Core.CSS.Selectors;
-using Infragistics.Documents.Core.CSS.Tokenization;
 using Infragistics.Documents.Core.CSS.Values;
-using Infragistics.Documents.Core.Tokenization;
 
 namespace Infragistics.Documents.Core.CSS.Properties
 {
