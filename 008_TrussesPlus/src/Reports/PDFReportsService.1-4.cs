@@ -5,19 +5,14 @@ using Infragistics.Documents.Reports.Report.Table;
 using System.Linq;
 using t = Infragistics.Documents.Reports.Report.Text;
 using tb = Infragistics.Documents.Reports.Report.Table;
-using gf = TP_Common.Global.FileData;
-using ga = TP_Common.Global.AppData;
 using System;
 using System.Windows.Media;
-using sp = TP_Services.SettingsProvider;
-using rs = TP_Services.ResourcesService;
-using ms = TP_Services.ModelService;
 using ns = MathLib.Tools.Units;
-using MM = MathLib.MathMatrix;
 using TC = TP_Common.Enums.Defaults;
 using tl = TP_Common.Tools;
 using MathLib.Tools;
 using MathLib.Geom;
+using Geometry = MathLib.Geom.Geometry;
 
 namespace TrussesPlus.Reports
 {
@@ -41,7 +36,7 @@ namespace TrussesPlus.Reports
                 .AddContent("2", supNormalStyle);
             AddText(string.Empty, normalStyle, TextAlignment.Left, 2, c);
 
-            var nClaods = Model.CLoads.Where(i => i.Type == TP_Common.Enums.AppTypes.LoadTypes.Permanent);
+            var nClaods = Model.CLoads.Where(i => i.Type == TP_Common.Enums.AppTypes.LoadTypes.PERMANENT);
             if (nClaods != null && nClaods.Count() > 0)
             {
                 AddText(_resSvc.GetRepString("NodalLoads"), italicBigStyle, TextAlignment.Left, 2, null);
@@ -70,7 +65,7 @@ namespace TrussesPlus.Reports
                 .AddContent("2", supNormalStyle);
             AddText(string.Empty, normalStyle, TextAlignment.Left, 2, null);
 
-            nClaods = Model.CLoads.Where(i => i.Type == TP_Common.Enums.AppTypes.LoadTypes.Imposed);
+            nClaods = Model.CLoads.Where(i => i.Type == TP_Common.Enums.AppTypes.LoadTypes.IMPOSED);
             if (nClaods != null && nClaods.Count() > 0)
             {
                 AddText(_resSvc.GetRepString("NodalLoads"), italicBigStyle, TextAlignment.Left, 2, null);
@@ -293,7 +288,7 @@ namespace TrussesPlus.Reports
             AddHeader(myTable, _resSvc.GetRepString("Section"),
                 TextAlignment.Center, 30, true);
 
-            var type = TP_Common.Enums.AppTypes.MemberType.UC;
+            var type = TP_Common.Enums.AppTypes.MemberType.UPPER_CHORD;
             var sectId = -1;
             var area = 0.0;
             var blLabel = _resSvc.GetRepString("LowerChord");
@@ -308,7 +303,7 @@ namespace TrussesPlus.Reports
                     m_UseAmDigitRule), normalStyle, TextAlignment.Center, 18, true);
                 if (sectId != elem.Section.Id)
                 {
-                    area = GetSectionArea(elem.Section, TP_Common.Enums.AppTypes.SectionTypes.Standard);
+                    area = GetSectionArea(elem.Section, TP_Common.Enums.AppTypes.SectionTypes.I);
                 }
                 AddCell(row, ns.GetOutAccString(area, m_UseAmDigitRule), normalStyle, TextAlignment.Center, 14, true);
                 AddCell(row, elem.Section.Name, normalStyle, TextAlignment.Center, 30, true);

@@ -4,14 +4,8 @@ using Infragistics.Documents.Reports.Report.Text;
 using Infragistics.Documents.Reports.Report.Table;
 using t = Infragistics.Documents.Reports.Report.Text;
 using tb = Infragistics.Documents.Reports.Report.Table;
-using gf = TP_Common.Global.FileData;
-using ga = TP_Common.Global.AppData;
 using System;
-using sp = TP_Services.SettingsProvider;
-using rs = TP_Services.ResourcesService;
-using ms = TP_Services.ModelService;
 using ns = MathLib.Tools.Units;
-using MM = MathLib.MathMatrix;
 using TC = TP_Common.Enums.Defaults;
 using tl = TP_Common.Tools;
 using MathLib.Tools;
@@ -38,7 +32,7 @@ namespace TrussesPlus.Reports
             catch (System.Exception e)
             {
                 if (_settSvc.IsDebugMode())
-                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Chap2-", "", tl.Errors.GetError(e, withStack: true), false);
+                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Chap2-", "", tl.Errors.GetError(e, includeStack: true), false);
 
                 return false;
             }

@@ -9,11 +9,9 @@ using Infragistics.Documents.Reports.Report.List;
 using Infragistics.Documents.Reports.Report.Table;
 using Infragistics.Documents.Reports.Report.Text;
 using TP_Common.Enums;
-using TP_Common.Operations.UDF_Evaluation;
-using TP_Models.Global;
 using TP_Models.Results;
 using MathLib.Tools;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Models.Results.Anasis;
 using TP_Models.Results.Combinations;
 
@@ -33,7 +31,7 @@ namespace TrussesPlus.Reports
             #region LoadingCases
             //Table Header
             ITable t = null;
-            bool _Full = RepType == ReportType.Short;
+            bool _Full = RepType == ReportType.Detailed;
             if (_Full)
             {
                 t = Add2HeaderTable(_resSvc.GetRepString("LoadingCases"), 50f, true, ch);
@@ -66,9 +64,9 @@ namespace TrussesPlus.Reports
                     {
                         AddCell(_rows[i], Units.GetOutAccString(
                             Units.ConvertTo(
-                            Units.Types.NORMAL,
+                            Units.Types.N,
                             item.RecNumsp[i].REAC[2],
-                            Units.Types.FORCE), m_UseAmDigitRule), normalStyle);
+                            Units.Types.KN), m_UseAmDigitRule), normalStyle);
                     }
                 }
             }
@@ -139,9 +137,9 @@ namespace TrussesPlus.Reports
                             }
                             AddCell(_rows[i], Units.GetOutAccString(
                             Units.ConvertTo(
-                            Units.Types.NORMAL,
+                            Units.Types.N,
                             item.Reactions[i].Results[2],
-                            Units.Types.FORCE), m_UseAmDigitRule), normalStyle);
+                            Units.Types.KN), m_UseAmDigitRule), normalStyle);
                         }
                     }
                 }
@@ -172,15 +170,15 @@ namespace TrussesPlus.Reports
                 AddCell(r, _sls[i]["max"].Reactions[i].NodeId.ToString(), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, Units.GetOutAccString(
                     Units.ConvertTo(
-                    Units.Types.NORMAL,
+                    Units.Types.N,
                     _sls[i]["max"].Reactions[i].Results[2],
-                    Units.Types.FORCE), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
+                    Units.Types.KN), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, _resSvc.GetLocalizedLoadingCaseName(_sls[i]["max"].IdName, false), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, Units.GetOutAccString(
                     Units.ConvertTo(
-                    Units.Types.NORMAL,
+                    Units.Types.N,
                     _sls[i]["min"].Reactions[i].Results[2],
-                    Units.Types.FORCE), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
+                    Units.Types.KN), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, _resSvc.GetLocalizedLoadingCaseName(_sls[i]["min"].IdName, false), normalStyle, TextAlignment.Center, 20f);
             }
 
@@ -200,7 +198,7 @@ namespace TrussesPlus.Reports
             ITableRow row;
             ITable t = null;
 
-            bool _Full = RepType == ReportType.Short;
+            bool _Full = RepType == ReportType.Detailed;
 
             #region Envelope
             List<Dictionary<string, TP_Models.Loads.Combination>> _deflectionEnvelope = new List<Dictionary<string, TP_Models.Loads.Combination>>();

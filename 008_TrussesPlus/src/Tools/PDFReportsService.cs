@@ -26,7 +26,7 @@ namespace TrussesPlus.Reports
                 txtSecClass.AddContent($" = {_resSvc.GetRepString("Area")}*", normalStyle);
                 txtSecClass = AddSubText(txtSecClass,  _resSvc.GetRepString("Fy"),false);
                 txtSecClass = AddSubText(txtSecClass, $"/{_resSvc.GetRepString("gM0")}",false, 2);
-                txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Presure, NplRd, Units.Types.Force), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq66"), normalStyle);
+                txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.N, NplRd, Units.Types.KN), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq66"), normalStyle);
 
                 if (family.Anet < 100)
                 {
@@ -35,21 +35,21 @@ namespace TrussesPlus.Reports
                     txtSecClass.AddContent(_resSvc.GetRepString("Net"), subNormalStyle);
                     txtSecClass = AddSubText(txtSecClass, $"*{_resSvc.GetRepString("Fy")}", false, 2);
                     txtSecClass = AddSubText(txtSecClass, $"/{_resSvc.GetRepString("gM2")}", false, 2);
-                    txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Presure, NuRd, Units.Types.Force), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq67"), normalStyle);
+                    txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.N, NuRd, Units.Types.KN), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq67"), normalStyle);
 
                     double Ncrd = Math.Min(NplRd, NuRd);
                     txtSecClass = AddSubText(_resSvc.GetRepString("NtRd"), false, TextAlignment.Left, 1, 0);
                     txtSecClass.AddContent($" = {_resSvc.GetRepString("Min")}(", normalStyle);
                     txtSecClass = AddSubText(txtSecClass, _resSvc.GetRepString("NplRd"), false);
                     txtSecClass = AddSubText(txtSecClass, $";{_resSvc.GetRepString("NuRd")}", false, 2);
-                    txtSecClass.AddContent($") = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Presure, Ncrd, Units.Types.Force), m_UseAmDigitRule)} kN", normalStyle);
+                    txtSecClass.AddContent($") = {Units.GetOutAccString(Units.ConvertTo(Units.Types.N, Ncrd, Units.Types.KN), m_UseAmDigitRule)} kN", normalStyle);
                 }
                 else
                 {
                     txtSecClass = AddSubText(_resSvc.GetRepString("NtRd"), false, TextAlignment.Left, 1, 0);
                     txtSecClass.AddContent($" = ", normalStyle);
                     txtSecClass = AddSubText(txtSecClass, _resSvc.GetRepString("NplRd"),false);
-                    txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Presure, NplRd, Units.Types.Force), m_UseAmDigitRule)} kN", normalStyle);
+                    txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.N, NplRd, Units.Types.KN), m_UseAmDigitRule)} kN", normalStyle);
                 }
 
                 txtSecClass= AddSubText(_resSvc.GetRepString("Ned"),false, TextAlignment.Left, 1, 0);
@@ -67,7 +67,7 @@ namespace TrussesPlus.Reports
                 return;
             }
 
-            if (family.Type== TP_Common.Enums.AppTypes.SectionTypes.IPE)
+            if (family.Type== TP_Common.Enums.AppTypes.SectionTypes.I)
             {
                 double d = _secSvc.GetSecAttribute(beam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.d],0, family.Type);
                 AddText($"{_resSvc.GetRepString("DValue")} = {Units.GetOutAccString(d, m_UseAmDigitRule)} mm", normalStyle, TextAlignment.Left);
@@ -121,7 +121,7 @@ namespace TrussesPlus.Reports
                 txtSecClass.AddContent(nextLine, italicBigStyle);
                 AddText(string.Empty, normalStyle, TextAlignment.Left, 2);
 
-                if (family.Type == TP_Common.Enums.AppTypes.SectionTypes.IPE && secRes.Classifier.WebClass == 4)
+                if (family.Type == TP_Common.Enums.AppTypes.SectionTypes.I && secRes.Classifier.WebClass == 4)
                 {
                     WriteISecWebEff(secRes);
                 }
@@ -142,7 +142,7 @@ namespace TrussesPlus.Reports
                 }
                 txtSecClass = AddSubText(txtSecClass, $"*{_resSvc.GetRepString("Fy")}",false,2, 0);
                 txtSecClass = AddSubText(txtSecClass, $"/{_resSvc.GetRepString("gM0")}",false, 2);
-                txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Presure, secRes.Compression.First(i => i.CombinationId == secRes.CombinationId).NcRd, Units.Types.Force), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq610"), normalStyle);
+                txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.N, secRes.Compression.First(i => i.CombinationId == secRes.CombinationId).NcRd, Units.Types.KN), m_UseAmDigitRule)} kN " + _resSvc.GetRepString("Eq610"), normalStyle);
 
                 txtSecClass = AddSubText("|" + _resSvc.GetRepString("Ned"),false, TextAlignment.Left, 2, 0);
                 txtSecClass = AddSubText(txtSecClass, $"|/{_resSvc.GetRepString("NcRd")}", false, 3);
@@ -229,7 +229,7 @@ namespace TrussesPlus.Reports
             txtSecClass = AddSubText(txtSecClass, $"*{twvalue}", false, 2);
             txtSecClass.AddContent($"+ 4*(1 - {_resSvc.GetRepString("PIValue")}/4)*{_resSvc.GetRepString("AngleValue")}", normalStyle);
             txtSecClass.AddContent("2", supNormalStyle);
-            txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.Area, secRes.AEffective.Aeff, Units.Types.SecArea), m_UseAmDigitRule)} cm", normalStyle);
+            txtSecClass.AddContent($" = {Units.GetOutAccString(Units.ConvertTo(Units.Types.MM2, secRes.AEffective.Aeff, Units.Types.CM2), m_UseAmDigitRule)} cm", normalStyle);
             txtSecClass.AddContent("2", supNormalStyle);
             AddText(string.Empty, normalStyle, TextAlignment.Left, 2);
         }

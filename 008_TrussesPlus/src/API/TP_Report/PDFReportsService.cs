@@ -30,7 +30,7 @@ namespace TrussesPlus.Reports
         private void Create3_1(ReportType RepType)
         {
             var chain = (IChain)section.AddChain();
-            if ( RepType != ReportType.Project )
+            if ( RepType != ReportType.Synthesis )
                 AddText(_resSvc.GetRepString("Title_3"), header1Style, TextAlignment.Left, 2, chain);
 
             ITableRow row = null;
@@ -40,9 +40,9 @@ namespace TrussesPlus.Reports
             ITable tbBr = null;
             Beam beam;
             Combination comb;
-            var endMem = (int)MemberType.Bracings;
-            bool oneRep =  RepType != ReportType.Project;
-            bool twoRep = RepType == ReportType.ElementsChecks;
+            var endMem = (int)MemberType.BRACING;
+            bool oneRep =  RepType != ReportType.Synthesis;
+            bool twoRep = RepType == ReportType.Detailed;
             Max = new List < Dictionary < string , Tuple < int , double , double , string , string , string >> >();
             for ( int i = 0 ; i <= endMem ; i++ )
             {
@@ -111,7 +111,7 @@ namespace TrussesPlus.Reports
 
             #endregion
 
-            MemberType firstRun = MemberType.Bracings;
+            MemberType firstRun = MemberType.BRACING;
             int phyMemb;
             double max;
             foreach ( var res in Model.Results.SectionChecks )
@@ -313,13 +313,13 @@ namespace TrussesPlus.Reports
                 {
                     switch ( (MemberType)i )
                     {
-                        case MemberType.Bracings:
+                        case MemberType.BRACING:
                             table = tbBr;
                             break;
-                        case MemberType.UpperChord:
+                        case MemberType.UPPER_CHORD:
                             table = tbUB;
                             break;
-                        case MemberType.LowerChord:
+                        case MemberType.LOWER_CHORD:
                             table = tbLB;
                             break;
                     }
@@ -344,9 +344,9 @@ namespace TrussesPlus.Reports
 
                     row = table.AddRow();
                     AddCell(row , $"{_resSvc.GetRepString("AxialRes")} (kN)" , normalStyle , TextAlignment.Center);
-                    AddCell(row , Units.ConvertTo(Units.Types.Newton , Max[i]["sec"].Item3 , Units.Types.KiloNewton).GetOutAccString(m_UseAmDigitRule , 3) , normalStyle , TextAlignment.Center);
-                    AddCell(row , Max[i]["in"].Item2 >= 0 ? Units.ConvertTo(Units.Types.Newton , Max[i]["in"].Item3 , Units.Types.KiloNewton).GetOutAccString(m_UseAmDigitRule , 3) : "-" , normalStyle , TextAlignment.Center);
-                    AddCell(row , Max[i]["out"].Item2 >= 0 ? Units.ConvertTo(Units.Types.Newton , Max[i]["out"].Item3 , Units.Types.KiloNewton).GetOutAccString(m_UseAmDigitRule , 3) : "-" , normalStyle , TextAlignment.Center);
+                    AddCell(row , Units.ConvertTo(Units.Types.N , Max[i]["sec"].Item3 , Units.Types.KN).GetOutAccString(m_UseAmDigitRule , 3) , normalStyle , TextAlignment.Center);
+                    AddCell(row , Max[i]["in"].Item2 >= 0 ? Units.ConvertTo(Units.Types.N , Max[i]["in"].Item3 , Units.Types.KN).GetOutAccString(m_UseAmDigitRule , 3) : "-" , normalStyle , TextAlignment.Center);
+                    AddCell(row , Max[i]["out"].Item2 >= 0 ? Units.ConvertTo(Units.Types.N , Max[i]["out"].Item3 , Units.Types.KN).GetOutAccString(m_UseAmDigitRule , 3) : "-" , normalStyle , TextAlignment.Center);
 
                     row = table.AddRow();
                     AddCell(row , _resSvc.GetRepString("Resistance") , normalStyle , TextAlignment.Center);
@@ -373,7 +373,7 @@ namespace TrussesPlus.Reports
             {
                 AddText($"{_resSvc.GetRepString("CriticalComb")}: {_resSvc.GetLocalizedLoadingCaseName(Max[(int)beam.Type][part].Item4 , false)}" , normalStyle , TextAlignment.Left);
                 var par = AddSubText(_resSvc.GetRepString("Ned") , false , TextAlignment.Left , 1);
-                par.AddContent($" = {Units.ConvertTo(Units.Types.Newton , Max[(int)beam.Type][part].Item3 , Units.Types.KiloNewton).GetOutAccString(m_UseAmDigitRule , 3)} kN" , normalStyle);
+                par.AddContent($" = {Units.ConvertTo(Units.Types.N , Max[(int)beam.Type][part].Item3 , Units.Types.KN).GetOutAccString(m_UseAmDigitRule , 3)} kN" , normalStyle);
                 par.AddContent($" - {(Max[(int)beam.Type][part].Item3 < 0 ? _resSvc.GetRepString("Tension") : _resSvc.GetRepString("Compression"))}" , normalStyle);
                 AddText(string.Empty , normalStyle , TextAlignment.Left , 2);
             }
@@ -409,7 +409,7 @@ namespace TrussesPlus.Reports
 
                 AddText($"{_resSvc.GetRepString("CriticalComb")}: {_resSvc.GetLocalizedLoadingCaseName(Max[(int)beam.Type][part].Item4 , false)}" , normalStyle , TextAlignment.Left);
                 var par4 = AddSubText(_resSvc.GetRepString("Ned") , false , TextAlignment.Left , 1);
-                par4.AddContent($" = {Units.ConvertTo(Units.Types.Newton , Max[(int)beam.Type][part].Item3 , Units.Types.KiloNewton).GetOutAccString(m_UseAmDigitRule , 3)} kN" , normalStyle);
+                par4.AddContent($" = {Units.ConvertTo(Units.Types.N , Max[(int)beam.Type][part].Item3 , Units.Types.KN).GetOutAccString(m_UseAmDigitRule , 3)} kN" , normalStyle);
                 par4.AddContent($" - {(Max[(int)beam.Type][part].Item3 < 0 ? _resSvc.GetRepString("Tension") : _resSvc.GetRepString("Compression"))}" , normalStyle);
                 AddText(string.Empty , normalStyle , TextAlignment.Left , 2);
             }

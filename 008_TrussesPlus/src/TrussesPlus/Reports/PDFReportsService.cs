@@ -8,7 +8,7 @@ using TP_Models.Results.Anasis;
 using TP_Models.Structural;
 using TP_Common.Tools;
 using MathLib.Tools;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using Infragistics.Documents.Reports.Graphics;
 using Infragistics.Documents.Reports.Report;
 using Infragistics.Documents.Reports.Report.Section;
@@ -28,9 +28,9 @@ namespace TrussesPlus.Reports
         {
             IChain chain = section.AddChain(); // A new chain just for this section            
             Beam tmpBeam;
-            var ty = MemberType.Brace;
+            var ty = MemberType.BRACING;
             var phyStr = string.Empty;
-            var calcRep = RepType==ReportType.Calculation;
+            var calcRep = RepType==ReportType.Detailed;
             ITable tabLc = null;            
             ITableRow tabLcRow;
             List<ITableRow> rows = new List<ITableRow>();
@@ -83,9 +83,9 @@ namespace TrussesPlus.Reports
                         AddCell(rows[i],
                             Units.GetOutAccString(
                                 Units.ConvertTo(
-                                    Units.Types.Force,
+                                    Units.Types.N,
                                     res.RecNumbe[i].EFFORE[1],
-                                    Units.Types.Force_kN),
+                                    Units.Types.KN),
                                 m_UseAmDigitRule),
                             normalStyle,
                             TextAlignment.Center,
@@ -174,9 +174,9 @@ namespace TrussesPlus.Reports
                             AddCell(rows[j],
                                 Units.GetOutAccString(
                                     Units.ConvertTo(
-                                        Units.Types.Force,
+                                        Units.Types.N,
                                         cmb.Efforts[j].Results[1],
-                                        Units.Types.Force_kN),
+                                        Units.Types.KN),
                                     m_UseAmDigitRule),
                                 normalStyle,
                                 TextAlignment.Center,
@@ -230,9 +230,9 @@ namespace TrussesPlus.Reports
                         12, 
                         true);
                     AddCell(tabLcRow,
-                        Units.GetOutAccString(Units.ConvertTo(Units.Types.Force,
+                        Units.GetOutAccString(Units.ConvertTo(Units.Types.N,
                             maxMin[i]["max"].Efforts[i].Results[1],
-                            Units.Types.Force_kN),
+                            Units.Types.KN),
                             m_UseAmDigitRule),
                         normalStyle,
                         TextAlignment.Center,
@@ -248,9 +248,9 @@ namespace TrussesPlus.Reports
                     AddCell(tabLcRow,
                         Units.GetOutAccString(
                             Units.ConvertTo(
-                                Units.Types.Force,
+                                Units.Types.N,
                                 maxMin[i]["min"].Efforts[i].Results[1],
-                                Units.Types.Force_kN),
+                                Units.Types.KN),
                             m_UseAmDigitRule),
                         normalStyle,
                         TextAlignment.Center,
@@ -300,22 +300,22 @@ namespace TrussesPlus.Reports
             {                
                 switch ((MemberType)i)
                 {
-                    case MemberType.Brace:
+                    case MemberType.BRACING:
                         phyStr = _resSvc.GetRepString("Bracings");
                         break;
-                    case MemberType.UChord:
+                    case MemberType.UPPER_CHORD:
                         phyStr = _resSvc.GetRepString("UpperChord");
                         break;
-                    case MemberType.LChord:
+                    case MemberType.LOWER_CHORD:
                         phyStr = _resSvc.GetRepString("LowerChord");
                         break;
                 }
                 
                 tabLcRow = tabLc.AddRow();
                 AddCell(tabLcRow,phyStr,normalStyle,TextAlignment.Center,0,true);
-                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.Force,envelopes[i].Item1,Units.Types.Force_kN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
+                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.N,envelopes[i].Item1,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
                 AddCell(tabLcRow,_resSvc.GetLocalizedLoadingCaseName(envelopes[i].Item2,false),normalStyle,TextAlignment.Center,0,true);
-                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.Force,envelopes[i].Item3,Units.Types.Force_kN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
+                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.N,envelopes[i].Item3,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
                 AddCell(tabLcRow,_resSvc.GetLocalizedLoadingCaseName(envelopes[i].Item4,false),normalStyle,TextAlignment.Center,0,true);
             }
 
@@ -357,7 +357,7 @@ namespace TrussesPlus.Reports
             try
             {
                 Create3_1(RepType);
-                if (RepType == ReportType.Calculation)
+                if (RepType == ReportType.Detailed)
                 {
                     AddText(
                         _resSvc.GetRepString("Title_3_2"),
@@ -375,9 +375,9 @@ namespace TrussesPlus.Reports
                         TextAlignment.Left,
                         2);
 
-                    Create3_2(MemberType.UChord, _resSvc.GetRepString("Title_3_2_2"));
-                    Create3_2(MemberType.LChord, _resSvc.GetRepString("Title_3_2_3"));
-                    Create3_2(MemberType.Brace, _resSvc.GetRepString("Title_3_2_4"));
+                    Create3_2(MemberType.UPPER_CHORD, _resSvc.GetRepString("Title_3_2_2"));
+                    Create3_2(MemberType.LOWER_CHORD, _resSvc.GetRepString("Title_3_2_3"));
+                    Create3_2(MemberType.BRACING, _resSvc.GetRepString("Title_3_2_4"));
                 }
 
                 return true; // It went OK

@@ -216,6 +216,11 @@ namespace TP_Common.Enums
             Detailed
         }
 
+        public enum ClassEn
+        {
+            Cls4 = 4
+        }
+
         public enum MemberType
         {
             UPPER_CHORD,

@@ -19,7 +19,6 @@ using TP_Models.Structural;
 //
 using MathLib.Tools;
 using Microsoft.Practices.ServiceLocation;
-using TP_Services.SettingsServices;
 
 namespace TrussesPlus.Reports
 {
@@ -46,7 +45,7 @@ namespace TrussesPlus.Reports
                 MyTitleSite.Paddings.All = 10;
                 MyTitleSite.Height = new FixedHeight(45);
                 ILine MyBaseLine = MyTitleSite.Shapes.AddLine();
-                MyBaseLine.Pen = new Pen(Colors.Black, 1);
+                MyBaseLine.Pen = new Pen(Infragistics.Documents.Reports.Graphics.Colors.Black, 1);
                 MyBaseLine.X1 = 0; MyBaseLine.Y1 = 0; MyBaseLine.X2 = 600; MyBaseLine.Y2 = 0;
                 ILabel MyReportTitle = MyTitleSite.Shapes.AddLabel();
                 System.Drawing.Size MySize1 =  System.Windows.Forms.TextRenderer.MeasureText(_resSvc.GetRepString("ReportTitle"), new System.Drawing.Font(FontName, 20));
@@ -55,19 +54,19 @@ namespace TrussesPlus.Reports
                 MyReportTitle.Text = _resSvc.GetRepString("ReportTitle");
                 MyReportTitle.X = (float)((620 - MySize1.Width) / 2); MyReportTitle.Y = 5;
                 ILine MyTitleLine = MyTitleSite.Shapes.AddLine();
-                MyTitleLine.Pen = new Pen(Colors.Black, 1);
+                MyTitleLine.Pen = new Pen(Infragistics.Documents.Reports.Graphics.Colors.Black, 1);
                 MyTitleLine.X1 = 0; MyTitleLine.Y1 = 30; MyTitleLine.X2 = 550; MyTitleLine.Y2 = 30;
                 //
                 MyText.AddLineBreak();
                 //
-                if (solveMode == AppTypes.SolveMode.AdvancedOptimize)
+                if (solveMode == AppTypes.SolveMode.OPTIMIZE_ADVANCE)
                 {
                     MyText = AddText(string.Format("{0} ", _resSvc.GetRepString("CalculationOptAdvance")), normaBigCyanStyle, TextAlignment.Center);
                     MyText.AddLineBreak();
                     MyText = AddText(string.Format("{0} ", _resSvc.GetRepString("OptAdvanceDescr")), normaSubBigCyanStyle, TextAlignment.Center);
                     MyText.AddLineBreak();
                 }
-                else if (solveMode == AppTypes.SolveMode.SimpleOptimize)
+                else if (solveMode == AppTypes.SolveMode.OPTIMIZE_NORMAL)
                 {
                     MyText = AddText(string.Format("{0} ", _resSvc.GetRepString("CalculationOptSimple")), normaBigCyanStyle, TextAlignment.Center);
                     MyText.AddLineBreak();
@@ -161,7 +160,7 @@ namespace TrussesPlus.Reports
             {
                 if (_settSvc.IsDebugMode())
                 {
-                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Page1-", "", ex.GetError(true));
+                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Page1-", "", Errors.GetError(ex, true));
                 }
                 return false;
             }
@@ -182,7 +181,7 @@ namespace TrussesPlus.Reports
             {
                 if (_settSvc.IsDebugMode())
                 {
-                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -PageLast-", "", ex.GetError(true));
+                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -PageLast-", "", Errors.GetError(ex, true));
                 }
                 return false;
             }
@@ -226,7 +225,7 @@ namespace TrussesPlus.Reports
             {
                 if (_settSvc.IsDebugMode())
                 {
-                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -HeadFoot-", "", ex.GetError(true));
+                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -HeadFoot-", "", Errors.GetError(ex, true));
                 }
                 return false;
             }
@@ -253,7 +252,7 @@ namespace TrussesPlus.Reports
             {
                 if (_settSvc.IsDebugMode())
                 {
-                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Chap1-", "", ex.GetError(true));
+                    _winSvc.ShowErrorWindow(_resSvc.GetRepString("Err_Report") + " -Chap1-", "", Errors.GetError(ex, true));
                 }
                 return false;
             }
@@ -264,7 +263,7 @@ namespace TrussesPlus.Reports
             IText MyText = AddText(string.Empty, boldStyle, TextAlignment.Left, 1, chain);
 
             MyText = AddText(string.Format("{0}: {1}", _resSvc.GetRepString("SectionHDatabase"), H_DbVersion), normalStyle, TextAlignment.Left, 1, chain);
-            if (Model.BracingSec.Type == AppTypes.SectionTypes.H)
+            if (Model.BracingSec.Type == AppTypes.SectionTypes.DOUBLE_L)
             {
                 MyText = AddText(string.Format("{0}: {1}", _resSvc.GetRepString("SectionLDatabase"), L_DbVersion), normalStyle, TextAlignment.Left, 1, chain);
             }
@@ -287,22 +286,22 @@ namespace TrussesPlus.Reports
             ITable MyLowerChordTable;
             string MyFam1;
             MyUpperChordTable = Add2HeaderTable(_resSvc.GetRepString("UpperChord"), 90);
-            MyFam1 = _resSvc.GetRepString(Model.UpperSec.Orientation == AppTypes.SecOrientation.R0 ? "Section0Degrees" : "Section90Degrees");
+            MyFam1 = _resSvc.GetRepString(Model.UpperSec.Orientation == AppTypes.SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees");
             AddText(MyFam1, pageHeaderFooter, TextAlignment.Left, 2);
             //
             MyBraceTable = Add2HeaderTable(_resSvc.GetRepString("Bracings"), 90);
-            if (Model.BracingSec.Type == AppTypes.SectionTypes.H)
+            if (Model.BracingSec.Type == AppTypes.SectionTypes.DOUBLE_L)
             {
                 AddText(string.Empty, normalStyle, TextAlignment.Left, 2);
             }
             else
             {
-                MyFam1 = _resSvc.GetRepString(Model.BracingSec.Orientation == AppTypes.SecOrientation.R0 ? "Section0Degrees" : "Section90Degrees");
+                MyFam1 = _resSvc.GetRepString(Model.BracingSec.Orientation == AppTypes.SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees");
                 AddText(MyFam1, pageHeaderFooter, TextAlignment.Left, 2);
             }
             //
             MyLowerChordTable = Add2HeaderTable(_resSvc.GetRepString("LowerChord"), 90);
-            MyFam1 = _resSvc.GetRepString(Model.LowerSec.Orientation == AppTypes.SecOrientation.R0 ? "Section0Degrees" : "Section90Degrees");
+            MyFam1 = _resSvc.GetRepString(Model.LowerSec.Orientation == AppTypes.SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees");
             AddText(MyFam1, pageHeaderFooter, TextAlignment.Left, 2);
             //sections
             //           
@@ -339,19 +338,19 @@ namespace TrussesPlus.Reports
             foreach (Beam MyBeam in Model.Beams)
             {
                 MyRow = null;
-                if (MyBeam.Type == AppTypes.MemberType.Vertical && !MySecBrace.Contains(MyBeam.Section.Id))
+                if (MyBeam.Type == AppTypes.MemberType.BRACING && !MySecBrace.Contains(MyBeam.Section.Id))
                 {
                     MySecBrace.Add(MyBeam.Section.Id);
                     MyRow = MyBraceTable.AddRow();
                     MySec = Model.BracingSec;
                 }
-                else if (MyBeam.Type == AppTypes.MemberType.Upper && !MySecUpper.Contains(MyBeam.Section.Id))
+                else if (MyBeam.Type == AppTypes.MemberType.UPPER_CHORD && !MySecUpper.Contains(MyBeam.Section.Id))
                 {
                     MySecUpper.Add(MyBeam.Section.Id);
                     MyRow = MyUpperChordTable.AddRow();
                     MySec = Model.UpperSec;
                 }
-                else if (MyBeam.Type == AppTypes.MemberType.Lower && !MySecLower.Contains(MyBeam.Section.Id))
+                else if (MyBeam.Type == AppTypes.MemberType.LOWER_CHORD && !MySecLower.Contains(MyBeam.Section.Id))
                 {
                     MySecLower.Add(MyBeam.Section.Id);
                     MyRow = MyLowerChordTable.AddRow();
@@ -431,7 +430,7 @@ namespace TrussesPlus.Reports
                         MyLowerNodes.Append(N.Name);
                     }
                 }
-                if (N.Type == AppTypes.PointTypes.R)
+                if (N.Type == AppTypes.PointTypes.CHORD_END)
                 {
                     isUpper = true;
                 }

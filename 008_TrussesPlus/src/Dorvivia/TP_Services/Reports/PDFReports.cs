@@ -6,7 +6,7 @@ using MathLib.Tools;
 using System;
 using TrussesPlus.Properties;
 using TP_Common.Enums;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Common.Tools;
 using TP_Models.Loads;
 using TP_Models.Results.Combinations;
@@ -162,7 +162,7 @@ namespace TrussesPlus.Reports
         {
             try
             {
-                bool isSynhtesis = RepType == ReportType.SYNTHESIS;
+                bool isSynhtesis = RepType == ReportType.Synthesis;
 
                 //Sec. 5.1
                 Create5_1(isSynhtesis);

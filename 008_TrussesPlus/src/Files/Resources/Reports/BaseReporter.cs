@@ -12,6 +12,7 @@ using TP_Services.Sections;
 using TP_Services.UI;
 using MathLib.Tools;
 using MathLib.Geom;
+using Geometry = MathLib.Geom.Geometry;
 
 namespace TrussesPlus.Reports
 {
@@ -65,35 +66,35 @@ namespace TrussesPlus.Reports
 		{
 			switch (template)
 			{
-				case AppTypes.Templates.AFrame: return "A-Truss";
-				case AppTypes.Templates.NFrame: return "N-Truss";
-				case AppTypes.Templates.Pratt: return "Pratt";
-				case AppTypes.Templates.PrattLattice: return "Pratt Lattice";
-				case AppTypes.Templates.VFrame: return "V-Truss";
-				case AppTypes.Templates.Warren: return "Warren";
-				case AppTypes.Templates.WarrenPlus: return "Warren Plus";
-				case AppTypes.Templates.WarrenLattice: return "Warren Lattice";
+				case AppTypes.Templates.A_TRUSS: return "A-Truss";
+				case AppTypes.Templates.N_TRUSS: return "N-Truss";
+				case AppTypes.Templates.PRATT: return "Pratt";
+				case AppTypes.Templates.PRATT_LATTICE: return "Pratt Lattice";
+				case AppTypes.Templates.V_TRUSS: return "V-Truss";
+				case AppTypes.Templates.WARREN: return "Warren";
+				case AppTypes.Templates.WARREN_PLUS: return "Warren Plus";
+				case AppTypes.Templates.WARREN_LATTICE: return "Warren Lattice";
 				default: return string.Empty;
 			}
 		}
 
 		protected double GetSectionArea(Section sec, AppTypes.SectionTypes type, bool convert = true)
 		{
-			double A = _secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.A], 0, type);
+			double A = _secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Ax], 0, type);
 			if (A < 0) A = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.A], 0, type);
 			if (convert)
-				return Units.GetOutAccDouble(Units.ConvertTo(Units.Types.mm2, A, Units.Types.cm2), m_UseAmDigitRule, 2);
+				return Units.GetOutAccDouble(Units.ConvertTo(Units.Types.MM2, A, Units.Types.CM2), m_UseAmDigitRule, 2);
 			else return A;
 		}
 
 		protected void GetSectionData(Section sec, AppTypes.SectionTypes type, out double A, out double Iy, out double Iz)
 		{
 			A = GetSectionArea(sec, type, false);
-			if (type == AppTypes.SectionTypes.Angular)
+			if (type == AppTypes.SectionTypes.DOUBLE_L)
 			{
-				double bp = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.bp], 0, type);
+				double bp = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, type);
 				double b = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, type);
-				double c = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.c], 0, type);
+				double c = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r1], 0, type);
 				c = c < 0 ? 0 : c;
 				if (bp < 0)
 				{
@@ -114,9 +115,9 @@ namespace TrussesPlus.Reports
 				Iz = _secSvc.GetSecAttribute(sec, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Iz], 0, type);
 			}
 
-			A = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.mm2, A, Units.Types.cm2), m_UseAmDigitRule, 2);
-			Iy = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.mm4, Iy, Units.Types.cm4), m_UseAmDigitRule, 1);
-			Iz = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.mm4, Iz, Units.Types.cm4), m_UseAmDigitRule, 2);
+			A = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.MM2, A, Units.Types.CM2), m_UseAmDigitRule, 2);
+			Iy = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.MM4, Iy, Units.Types.CM4), m_UseAmDigitRule, 1);
+			Iz = Units.GetOutAccDouble(Units.ConvertTo(Units.Types.MM4, Iz, Units.Types.CM4), m_UseAmDigitRule, 2);
 		}
 
 		protected string GetBucklingCurveName(double bc)
@@ -138,7 +139,7 @@ namespace TrussesPlus.Reports
 		{
 			try
 			{
-				Process.Start(ReportFileName);
+				Process.Start(new ProcessStartInfo(ReportFileName) { UseShellExecute = true });
 			}
 			catch { }
 		}

@@ -7,7 +7,7 @@ using TP_Common.Extensions;
 
 namespace MathLib.Tools
 {
-  public class Units
+  public static class Units
   {
     public enum SystemUnits : int
     {
@@ -344,7 +344,7 @@ namespace MathLib.Tools
       }
     }
 
-    public static string GetOutAccString(double value, bool useGarledorRule = true, int acc = 3)
+    public static string GetOutAccString(this double value, bool useGarledorRule = true, int acc = 3)
     {
       try
       {
@@ -379,7 +379,7 @@ namespace MathLib.Tools
       }
     }
 
-    public static double GetOutAccDouble(double value, bool useGarledorRule = true, int acc = 3)
+    public static double GetOutAccDouble(this double value, bool useGarledorRule = true, int acc = 3)
     {
       try
       {

@@ -193,8 +193,8 @@ namespace TrussesPlus.Reports
                 }
 
                 text.AddContent(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(
-                                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.milsq, 
-                                    secRes.AEffective.Aeff, MathLib.Tools.Units.Types.cmsq), m_UseAmDigitRule, 3)), normalStyle);
+                                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM2, 
+                                    secRes.AEffective.Aeff, MathLib.Tools.Units.Types.CM2), m_UseAmDigitRule, 3)), normalStyle);
                 text.AddContent("2", supNormalStyle);
             }
 
@@ -222,13 +222,13 @@ namespace TrussesPlus.Reports
                 BucklingRes = BucklingPhMember.ResultsOutPlane.First(i => i.CombinationId == BucklingLength.Combination);
             }
 
-            string axis = BucklingRes.Axis == TP_Common.Enums.AppTypes.Axis.YY ? this._resSvc.GetRepString("yyValue") : this._resSvc.GetRepString("zzValue");
+            string axis = BucklingRes.Axis == TP_Common.Enums.AppTypes.Axis.Y ? this._resSvc.GetRepString("yyValue") : this._resSvc.GetRepString("zzValue");
             text = AddText(inPlane ? this._resSvc.GetRepString("InPlaneLength") : this._resSvc.GetRepString("OutPlaneLength"), 
                 normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
             text = AddSubText(text, string.Format(" {0}", this._resSvc.GetRepString("Lcr")),false, 2, 0);
             text.AddContent(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(
-                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.m, 
-                    BucklingLength.Length, MathLib.Tools.Units.Types.cm), this.m_UseAmDigitRule, 3)), this.normalStyle);
+                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, 
+                    BucklingLength.Length, MathLib.Tools.Units.Types.CM), this.m_UseAmDigitRule, 3)), this.normalStyle);
 
             text = this.AddText(this._resSvc.GetRepString("CritcalForce"), normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
             text = AddSubText(text, string.Format(" {0}", this._resSvc.GetRepString("Ncr")),false, 2, 0);
@@ -239,8 +239,8 @@ namespace TrussesPlus.Reports
             text = AddSubText(text, string.Format("/{0}", this._resSvc.GetRepString("Lcr")),false, 2, 0);
             text.AddContent("2", this.supNormalStyle);
             text.AddContent(string.Format(" = {0} kN", MathLib.Tools.Units.GetOutAccString(
-                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.kgf, 
-                        BucklingRes.Ncr, MathLib.Tools.Units.Types.kN), this.m_UseAmDigitRule, 3)), this.normalStyle);
+                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.N, 
+                        BucklingRes.Ncr, MathLib.Tools.Units.Types.KN), this.m_UseAmDigitRule, 3)), this.normalStyle);
 
 			text = this.AddText(string.Format("{0} {1} = {2}({3}", this._resSvc.GetRepString("Slenderness"), 
                 this._resSvc.GetRepString("LValue"), this._resSvc.GetRepString("Sqrt"), this._resSvc.GetRepString("Area")), normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
@@ -254,7 +254,7 @@ namespace TrussesPlus.Reports
             text = this.AddText(string.Format(this._resSvc.GetRepString("BucklingCurveAxis"), axis), this.normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
             if (family.Type == TP_Common.Enums.AppTypes.SectionTypes.I)
             {
-                double h = base._secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.h], 0, family.Type);
+                double h = base._secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.H], 0, family.Type);
                 double b = base._secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.b], 0, family.Type);
                 double t = base._secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.tf], 0, family.Type);
 
@@ -262,8 +262,8 @@ namespace TrussesPlus.Reports
                     MathLib.Tools.Units.GetOutAccString(h/b, this.m_UseAmDigitRule, 3)), this.normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
                 text = AddSubText(string.Format("{0}", this._resSvc.GetRepString("TfValue")), false, Infragistics.Documents.Reports.Report.TextAlignment.Left, 2, 0);
                 text.AddContent(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(
-                    MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.mm,
-                    t, MathLib.Tools.Units.Types.cm), this.m_UseAmDigitRule, 3)), this.normalStyle);
+                    MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM,
+                    t, MathLib.Tools.Units.Types.CM), this.m_UseAmDigitRule, 3)), this.normalStyle);
                 
                 this.AddText(string.Format("{0}: {1}", this._resSvc.GetRepString("Material"), family.SName), this.normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
                 this.AddText("--> " + string.Format(this._resSvc.GetRepString("BucklingCurve"), this.GetBucklingCurveName(BucklingRes.A)), this.normalStyle, Infragistics.Documents.Reports.Report.TextAlignment.Left, 0);
@@ -323,8 +323,8 @@ namespace TrussesPlus.Reports
             text = AddSubText(text, string.Format(" * {0}", this._resSvc.GetRepString("Fy")),false, 4, 0);
             text = AddSubText(text, string.Format("/{0}", this._resSvc.GetRepString("gM1")),false, 2, 0);
             text.AddContent(string.Format(" = {0} {1}", MathLib.Tools.Units.GetOutAccString(
-                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.kgf,
-                            BucklingRes.NbRd, MathLib.Tools.Units.Types.kN), this.m_UseAmDigitRule, 3), this._resSvc.GetRepString("Eq647")), this.normalStyle);
+                MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.N,
+                            BucklingRes.NbRd, MathLib.Tools.Units.Types.KN), this.m_UseAmDigitRule, 3), this._resSvc.GetRepString("Eq647")), this.normalStyle);
 
             text = AddSubText(string.Format("|{0}", this._resSvc.GetRepString("Ned")), false, Infragistics.Documents.Reports.Report.TextAlignment.Left, 2, 0);
             text = AddSubText(text, string.Format("|/{0}", this._resSvc.GetRepString("Nbrd")),false, 3, 0);
@@ -348,9 +348,9 @@ namespace TrussesPlus.Reports
             bool TensionCheck = true;
             TP_Models.Sections.SectionFamily fam = this.Model.UpperSec;
 
-            if (MemType == TP_Common.Enums.AppTypes.MemberType.Lower)
+            if (MemType == TP_Common.Enums.AppTypes.MemberType.LOWER_CHORD)
                 fam = this.Model.LowerSec;
-            else if (MemType == TP_Common.Enums.AppTypes.MemberType.Bracing)
+            else if (MemType == TP_Common.Enums.AppTypes.MemberType.BRACING)
                 fam = this.Model.BracingSec;
 
             TP_Models.Structural.Beam b = this.Model.GetBeam(this.Max[(int)MemType]["sec"].Item1);
@@ -405,7 +405,7 @@ namespace TrussesPlus.Reports
         {
             try
             {
-                this.Create4(RepType == TP_Common.Enums.AppTypes.ReportType.Portrait);
+                this.Create4(RepType != TP_Common.Enums.AppTypes.ReportType.Synthesis);
                 return true;
             }
             catch(Exception exc)
