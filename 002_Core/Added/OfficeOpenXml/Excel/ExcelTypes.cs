@@ -37,4 +37,24 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel
 	{
 		Button
 	}
+
+	/// <summary>
+	/// (Drawing Edit As) How a two-cell anchored drawing moves and resizes with its cells.
+	/// </summary>
+	internal enum ST_EditAs
+	{
+		twoCell,
+		oneCell,
+		absolute
+	}
+
+	/// <summary>
+	/// A visitor of the kinds of drawing anchor (EG_Anchor.Accept dispatches to the method of the anchor's type).
+	/// </summary>
+	internal interface IEG_AnchorVisitor<TArg, TResult>
+	{
+		TResult VisitCT_AbsoluteAnchor(CT_AbsoluteAnchor value, TArg argument);
+		TResult VisitCT_OneCellAnchor(CT_OneCellAnchor value, TArg argument);
+		TResult VisitCT_TwoCellAnchor(CT_TwoCellAnchor value, TArg argument);
+	}
 }

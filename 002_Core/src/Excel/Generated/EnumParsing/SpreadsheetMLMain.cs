@@ -714,7 +714,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions
 
             string writeValue;
 
-            writeValue = GetEnumAttributeString(conformanceValue, ST_ConformanceClass.none, false);
+            writeValue = GetEnumAttributeString(conformanceValue, ST_ConformanceClass.transitional, false);
             partManager.XmlWriteManager.WriteAttribute(conformance_Attribute, writeValue);
         }
 

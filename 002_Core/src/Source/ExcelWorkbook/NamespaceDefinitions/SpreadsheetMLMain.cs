@@ -7,11 +7,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions
 {
     using Infragistics.Documents.OfficeOpenXml.Core;
     using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
-    using Infragistics.Documents.OfficeOpenXml.Core.RelationshipDefinitions;
     using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
-
-    using Namespace = Infragistics.Documents.OfficeOpenXml.Core.QualifiedNameInfo.Namespace;
-    using RelationshipType = Infragistics.Documents.OfficeOpenXml.Core.RelationshipDefinitions.RelationshipType;
 
     internal sealed partial class SpreadsheetMLMain : XmlNamespaceDefinitionBase
 	{

@@ -8,7 +8,6 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions {
     using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
     using System.Collections.Generic;
     using System.Linq;
-    using Infragistics.Documents.OfficeOpenXml.Business;
 
     internal sealed partial class SpreadsheetMLMain : XmlNamespaceDefinitionBase {
 

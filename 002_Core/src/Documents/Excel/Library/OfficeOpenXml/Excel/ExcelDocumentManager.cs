@@ -1,6 +1,7 @@
 using System.IO;
 using Infragistics.Documents.Core.Packaging;
 using Infragistics.Documents.OfficeOpenXml.Core;
+using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
 using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
 using Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions;
 

@@ -2,14 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Globalization;
-using Infragistics.Documents.Excel;
-using Infragistics.Documents.Excel.Serialization;
-using Infragistics.Documents.Excel.Serialization.OpenXml;
-using Infragistics.Documents.Excel.Serialization.OpenXml.Excel;
-using Infragistics.Documents.Excel.Semantic;
 using Infragistics.Documents.OfficeOpenXml.Core;
 using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
-using Infragistics.Documents.OfficeOpenXml.Core.Packaging;
 using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
 using Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions;
 
@@ -173,11 +167,11 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions
             partManager.XmlWriteManager.WriteStartElement(styleSheet);
 
             // Temporary variables for writing attributes.
-            XmlConformanceEnum conformance = partManager.DocumentManager.Conformance; 
+            ST_ConformanceClass conformance = partManager.DocumentManager.Conformance; 
 
             {
                 // Write the namespace declarations.
-                partManager.XmlWriteManager.WriteNamespaceDeclaration(Instance, writeConditional: false);
+                partManager.XmlWriteManager.WriteNamespaceDeclaration(Instance, isIgnorable: false);
             }
         }
 

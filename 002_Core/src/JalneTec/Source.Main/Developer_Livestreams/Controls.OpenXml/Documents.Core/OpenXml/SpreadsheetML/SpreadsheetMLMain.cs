@@ -4,12 +4,8 @@ using System.Diagnostics;
 using System.Globalization;
 
 using Infragistics.Documents;
-using Infragistics.Documents.Excel;
 using Infragistics.Documents.OfficeOpenXml.Core;
-using Infragistics.Documents.OfficeOpenXml.Core.PackageManagers;
-using Infragistics.Documents.OfficeOpenXml.Core.PartStructureDefinitions;
 using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
-using Infragistics.Documents.OfficeOpenXml.Core.ContentTypeManagers;
 using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
 using Infragistics.Documents.OfficeOpenXml.Excel.PartManagers;
 
