@@ -5,65 +5,17 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
     /// <summary>
     /// Definition for "http://purl.oclc.org/ooxml/wordprocessingml/main/" namespace.
     /// </summary>
-    internal sealed class WordProcessingMLMain : XmlNamespaceDefinitionBase
+    internal sealed partial class WordProcessingMLMain : XmlNamespaceDefinitionBase
     {
 		#region Constants
 
         #region ElementName
 
 
-		public const string abstractNum = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "abstractNum";
-
-		public const string adjustRightInd = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "adjustRightInd";
-
-		public const string aliases = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "aliases";
-
-		public const string autoRedefine = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "autoRedefine";
-
-		public const string num = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "num";
-
 		#endregion ElementName
 
 		#region AttributeName
 
-
-		public const string abstractNumId = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "abstractNumId";
-
-		public const string clear = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "clear";
-
-		public const string eastAsia = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "eastAsia";
-
-		public const string frame = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "frame";
-
-		public const string left = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "left";
-
-		public const string right = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "right";
-
-		public const string space = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "space";
-
-		public const string themeColor = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "themeColor";
-
-		public const string themeShade = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "themeShade";
-
-		public const string themeTint = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "themeTint";
-
-		public const string type = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "type";
-
-		public const string val = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "val";
-
-		public const string bidi = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "bidi";
-
-		public const string color = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "color";
-
-		public const string end = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "end";
-
-		public const string shadow = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "shadow";
-
-		public const string start = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "start";
-
-		public const string sz = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "sz";
-
-		public const string w = "http://purl.oclc.org/ooxml/wordprocessingml/main/" + "w";
 
 		#endregion AttributeName
 

@@ -5,6 +5,7 @@ namespace Infragistics.Imaging
 	/// </summary>
 	internal enum ImageFormat
 	{
+		Bmp,
 		Emf,
 		Gif,
 		Jpeg,

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infragistics.Documents.Core;
 using Infragistics.Documents.OfficeOpenXml.Core;
 using System.Globalization;
 

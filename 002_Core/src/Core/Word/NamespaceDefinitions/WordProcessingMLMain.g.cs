@@ -321,7 +321,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions {
 		
 		public static void WriteStartElement(Infragistics.Documents.OfficeOpenXml.Core.PartManagers.XmlPartManagerBase partManager, ST_Border valValue, System.Nullable<Infragistics.Documents.OfficeOpenXml.Core.ST_HexColor> colorValue, System.Nullable<ST_ThemeColor> themeColorValue, System.Nullable<Infragistics.Documents.OfficeOpenXml.Core.ST_UcharHexNumber> themeTintValue, System.Nullable<Infragistics.Documents.OfficeOpenXml.Core.ST_UcharHexNumber> themeShadeValue, System.Nullable<Infragistics.Documents.OfficeOpenXml.Core.ST_EighthPointMeasure> szValue, System.Nullable<Infragistics.Documents.OfficeOpenXml.Core.ST_PointMeasure> spaceValue, System.Nullable<bool> shadowValue, System.Nullable<bool> frameValue) {
 			string elemName = start;
-			if ((partManager.DocumentManager.Conformance == Infragistics.Documents.Excel.WorkbookConformance.Transitional)) {
+			if ((partManager.DocumentManager.Conformance == Infragistics.Documents.OfficeOpenXml.Core.ST_ConformanceClass.transitional)) {
 				// The conformance of the document requires the use of the other possible name.
 				elemName = left;
 			}

@@ -172,8 +172,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadInsideHElement( XmlPartManagerBase partManager, out ST_Border valValue, out ST_HexColor? colorValue, out ST_ThemeColor? themeColorValue, out ST_UcharHexNumber? themeTintValue, out ST_UcharHexNumber? themeShadeValue, out ST_EighthPointMeasure? szValue, out ST_PointMeasure? spaceValue, out bool? shadowValue, out bool? frameValue )
 		{
-			ReadCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.insideH, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
-									allowRead: true );
+			ReadCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.insideH, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
+									verifyElementName: true );
 		} // End of ReadInsideHElement
 
 		#endregion ReadInsideHElement
@@ -182,7 +182,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteInsideHElement( XmlPartManagerBase partManager, ST_Border valValue, ST_HexColor? colorValue, ST_ThemeColor? themeColorValue, ST_UcharHexNumber? themeTintValue, ST_UcharHexNumber? themeShadeValue, ST_EighthPointMeasure? szValue, ST_PointMeasure? spaceValue, bool? shadowValue, bool? frameValue )
 		{
-			WriteCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.insideH, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
+			WriteCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.insideH, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
 		} // End of WriteInsideHElement
 
 		#endregion WriteInsideHElement
@@ -191,8 +191,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadInsideVElement( XmlPartManagerBase partManager, out ST_Border valValue, out ST_HexColor? colorValue, out ST_ThemeColor? themeColorValue, out ST_UcharHexNumber? themeTintValue, out ST_UcharHexNumber? themeShadeValue, out ST_EighthPointMeasure? szValue, out ST_PointMeasure? spaceValue, out bool? shadowValue, out bool? frameValue )
 		{
-			ReadCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.insideV, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
-									allowRead: true );
+			ReadCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.insideV, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
+									verifyElementName: true );
 		} // End of ReadInsideVElement
 
 		#endregion ReadInsideVElement
@@ -201,7 +201,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteInsideVElement( XmlPartManagerBase partManager, ST_Border valValue, ST_HexColor? colorValue, ST_ThemeColor? themeColorValue, ST_UcharHexNumber? themeTintValue, ST_UcharHexNumber? themeShadeValue, ST_EighthPointMeasure? szValue, ST_PointMeasure? spaceValue, bool? shadowValue, bool? frameValue )
 		{
-			WriteCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.insideV, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
+			WriteCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.insideV, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
 		} // End of WriteInsideVElement
 
 		#endregion WriteInsideVElement
@@ -210,7 +210,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadInstrTextElement( XmlPartManagerBase partManager, out string value )
 		{
-			ReadCT_TextElement( partManager: partManager, qualifiedName: WordProcessingMLMain.instrText, value: out value );
+			ReadCT_TextElement( partManager: partManager, elementName: WordProcessingMLMain.instrText, value: out value );
 		} // End of ReadInstrTextElement
 
 		#endregion ReadInstrTextElement
@@ -219,7 +219,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteInstrTextElement( XmlPartManagerBase partManager, string value, Action beforeWriteValueCallback = null )
 		{
-			WriteCT_TextElement( partManager: partManager, qualifiedName: WordProcessingMLMain.instrText, value: value, beforeWriteValueCallback: beforeWriteValueCallback );
+			WriteCT_TextElement( partManager: partManager, elementName: WordProcessingMLMain.instrText, value: value, beforeWriteValueCallback: beforeWriteValueCallback );
 		} // End of WriteInstrTextElement
 
 		#endregion WriteInstrTextElement
@@ -228,7 +228,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadIsLglElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.isLgl, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.isLgl, valValue: out valValue );
 		} // End of ReadIsLglElement
 
 		#endregion ReadIsLglElement
@@ -237,7 +237,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteIsLglElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.isLgl, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.isLgl, valValue: valValue );
 		} // End of WriteIsLglElement
 
 		#endregion WriteIsLglElement
@@ -254,7 +254,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 				switch ( attributeName.GetStrictQualifiedName( partManager.DocumentManager ) )
 				{
 					case val:
-						valValue = ParseST_JcText( text: attributeValue.Value, valValue: valValue, partManager: partManager);
+						valValue = ParseST_JcText( value: attributeValue.Value, defaultValue: valValue, partManager: partManager);
 						break;
 				}
 			}
@@ -272,7 +272,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 			// val,w
 			{
-				string val = GetST_JcText(partManager: partManager, valValue: valValue);
+				string val = GetST_JcText(partManager: partManager, value: valValue);
 
 				partManager.XmlWriteManager.WriteAttribute( WordProcessingMLMain.val, val);
 			}
@@ -293,7 +293,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 				switch ( attributeName.GetStrictQualifiedName( partManager.DocumentManager ) )
 				{
 					case val:
-						valValue = ParseST_JcTableText( text: attributeValue.Value, valValue: valValue, partManager: partManager);
+						valValue = ParseST_JcTableText( value: attributeValue.Value, defaultValue: valValue, partManager: partManager);
 						break;
 				}
 			}
@@ -311,7 +311,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 			// val,w
 			{
-				string val = GetST_JcTableText(partManager: partManager, valValue: valValue);
+				string val = GetST_JcTableText(partManager: partManager, value: valValue);
 
 				partManager.XmlWriteManager.WriteAttribute( WordProcessingMLMain.val, val);
 			}
@@ -324,7 +324,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadKeepLinesElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.keepLines, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.keepLines, valValue: out valValue );
 		} // End of ReadKeepLinesElement
 
 		#endregion ReadKeepLinesElement
@@ -333,7 +333,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteKeepLinesElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.keepLines, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.keepLines, valValue: valValue );
 		} // End of WriteKeepLinesElement
 
 		#endregion WriteKeepLinesElement
@@ -342,7 +342,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadKeepNextElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.keepNext, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.keepNext, valValue: out valValue );
 		} // End of ReadKeepNextElement
 
 		#endregion ReadKeepNextElement
@@ -351,7 +351,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteKeepNextElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.keepNext, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.keepNext, valValue: valValue );
 		} // End of WriteKeepNextElement
 
 		#endregion WriteKeepNextElement
@@ -360,7 +360,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadKernElement( XmlPartManagerBase partManager, out ST_HpsMeasure valValue )
 		{
-			ReadCT_HpsMeasureElement( partManager: partManager, qualifiedName: WordProcessingMLMain.kern, valValue: out valValue );
+			ReadCT_HpsMeasureElement( partManager: partManager, elementName: WordProcessingMLMain.kern, valValue: out valValue );
 		} // End of ReadKernElement
 
 		#endregion ReadKernElement
@@ -369,7 +369,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteKernElement( XmlPartManagerBase partManager, ST_HpsMeasure valValue )
 		{
-			WriteCT_HpsMeasureElement( partManager: partManager, qualifiedName: WordProcessingMLMain.kern, valValue: valValue );
+			WriteCT_HpsMeasureElement( partManager: partManager, elementName: WordProcessingMLMain.kern, valValue: valValue );
 		} // End of WriteKernElement
 
 		#endregion WriteKernElement
@@ -378,7 +378,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadLangElement( XmlPartManagerBase partManager, out string valValue, out string eastAsiaValue, out string bidiValue )
 		{
-			ReadCT_LanguageElement( partManager: partManager, qualifiedName: WordProcessingMLMain.lang, valValue: out valValue, eastAsiaValue: out eastAsiaValue, bidiValue: out bidiValue );
+			ReadCT_LanguageElement( partManager: partManager, elementName: WordProcessingMLMain.lang, valValue: out valValue, eastAsiaValue: out eastAsiaValue, bidiValue: out bidiValue );
 		} // End of ReadLangElement
 
 		#endregion ReadLangElement
@@ -387,7 +387,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteLangElement( XmlPartManagerBase partManager, string valValue, string eastAsiaValue, string bidiValue )
 		{
-			WriteCT_LanguageElement( partManager: partManager, qualifiedName: WordProcessingMLMain.lang, valValue: valValue, eastAsiaValue: eastAsiaValue, bidiValue: bidiValue );
+			WriteCT_LanguageElement( partManager: partManager, elementName: WordProcessingMLMain.lang, valValue: valValue, eastAsiaValue: eastAsiaValue, bidiValue: bidiValue );
 		} // End of WriteLangElement
 
 		#endregion WriteLangElement
@@ -396,8 +396,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadLeftElement( XmlPartManagerBase partManager, out ST_Border valValue, out ST_HexColor? colorValue, out ST_ThemeColor? themeColorValue, out ST_UcharHexNumber? themeTintValue, out ST_UcharHexNumber? themeShadeValue, out ST_EighthPointMeasure? szValue, out ST_PointMeasure? spaceValue, out bool? shadowValue, out bool? frameValue )
 		{
-			ReadCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.left, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
-									allowRead: true );
+			ReadCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.left, valValue: out valValue, colorValue: out colorValue, themeColorValue: out themeColorValue, themeTintValue: out themeTintValue, themeShadeValue: out themeShadeValue, szValue: out szValue, spaceValue: out spaceValue, shadowValue: out shadowValue, frameValue: out frameValue, 
+									verifyElementName: true );
 		} // End of ReadLeftElement
 
 		#endregion ReadLeftElement
@@ -406,7 +406,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteLeftElement( XmlPartManagerBase partManager, ST_Border valValue, ST_HexColor? colorValue, ST_ThemeColor? themeColorValue, ST_UcharHexNumber? themeTintValue, ST_UcharHexNumber? themeShadeValue, ST_EighthPointMeasure? szValue, ST_PointMeasure? spaceValue, bool? shadowValue, bool? frameValue )
 		{
-			WriteCT_BorderElement( partManager: partManager, qualifiedName: WordProcessingMLMain.left, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
+			WriteCT_BorderElement( partManager: partManager, elementName: WordProcessingMLMain.left, valValue: valValue, colorValue: colorValue, themeColorValue: themeColorValue, themeTintValue: themeTintValue, themeShadeValue: themeShadeValue, szValue: szValue, spaceValue: spaceValue, shadowValue: shadowValue, frameValue: frameValue );
 		} // End of WriteLeftElement
 
 		#endregion WriteLeftElement
@@ -415,7 +415,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadLinkElement( XmlPartManagerBase partManager, out string valValue )
 		{
-			ReadCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.link, valValue: out valValue );
+			ReadCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.link, valValue: out valValue );
 		} // End of ReadLinkElement
 
 		#endregion ReadLinkElement
@@ -424,7 +424,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteLinkElement( XmlPartManagerBase partManager, string valValue )
 		{
-			WriteCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.link, valValue: valValue );
+			WriteCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.link, valValue: valValue );
 		} // End of WriteLinkElement
 
 		#endregion WriteLinkElement
@@ -433,7 +433,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadLockedElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.locked, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.locked, valValue: out valValue );
 		} // End of ReadLockedElement
 
 		#endregion ReadLockedElement
@@ -442,7 +442,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteLockedElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.locked, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.locked, valValue: valValue );
 		} // End of WriteLockedElement
 
 		#endregion WriteLockedElement
@@ -527,7 +527,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 				switch ( attributeName.GetStrictQualifiedName( partManager.DocumentManager ) )
 				{
 					case val:
-						valValue = ParseST_JcText( text: attributeValue.Value, valValue: valValue, partManager: partManager);
+						valValue = ParseST_JcText( value: attributeValue.Value, defaultValue: valValue, partManager: partManager);
 						break;
 				}
 			}
@@ -545,7 +545,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 			// val,w
 			{
-				string val = GetST_JcText(partManager: partManager, valValue: valValue);
+				string val = GetST_JcText(partManager: partManager, value: valValue);
 
 				partManager.XmlWriteManager.WriteAttribute( WordProcessingMLMain.val, val);
 			}
@@ -597,7 +597,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadLvlRestartElement( XmlPartManagerBase partManager, out ST_DecimalNumber valValue )
 		{
-			ReadCT_DecimalNumberElement( partManager: partManager, qualifiedName: WordProcessingMLMain.lvlRestart, valValue: out valValue );
+			ReadCT_DecimalNumberElement( partManager: partManager, elementName: WordProcessingMLMain.lvlRestart, valValue: out valValue );
 		} // End of ReadLvlRestartElement
 
 		#endregion ReadLvlRestartElement
@@ -606,7 +606,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteLvlRestartElement( XmlPartManagerBase partManager, ST_DecimalNumber valValue )
 		{
-			WriteCT_DecimalNumberElement( partManager: partManager, qualifiedName: WordProcessingMLMain.lvlRestart, valValue: valValue );
+			WriteCT_DecimalNumberElement( partManager: partManager, elementName: WordProcessingMLMain.lvlRestart, valValue: valValue );
 		} // End of WriteLvlRestartElement
 
 		#endregion WriteLvlRestartElement
@@ -677,7 +677,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadMirrorIndentsElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.mirrorIndents, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.mirrorIndents, valValue: out valValue );
 		} // End of ReadMirrorIndentsElement
 
 		#endregion ReadMirrorIndentsElement
@@ -686,7 +686,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteMirrorIndentsElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.mirrorIndents, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.mirrorIndents, valValue: valValue );
 		} // End of WriteMirrorIndentsElement
 
 		#endregion WriteMirrorIndentsElement
@@ -730,7 +730,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadNameElement( XmlPartManagerBase partManager, out string valValue )
 		{
-			ReadCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.name, valValue: out valValue );
+			ReadCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.name, valValue: out valValue );
 		} // End of ReadNameElement
 
 		#endregion ReadNameElement
@@ -739,7 +739,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteNameElement( XmlPartManagerBase partManager, string valValue )
 		{
-			WriteCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.name, valValue: valValue );
+			WriteCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.name, valValue: valValue );
 		} // End of WriteNameElement
 
 		#endregion WriteNameElement
@@ -748,7 +748,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadNextElement( XmlPartManagerBase partManager, out string valValue )
 		{
-			ReadCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.next, valValue: out valValue );
+			ReadCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.next, valValue: out valValue );
 		} // End of ReadNextElement
 
 		#endregion ReadNextElement
@@ -757,7 +757,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteNextElement( XmlPartManagerBase partManager, string valValue )
 		{
-			WriteCT_StringElement( partManager: partManager, qualifiedName: WordProcessingMLMain.next, valValue: valValue );
+			WriteCT_StringElement( partManager: partManager, elementName: WordProcessingMLMain.next, valValue: valValue );
 		} // End of WriteNextElement
 
 		#endregion WriteNextElement
@@ -766,7 +766,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadNoProofElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.noProof, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.noProof, valValue: out valValue );
 		} // End of ReadNoProofElement
 
 		#endregion ReadNoProofElement
@@ -775,7 +775,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteNoProofElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.noProof, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.noProof, valValue: valValue );
 		} // End of WriteNoProofElement
 
 		#endregion WriteNoProofElement
@@ -784,7 +784,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void ReadNoWrapElement( XmlPartManagerBase partManager, out bool valValue )
 		{
-			ReadCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.noWrap, valValue: out valValue );
+			ReadCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.noWrap, valValue: out valValue );
 		} // End of ReadNoWrapElement
 
 		#endregion ReadNoWrapElement
@@ -793,7 +793,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 
 		public static void WriteNoWrapElement( XmlPartManagerBase partManager, bool valValue )
 		{
-			WriteCT_OnOffElement( partManager: partManager, qualifiedName: WordProcessingMLMain.noWrap, valValue: valValue );
+			WriteCT_OnOffElement( partManager: partManager, elementName: WordProcessingMLMain.noWrap, valValue: valValue );
 		} // End of WriteNoWrapElement
 
 		#endregion WriteNoWrapElement

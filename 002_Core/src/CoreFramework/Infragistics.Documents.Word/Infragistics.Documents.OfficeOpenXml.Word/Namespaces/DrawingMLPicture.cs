@@ -1,4 +1,3 @@
-using Infragistics.Documents.OfficeOpenXml.OpenXmlLib;
 using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
 
 namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions

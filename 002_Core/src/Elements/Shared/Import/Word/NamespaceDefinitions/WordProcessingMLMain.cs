@@ -3,7 +3,6 @@ using Infragistics.Documents.OfficeOpenXml.Core;
 using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
 using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
 using System.Diagnostics;
-using ASTypes = Infragistics.Documents.OfficeOpenXml.Core.AttributeSpecificTypes;
 
 namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 {
@@ -20,7 +19,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			fldLockValue = false;
 			dirtyValue = false;
 
-			XmlElementReader reader = partManager.XmlReadManager;
+			XmlReadManager reader = partManager.XmlReadManager;
 
 			foreach (AttributeValue attrib in reader.CurrentElementAttributes)
 			{
@@ -49,7 +48,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			bool dirtyValue = false
 			)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(fldChar, "w");
 
@@ -105,7 +104,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			hRuleValue = null;
 			anchorLockValue = null;
 
-			XmlElementReader reader = partManager.XmlReadManager;
+			XmlReadManager reader = partManager.XmlReadManager;
 
 			foreach (AttributeValue attrib in reader.CurrentElementAttributes)
 			{
@@ -193,7 +192,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			ST_HeightRule? hRuleValue,
 			bool? anchorLockValue)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(framePr, "w");
 
@@ -337,7 +336,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 		{
 			wValue = default(ST_TwipsMeasure);
 
-			XmlElementReader reader = partManager.XmlReadManager;
+			XmlReadManager reader = partManager.XmlReadManager;
 
 			foreach (AttributeValue attrib in reader.CurrentElementAttributes)
 			{
@@ -356,7 +355,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			ST_TwipsMeasure wValue
 			)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(gridCol, "w");
 
@@ -425,7 +424,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
             XmlPartManagerBase partManager
 			)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(headers, "w");
         }
@@ -477,7 +476,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 		{
 			valValue = ST_HighlightColor.none;
 
-			XmlElementReader reader = partManager.XmlReadManager;
+			XmlReadManager reader = partManager.XmlReadManager;
 
 			foreach (AttributeValue attrib in reader.CurrentElementAttributes)
 			{
@@ -496,7 +495,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			ST_HighlightColor valValue
 			)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(highlight, "w");
 
@@ -565,7 +564,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			string idValue
 			)
         {
-            XmlElementWriter writer = partManager.XmlWriteManager;
+            XmlWriteManager writer = partManager.XmlWriteManager;
 
             writer.WriteStartElement(hyperlink, "w");
 
@@ -690,7 +689,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			firstLineValue = null;
 			firstLineCharsValue = null;
 
-			XmlElementReader reader = partManager.XmlReadManager;
+			XmlReadManager reader = partManager.XmlReadManager;
 
 			foreach (AttributeValue attrib in reader.CurrentElementAttributes)
 			{

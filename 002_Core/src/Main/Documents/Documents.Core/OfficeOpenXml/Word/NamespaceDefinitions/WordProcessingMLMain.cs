@@ -6,7 +6,6 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
     using Infragistics.Documents.OfficeOpenXml.Core;
     using Infragistics.Documents.OfficeOpenXml.Core.NamespaceDefinitions;
     using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
-    using Infragistics.Documents.OfficeOpenXml.Core.Utilities;
     using Infragistics.Documents.OfficeOpenXml.Word;
     using Infragistics.Documents.OfficeOpenXml.Word.PartManagers;
 

@@ -7,7 +7,7 @@ using Infragistics.Documents.OfficeOpenXml.Core.PartManagers;
 
 namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 {
-	internal sealed class WordProcessingMLMain : XmlNamespaceDefinitionBase
+	internal sealed partial class WordProcessingMLMain : XmlNamespaceDefinitionBase
 	{
 		#region NamespaceDefinitionBase Overrides
 
