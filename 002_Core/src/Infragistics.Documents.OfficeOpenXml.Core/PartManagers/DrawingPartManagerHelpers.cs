@@ -3750,7 +3750,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.PartManagers
             if (picture == null)
                 return;
 
-            partManager.DocumentManager.DrawingPropertiesNamespace.WritePicElement(partManager, "", false);
+            partManager.DocumentManager.DrawingPropertiesNamespace.WritePicElement(partManager, picture.Macro, picture.FPublished);
 
             SaveNvPicPrElement(partManager, picture.NvPicPr);
             SaveBlipFillElement(partManager, picture.BlipFill, true);

@@ -15,7 +15,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions {
     ///     Transitional: http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing
     ///     Strict: http://purl.oclc.org/ooxml/drawingml/wordprocessingDrawing
     /// </remarks>
-    internal sealed class DrawingMLWordProcessingDrawing : XmlNamespaceDefinitionBase {
+    internal sealed partial class DrawingMLWordProcessingDrawing : XmlNamespaceDefinitionBase {
         
         private const string NamespaceTransitional = "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing";
         

@@ -49,6 +49,12 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 		text, margin, page
 	}
 
+	/// <summary>(Header or Footer Type)</summary>
+	internal enum ST_HdrFtr
+	{
+		even, _default, first
+	}
+
 	/// <summary>(Height Rule)</summary>
 	internal enum ST_HeightRule
 	{
@@ -231,5 +237,23 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 	internal enum ST_YAlign
 	{
 		inline, top, center, bottom, inside, outside
+	}
+
+	/// <summary>(Horizontal Relative Positioning) What a floating drawing's horizontal position is relative to.</summary>
+	internal enum ST_RelFromH
+	{
+		margin, page, column, character, leftMargin, rightMargin, insideMargin, outsideMargin
+	}
+
+	/// <summary>(Vertical Relative Positioning) What a floating drawing's vertical position is relative to.</summary>
+	internal enum ST_RelFromV
+	{
+		margin, page, paragraph, line, topMargin, bottomMargin, insideMargin, outsideMargin
+	}
+
+	/// <summary>(Text Wrapping Location) The sides of a floating drawing that text wraps around.</summary>
+	internal enum ST_WrapText
+	{
+		bothSides, left, right, largest
 	}
 }
