@@ -185,7 +185,7 @@ namespace TrussesPlus.Reports
                 m_Doc.AddTextRun(")", normalStyle);
             }
             // sqmm --> cm2
-            m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Surface, secRes.AEffective.Aeff, MathLib.Tools.Units.Types.SectionSurface),
+            m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM2, secRes.AEffective.Aeff, MathLib.Tools.Units.Types.CM2),
                 m_UseAmDigitRule)), normalStyle);
             m_Doc.AddTextRun("2", supNormalStyle);
             m_Doc.EndParagraph();
@@ -213,13 +213,13 @@ namespace TrussesPlus.Reports
                 bucklingLength = phMember.OutPlane.First(i => i.Beams.Any(j => j == beam.Id));
                 bucklingChk = phMember.ResultsOutPlane.First(i => i.CombinationId == bucklingLength.Combination);
             }
-            string axisStr = bucklingChk.Axis == AppTypes.Axis.y ? _resSvc.GetRepString("yyValue") : _resSvc.GetRepString("zzValue");
+            string axisStr = bucklingChk.Axis == AppTypes.Axis.Y ? _resSvc.GetRepString("yyValue") : _resSvc.GetRepString("zzValue");
 
             m_Doc.StartParagraph();
             m_Doc.AddTextRun(inPlane ? _resSvc.GetRepString("InPlaneLength") : _resSvc.GetRepString("OutPlaneLength"), normalStyle);
             AddSubText(string.Format(" {0}", _resSvc.GetRepString("Lcr")), false, 2, 0);
-            m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Length, bucklingLength.Length,
-            MathLib.Tools.Units.Types.Section), m_UseAmDigitRule)), normalStyle);
+            m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, bucklingLength.Length,
+            MathLib.Tools.Units.Types.CM), m_UseAmDigitRule)), normalStyle);
             m_Doc.AddNewLine();
             m_Doc.AddTextRun(_resSvc.GetRepString("CritcalForce"), normalStyle);   // Critical force
             AddSubText(string.Format(" {0}", _resSvc.GetRepString("Ncr")), false, 2, 0);
@@ -229,8 +229,8 @@ namespace TrussesPlus.Reports
             m_Doc.AddTextRun(axisStr, subNormalStyle);
             AddSubText(string.Format("/{0}", _resSvc.GetRepString("Lcr")), false, 2, 0);
             m_Doc.AddTextRun("2", supNormalStyle);
-            m_Doc.AddTextRun(string.Format(" = {0} kN", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Force,
-                bucklingChk.Ncr, MathLib.Tools.Units.Types.ForceRes), m_UseAmDigitRule)), normalStyle);
+            m_Doc.AddTextRun(string.Format(" = {0} kN", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.N,
+                bucklingChk.Ncr, MathLib.Tools.Units.Types.KN), m_UseAmDigitRule)), normalStyle);
             m_Doc.AddNewLine();
             m_Doc.AddTextRun(string.Format("{0} {1} = {2}({3}", _resSvc.GetRepString("Slenderness"), _resSvc.GetRepString("LValue"),
                                                    _resSvc.GetRepString("Sqrt"), _resSvc.GetRepString("Area")), normalStyle);
@@ -245,17 +245,17 @@ namespace TrussesPlus.Reports
             m_Doc.AddTextRun(string.Format(_resSvc.GetRepString("BucklingCurveAxis"), axisStr), normalStyle);
             m_Doc.AddNewLine();
 
-            if (family.Type == AppTypes.SectionTypes.IorH)
+            if (family.Type == AppTypes.SectionTypes.I)
             {
                 // ITEM 15.1, b/tfflange h/b
                 AddingToPage(2f);
-                double h = _secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.h], 0, family.Type);
+                double h = _secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.H], 0, family.Type);
                 double b = _secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.b], 0, family.Type);
-                double tfflange = _secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.tfflange], 0, family.Type);
+                double tfflange = _secSvc.GetSecAttribute(beam.Section, TP_Common.Section.SecAttributes.ISecAttrNames[TP_Common.Section.SecAttributes.ISecAttributes.tf], 0, family.Type);
                 m_Doc.AddTextRun(string.Format("{0}/{1} = {2}", _resSvc.GetRepString("HValue"), _resSvc.GetRepString("BValue"), MathLib.Tools.Units.GetOutAccString(h / b, m_UseAmDigitRule)), normalStyle);
                 AddSubText(string.Format("{0}", _resSvc.GetRepString("TfValue")), false, 2, 0);
-                m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.SectionDim, tfflange,
-                                               MathLib.Tools.Units.Types.Section), m_UseAmDigitRule)), normalStyle);
+                m_Doc.AddTextRun(string.Format(" = {0} cm", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM, tfflange,
+                                               MathLib.Tools.Units.Types.CM), m_UseAmDigitRule)), normalStyle);
                 m_Doc.AddNewLine();
                 m_Doc.AddTextRun(string.Format("{0}: {1}", _resSvc.GetRepString("Material"), family.SName), normalStyle);
                 m_Doc.AddNewLine();
@@ -330,7 +330,7 @@ namespace TrussesPlus.Reports
             }
             AddSubText(string.Format(" * {0}", _resSvc.GetRepString("Fy")), false, 4, 0);
             AddSubText(string.Format("/{0}", _resSvc.GetRepString("gM1")), false, 2, 0);
-            m_Doc.AddTextRun(string.Format(" = {0} {1}", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.Force, bucklingChk.NbRd, MathLib.Tools.Units.Types.ForceRes), m_UseAmDigitRule), _resSvc.GetRepString("Eq647")), normalStyle);
+            m_Doc.AddTextRun(string.Format(" = {0} {1}", MathLib.Tools.Units.GetOutAccString(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.N, bucklingChk.NbRd, MathLib.Tools.Units.Types.KN), m_UseAmDigitRule), _resSvc.GetRepString("Eq647")), normalStyle);
             m_Doc.AddNewLine();
             AddSubText(string.Format("|{0}", _resSvc.GetRepString("Ned")), false, 2, 0);
             AddSubText(string.Format("|/{0}", _resSvc.GetRepString("Nbrd")), false, 3, 0);
@@ -358,8 +358,8 @@ namespace TrussesPlus.Reports
             AddParagraph(Title, header3Style, 1, AddingToPage(_header3Weight + _header3Weight + 1f, 6));
             AddParagraph(_resSvc.GetRepString("CrossSecRes"), header3Style, 1);
             SectionFamily family = Model.UpperSec;
-            if (MemType == AppTypes.MemberType.Lower) family = Model.LowerSec;
-            if (MemType == AppTypes.MemberType.Bracing) family = Model.BracingSec;
+            if (MemType == AppTypes.MemberType.LOWER_CHORD) family = Model.LowerSec;
+            if (MemType == AppTypes.MemberType.BRACING) family = Model.BracingSec;
 
             Beam beam = Model.GetBeam(Max[(int)MemType]["sec"].Item1);
             secRes = Model.Results.SectionChecks.First(i => i.BeamId == beam.Id);
@@ -417,7 +417,7 @@ namespace TrussesPlus.Reports
         {
             try
             {
-                Create4(RepType != AppTypes.ReportType.Optimized);
+                Create4(RepType != AppTypes.ReportType.Synthesis);
                 return true;
             }
             catch (Exception exc)

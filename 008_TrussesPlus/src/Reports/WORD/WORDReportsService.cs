@@ -132,7 +132,7 @@ namespace TrussesPlus.Reports
                 {
                     AddingToPage(_tblRow);
                     m_Doc.StartTableRow();
-                    AddCell(_resSvc.GetLocalizedLoadingCaseName(comb.IdName, isSpectral: false), -1f, centerProps);
+                    AddCell(_resSvc.GetLocalizedLoadingCaseName(comb.IdName, useUiLang: false), -1f, centerProps);
                     AddCell(w.ToString(), -1f, centerProps);
                     AddCell(wch ? _resSvc.GetUIString("Yes") : _resSvc.GetUIString("No"), -1f, centerProps);
                     AddCell(w3.ToString(), -1f, centerProps);

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight.Ioc;
 using Infragistics.Documents.Word;
-using MathLib.Data.Files;
 using MathLib.Geom;
 using MathLib.Tools;
 using System;
@@ -12,8 +11,6 @@ using TP_Models.Loads;
 using TP_Models.Results.Anasis;
 using TP_Models.Results.Combinations;
 using TP_Models.Structural;
-using TP_Services.Settings;
-using TrussesPlus.Resources;
 using TrussesPlus.Windows;
 using static TP_Common.Enums.AppTypes;
 
@@ -114,7 +111,7 @@ namespace TrussesPlus.Reports
       AddHeader(_resSvc.GetRepString("Section"));
       m_Doc.EndTableRow();
 
-      MemberType lastType = MemberType.Normal;
+      MemberType lastType = MemberType.None;
       int lastSectionId = -1;
       double sectionArea = 0;
       foreach (Beam bar in this.Model.Beams)
@@ -128,7 +125,7 @@ namespace TrussesPlus.Reports
         AddCell(Geometry.LineLength(ninici.X, ninici.Y, nfinal.X, nfinal.Y).GetOutAccString(m_UseAmDigitRule), 18, centerProps); //Longitud
         if (lastSectionId != bar.Section.Id)
         {
-          sectionArea = GetSectionArea(bar.Section, SectionTypes.Glulam, true);
+          sectionArea = GetSectionArea(bar.Section, SectionTypes.I, true);
         }
         AddCell(sectionArea.GetOutAccString(m_UseAmDigitRule), 14, centerProps); //Superficie en cm
         AddCell(bar.Section.Name, 30, centerProps); //Seccio
@@ -170,7 +167,7 @@ namespace TrussesPlus.Reports
       m_Doc.EndParagraph();
       LeaveLinesSpace(1);
 
-      bool WithFinalSolution = RepType == ReportType.AllInformation;
+      bool WithFinalSolution = RepType == ReportType.Detailed;
 
       if (WithFinalSolution)
       {
@@ -207,7 +204,7 @@ namespace TrussesPlus.Reports
           AddCell(Model.Results.RECNUML.First().RecNumsp[i].INOD.Replace("N", string.Empty), -1, centerProps);
           foreach (Res_Block item in Model.Results.RECNUML)
           {
-            AddCell(Units.ConvertTo(Units.Types.kN, item.RecNumsp[i].REAC[2], Units.Types.N).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
+            AddCell(Units.ConvertTo(Units.Types.KN, item.RecNumsp[i].REAC[2], Units.Types.KN).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
           }
           m_Doc.EndTableRow();
         }
@@ -287,7 +284,7 @@ namespace TrussesPlus.Reports
 
             if (WithFinalSolution)
             {
-              AddCell(Units.ConvertTo(Units.Types.kN, comb.Reactions[i].Results[2], Units.Types.N).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
+              AddCell(Units.ConvertTo(Units.Types.KN, comb.Reactions[i].Results[2], Units.Types.KN).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
             }
           }
           if (WithFinalSolution)
@@ -328,9 +325,9 @@ namespace TrussesPlus.Reports
         AddingToPage(_tblRow);
         m_Doc.StartTableRow();
         AddCell(dict["max"].Reactions[detailList.IndexOf(dict)].NodeId.ToString(), -1, centerProps);
-        AddCell(Units.ConvertTo(Units.Types.kN, dict["max"].Reactions[detailList.IndexOf(dict)].Results[2], Units.Types.N).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
+        AddCell(Units.ConvertTo(Units.Types.KN, dict["max"].Reactions[detailList.IndexOf(dict)].Results[2], Units.Types.KN).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
         AddCell(_resSvc.GetLocalizedLoadingCaseName(dict["max"].IdName, false), -1, centerProps);
-        AddCell(Units.ConvertTo(Units.Types.kN, dict["min"].Reactions[detailList.IndexOf(dict)].Results[2], Units.Types.N).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
+        AddCell(Units.ConvertTo(Units.Types.KN, dict["min"].Reactions[detailList.IndexOf(dict)].Results[2], Units.Types.KN).GetOutAccString(m_UseAmDigitRule), -1, centerProps);
         AddCell(_resSvc.GetLocalizedLoadingCaseName(dict["min"].IdName, false), -1, centerProps);
         m_Doc.EndTableRow();
       }
@@ -354,7 +351,7 @@ namespace TrussesPlus.Reports
       int minCombId = -1, maxCombId = -1, minNodeId = -1, maxNodeId = -1;
       double minDisp = double.MaxValue, maxDisp = Double.MinValue;
 
-      var WithFinalSolution = RepType == ReportType.AllInformation;
+      var WithFinalSolution = RepType == ReportType.Detailed;
 
       #region Creem Diccionari
       var detailList = new List<Dictionary<string, Combination>>();

@@ -14,6 +14,7 @@ using TP_Services.Sections;
 using TP_Services.Files;
 using MemberType = TP_Common.Enums.AppTypes.MemberType;
 using SolveMode = TP_Common.Enums.AppTypes.SolveMode;
+using Colors = System.Windows.Media.Colors;
 
 namespace TrussesPlus.Reports
 {
@@ -238,7 +239,7 @@ namespace TrussesPlus.Reports
             }
         }
 
-        private void LeaveLinesSpace(int numberOfLines, bool countWeight = true)
+        private void LeaveLinesSpace(int numberOfLines = 1, bool countWeight = true)
         {
             m_Doc.StartParagraph();
 
@@ -255,11 +256,11 @@ namespace TrussesPlus.Reports
             }
         }
 
-        private void AddParagraph(string text, Font font, int newLinesAfter = 1, ParagraphProperties props = null)
+        private void AddParagraph(string text, Font font, int newLinesAfter = 1, ParagraphProperties style = null)
         {
-            if (props != null)
+            if (style != null)
             {
-                m_Doc.StartParagraph(props);
+                m_Doc.StartParagraph(style);
             }
             else
             {
@@ -276,7 +277,7 @@ namespace TrussesPlus.Reports
             m_Doc.EndParagraph();
         }
 
-        private void AddHeader(string text, int columnSpan = -1, TableBorderSides sides = (TableBorderSides.LeftBorder |
+        private void AddHeader(string text, int columnSpan = -1, TableBorderSides outBorders = (TableBorderSides.LeftBorder |
             TableBorderSides.TopBorder | TableBorderSides.RightBorder | TableBorderSides.BottomBorder |
             TableBorderSides.InnerHorizontalBorder | TableBorderSides.InnerVerticalBorder))
         {
@@ -291,7 +292,7 @@ namespace TrussesPlus.Reports
                 cellProps.ColumnSpan = columnSpan;
             }
 
-            cellProps.BorderProperties.Sides = sides;
+            cellProps.BorderProperties.Sides = outBorders;
 
             m_Doc.StartTableCell(cellProps);
             m_Doc.StartParagraph(paraProps);
@@ -369,7 +370,7 @@ namespace TrussesPlus.Reports
             m_Doc.EndTableCell();
         }
 
-        private void AddSubText(string Text, bool isBold, int MainPartLen, int SubPartIndex = 0)
+        private void AddSubText(string Text, bool isBold = false, int MainPartLen = 1, int SubPartIndex = 0)
         {
             string MainPart = Text.Substring(0, MainPartLen);
             if (SubPartIndex <= 0) SubPartIndex = MainPartLen;
@@ -411,13 +412,13 @@ namespace TrussesPlus.Reports
                 curType = beamType;
                 switch (beamType)
                 {
-                    case MemberType.Brace:
+                    case MemberType.BRACING:
                         text = _resSvc.GetRepString("Bracings");
                         break;
-                    case MemberType.Top:
+                    case MemberType.UPPER_CHORD:
                         text = _resSvc.GetRepString("UpperChord");
                         break;
-                    case MemberType.Bottom:
+                    case MemberType.LOWER_CHORD:
                         text = _resSvc.GetRepString("LowerChord");
                         break;
                 }
@@ -578,7 +579,7 @@ namespace TrussesPlus.Reports
                 m_Doc.StartParagraph(paraProps);
                 switch (solveMode)
                 {
-                    case SolveMode.Advanced:
+                    case SolveMode.OPTIMIZE_ADVANCE:
                         m_Doc.AddTextRun(string.Format("{0} ", _resSvc.GetRepString("CalculationOptAdvance")),
                             normaBigCyanStyle);
                         m_Doc.EndParagraph();
@@ -588,7 +589,7 @@ namespace TrussesPlus.Reports
                         m_Doc.EndParagraph();
                         m_Doc.StartParagraph(paraProps);
                         break;
-                    case SolveMode.Simple:
+                    case SolveMode.OPTIMIZE_NORMAL:
                         m_Doc.AddTextRun(string.Format("{0} ", _resSvc.GetRepString("CalculationOptSimple")),
                             normaBigCyanStyle);
                         m_Doc.EndParagraph();
@@ -598,7 +599,7 @@ namespace TrussesPlus.Reports
                         m_Doc.EndParagraph();
                         m_Doc.StartParagraph(paraProps);
                         break;
-                    case SolveMode.VerifyResistence:
+                    case SolveMode.VERIFY:
                     default:
                         m_Doc.AddTextRun(string.Format("{0} ", _resSvc.GetRepString("CalculationVerify")),
                             normaBigCyanStyle);

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using TP_Common.Enums;
 using TP_Common.Tools;
-using TP_Models.Analytical;
 using TP_Models.Loads;
 using TP_Models.Sections;
 using TP_Models.Structural;
@@ -98,7 +97,7 @@ namespace TrussesPlus.Reports
                 SetupDefaultSection();
 
                 Success = Success && CreatePageHeaderFooter(AppVersion, Model.Name);
-                if (RepType != ReportType.SUMMARY)
+                if (RepType != ReportType.Synthesis)
                 {
                     Success = Success && CreateChapter1(RepType, TheModel.ISecDbVersion, TheModel.LSecDbVersion, TheModel.SteelDbVersion);
                     Success = Success && CreateChapter2(RepType);
@@ -173,7 +172,7 @@ namespace TrussesPlus.Reports
             m_Doc.StartParagraph();
             m_Doc.AddTextRun(string.Format("{0}: {1}", _resSvc.GetRepString("SectionHDatabase"), H_DbVersion), normalStyle);
             m_Doc.AddNewLine();
-            if (Model.BracingSec.Type == SectionTypes.HRQ)
+            if (Model.BracingSec.Type == SectionTypes.DOUBLE_L)
             {
                 m_Doc.AddTextRun(string.Format("{0}: {1}", _resSvc.GetRepString("SectionLDatabase"), L_DbVersion), normalStyle);
                 m_Doc.AddNewLine();
@@ -198,25 +197,25 @@ namespace TrussesPlus.Reports
 
             WriteSecDbs(H_DbVersion, L_DbVersion, SteelVersion);
 
-            CreateSectionsTable(MemberType.SUP);
+            CreateSectionsTable(MemberType.UPPER_CHORD);
             AddingToPage(2);
-            AddParagraph(_resSvc.GetRepString(Model.UpperSec.Orientation == SecOrientation.ZERO ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
+            AddParagraph(_resSvc.GetRepString(Model.UpperSec.Orientation == SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
 
-            CreateSectionsTable(MemberType.INC);
+            CreateSectionsTable(MemberType.BRACING);
 
-            if (Model.BracingSec.Type == SectionTypes.HRQ)
+            if (Model.BracingSec.Type == SectionTypes.DOUBLE_L)
             {
                 LeaveLinesSpace(1);
             }
             else
             {
                 AddingToPage(2);
-                AddParagraph(_resSvc.GetRepString(Model.BracingSec.Orientation == SecOrientation.ZERO ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
+                AddParagraph(_resSvc.GetRepString(Model.BracingSec.Orientation == SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
             }
 
-            CreateSectionsTable(MemberType.INF);
+            CreateSectionsTable(MemberType.LOWER_CHORD);
             AddingToPage(2);
-            AddParagraph(_resSvc.GetRepString(Model.LowerSec.Orientation == SecOrientation.ZERO ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
+            AddParagraph(_resSvc.GetRepString(Model.LowerSec.Orientation == SecOrientation.STRONG ? "Section0Degrees" : "Section90Degrees"), pageHeaderFooter);
         }
 
         private void CreateSectionsTable(MemberType memType)
@@ -227,12 +226,12 @@ namespace TrussesPlus.Reports
             AddTable(6, 90, ParagraphAlignment.Justify);
 
             m_Doc.StartTableRow(headerRowProps);
-            if (memType == MemberType.SUP)
+            if (memType == MemberType.UPPER_CHORD)
             {
                 sec = Model.UpperSec;
                 AddHeader(_resSvc.GetRepString("UpperChord"), 6, TableBorderSides.All);
             }
-            else if (memType == MemberType.INF)
+            else if (memType == MemberType.LOWER_CHORD)
             {
                 sec = Model.LowerSec;
                 AddHeader(_resSvc.GetRepString("LowerChord"), 6, TableBorderSides.All);
@@ -337,7 +336,7 @@ namespace TrussesPlus.Reports
                         sb_low.Append(node.Name);
                 }
 
-                if (node.Type == PointTypes.POF_INF)
+                if (node.Type == PointTypes.CHORD_END)
                     isUppGroup = true;
             }
 
@@ -376,12 +375,12 @@ namespace TrussesPlus.Reports
 
             m_Doc.StartParagraph();
             m_Doc.AddTextRun(string.Format("{0} : {1} = {2} kN/m", _resSvc.GetRepString("UniformAreaLoad"), _resSvc.GetRepString("Permanent"),
-                Units.GetOutAccDouble(Model.DLoads[(int)LoadTypes.PERM].Load, m_UseAmDigitRule, 3)), normalStyle);
+                Units.GetOutAccDouble(Model.DLoads[(int)LoadTypes.PERMANENT].Load, m_UseAmDigitRule, 3)), normalStyle);
             m_Doc.AddTextRun("2", supNormalStyle);
             m_Doc.EndParagraph();
 
             LeaveLinesSpace(1, false);
-            IEnumerable<CLoad> clPerms = Model.CLoads.Where(i => i.Type == LoadTypes.PERM);
+            IEnumerable<CLoad> clPerms = Model.CLoads.Where(i => i.Type == LoadTypes.PERMANENT);
             if (clPerms != null && clPerms.Count() > 0)
             {
                 AddingToPage(_tblRow * (1 + clPerms.Count()) + 1);
@@ -411,12 +410,12 @@ namespace TrussesPlus.Reports
 
             m_Doc.StartParagraph();
             m_Doc.AddTextRun(string.Format("{0} : {1} = {2} kN/m", _resSvc.GetRepString("UniformAreaLoad"), _resSvc.GetRepString("Imposed"),
-                Units.GetOutAccDouble(Model.DLoads[(int)LoadTypes.IMP].Load, m_UseAmDigitRule, 3)), normalStyle);
+                Units.GetOutAccDouble(Model.DLoads[(int)LoadTypes.IMPOSED].Load, m_UseAmDigitRule, 3)), normalStyle);
             m_Doc.AddTextRun("2", supNormalStyle);
             m_Doc.EndParagraph();
 
             LeaveLinesSpace(1);
-            clPerms = Model.CLoads.Where(i => i.Type == LoadTypes.IMP);
+            clPerms = Model.CLoads.Where(i => i.Type == LoadTypes.IMPOSED);
             if (clPerms != null && clPerms.Count() > 0)
             {
                 AddingToPage(_tblRow * (1 + clPerms.Count()) + 1);

@@ -10,8 +10,7 @@ using Infragistics.Documents.Word;
 using MathLib.Tools;
 
 using TP_Common.Enums;
-using TP_Common.Enums.ApplicationData;
-using TP_Common.Enums.AppTypes;
+using static TP_Common.Enums.AppTypes;
 using TP_Common.Tools;
 
 using TP_Models;
@@ -20,7 +19,6 @@ using TP_Models.Results;
 using TP_Models.Results.Anasis;
 using TP_Models.Results.Combinations;
 using TP_Models.Structural;
-using TP_Models.Xml;
 
 namespace TrussesPlus.Reports
 {
@@ -33,9 +31,9 @@ namespace TrussesPlus.Reports
         private void Create2_3(ReportType RepType)
         {
             Beam bObj;
-            MemberType Mtype = MemberType.Bracing;
+            MemberType Mtype = MemberType.BRACING;
             string PosStr = string.Empty;
-            bool ShowTables = RepType == ReportType.Full;
+            bool ShowTables = RepType == ReportType.Detailed;
 
             AddParagraph(_resSvc.GetRepString("Title_2_3"), header2Style, 1, AddingToPage(_header2Weight + 3, 8));
             m_Doc.StartParagraph();
@@ -83,7 +81,7 @@ namespace TrussesPlus.Reports
                         {
                             Rn = b.RecNumbe.First(delegate (Res_RecNumbe r) { return r.JBR == Model.Beams[i].Id; });
                         }
-                        AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, Rn.EFFORE[1], Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                        AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, Rn.EFFORE[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                     }
                     m_Doc.EndTableRow();
                 }
@@ -167,7 +165,7 @@ namespace TrussesPlus.Reports
 
                         if (ShowTables)
                         {
-                            AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, curEff.Results[1], Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                            AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, curEff.Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                         }
                     }
                     if (ShowTables)
@@ -229,10 +227,10 @@ namespace TrussesPlus.Reports
                     AddPhyCell(bObj.Type, ref Mtype, 20, centerProps, iN == limitCombByBeam.Count - 1);
                     AddCell(bObj.FullName, -1, centerProps);
 
-                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, limitCombByBeam[iN]["max"].Efforts[iN].Results[1], Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, limitCombByBeam[iN]["max"].Efforts[iN].Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                     AddCell(_resSvc.GetLocalizedLoadingCaseName(limitCombByBeam[iN]["max"].IdName), 20, centerProps);
 
-                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, limitCombByBeam[iN]["min"].Efforts[iN].Results[1], Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, limitCombByBeam[iN]["min"].Efforts[iN].Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                     AddCell(_resSvc.GetLocalizedLoadingCaseName(limitCombByBeam[iN]["min"].IdName), 20, centerProps);
 
                     m_Doc.EndTableRow();
@@ -271,13 +269,13 @@ namespace TrussesPlus.Reports
             {
                 switch ((MemberType)iN)
                 {
-                    case MemberType.Bracing:
+                    case MemberType.BRACING:
                         PosStr = _resSvc.GetRepString("Bracings");
                         break;
-                    case MemberType.TopChord:
+                    case MemberType.UPPER_CHORD:
                         PosStr = _resSvc.GetRepString("UpperChord");
                         break;
-                    case MemberType.BottomChord:
+                    case MemberType.LOWER_CHORD:
                         PosStr = _resSvc.GetRepString("LowerChord");
                         break;
                 }
@@ -285,9 +283,9 @@ namespace TrussesPlus.Reports
                 AddingToPage(_tblRow);
                 m_Doc.StartTableRow();
                 AddCell(PosStr, -1, centerProps);
-                AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, MaxMinCombByCross[iN].Item1, Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, MaxMinCombByCross[iN].Item1, Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                 AddCell(_resSvc.GetLocalizedLoadingCaseName(MaxMinCombByCross[iN].Item2), -1, centerProps);
-                AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.Forces, MaxMinCombByCross[iN].Item3, Units.Types.Self), m_UseAmDigitRule, 3), -1, centerProps);
+                AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, MaxMinCombByCross[iN].Item3, Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                 AddCell(_resSvc.GetLocalizedLoadingCaseName(MaxMinCombByCross[iN].Item4), -1, centerProps);
                 m_Doc.EndTableRow();
             }
@@ -337,15 +335,15 @@ namespace TrussesPlus.Reports
             {
                 Create3_1(RepType);
 
-                if (RepType == ReportType.Full)
+                if (RepType == ReportType.Detailed)
                 {
                     //3.2 Warnings
                     AddParagraph(_resSvc.GetRepString("Title_3_2"), header2Style, 1, AddingToPage(_header2Weight + _header3Weight + 1, 8));
                     AddParagraph(_resSvc.GetRepString("Title_3_2_1"), header3Style, 1);
                     AddParagraph(_resSvc.GetRepString("Chap_3_2_1_Text1"), normalStyle, 1);
-                    Create3_2(MemberType.TopChord, _resSvc.GetRepString("Title_3_2_2"));
-                    Create3_2(MemberType.BottomChord, _resSvc.GetRepString("Title_3_2_3"));
-                    Create3_2(MemberType.Bracing, _resSvc.GetRepString("Title_3_2_4"));
+                    Create3_2(MemberType.UPPER_CHORD, _resSvc.GetRepString("Title_3_2_2"));
+                    Create3_2(MemberType.LOWER_CHORD, _resSvc.GetRepString("Title_3_2_3"));
+                    Create3_2(MemberType.BRACING, _resSvc.GetRepString("Title_3_2_4"));
                 }
 
                 return true;

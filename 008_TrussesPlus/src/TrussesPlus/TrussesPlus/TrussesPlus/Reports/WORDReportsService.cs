@@ -4,18 +4,14 @@ using Infragistics.Documents.Word;
 using TP_Services;
 using TrussesPlus.Properties;
 using TP_Common;
-using TP_Common.Reports;
 using MathLib;
 using MathLib.Tools;
 using TP_Models.Structural;
-using TP_Models.Loading;
 using TP_Models.Results.Sections;
 using TP_Models.Results;
-using MathLib.SectionsClassification;
 using TP_Common.Enums;
 using TP_Models.Sections;
 using TP_Common.Section;
-using TP_Models.Results.Analysis;
 
 namespace TrussesPlus.Reports
 {
@@ -50,7 +46,7 @@ namespace TrussesPlus.Reports
                 AddSubText(_resSvc.GetRepString("Fy"));
                 AddSubText(string.Format("/{0}", _resSvc.GetRepString("gM0")), false, 2);
                 m_Doc.AddTextRun(string.Format(" = {0} kN {1}", 
-                    Units.GetOutAccString(Units.ConvertTo(Units.Types.NewtonMeter, antLim, Units.Types.KiloNewtonMeter), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq66")), normalStyle);
+                    Units.GetOutAccString(Units.ConvertTo(Units.Types.N, antLim, Units.Types.KN), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq66")), normalStyle);
                 m_Doc.AddNewLine();
 
                 if (family.Anet < 100)
@@ -63,7 +59,7 @@ namespace TrussesPlus.Reports
                     AddSubText(string.Format("*{0}", _resSvc.GetRepString("Fy")), false, 2);
                     AddSubText(string.Format("/{0}", _resSvc.GetRepString("gM2")), false, 2);
                     m_Doc.AddTextRun(string.Format(" = {0} kN {1}",
-                        Units.GetOutAccString(Units.ConvertTo(Units.Types.NewtonMeter, strLim, Units.Types.KiloNewtonMeter), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq67")), normalStyle);
+                        Units.GetOutAccString(Units.ConvertTo(Units.Types.N, strLim, Units.Types.KN), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq67")), normalStyle);
                     m_Doc.AddNewLine();
 
                     var resLim = Math.Min(antLim, strLim);
@@ -73,7 +69,7 @@ namespace TrussesPlus.Reports
                     AddSubText(_resSvc.GetRepString("NplRd"));
                     AddSubText(string.Format(";{0}", _resSvc.GetRepString("NuRd")), false, 2);
                     m_Doc.AddTextRun(string.Format(") = {0} kN", 
-                        Units.GetOutAccString(Units.ConvertTo(Units.Types.NewtonMeter, resLim, Units.Types.KiloNewtonMeter), m_UseAmDigitRule, 3)), normalStyle);
+                        Units.GetOutAccString(Units.ConvertTo(Units.Types.N, resLim, Units.Types.KN), m_UseAmDigitRule, 3)), normalStyle);
                 }
                 else
                 {
@@ -83,7 +79,7 @@ namespace TrussesPlus.Reports
                     m_Doc.AddTextRun(" = ", normalStyle);
                     AddSubText(_resSvc.GetRepString("NplRd"));
                     m_Doc.AddTextRun(string.Format(" = {0} kN", 
-                        Units.GetOutAccString(Units.ConvertTo(Units.Types.NewtonMeter, antLim, Units.Types.KiloNewtonMeter), m_UseAmDigitRule, 3)), normalStyle);
+                        Units.GetOutAccString(Units.ConvertTo(Units.Types.N, antLim, Units.Types.KN), m_UseAmDigitRule, 3)), normalStyle);
                 }
 
                 m_Doc.AddNewLine();
@@ -112,11 +108,11 @@ namespace TrussesPlus.Reports
             m_Doc.StartParagraph();
 
             //classification
-            if (family.Type == AppTypes.SectionTypes.Width)
+            if (family.Type == AppTypes.SectionTypes.I)
             {
                 AddingToPage(4, null);
 
-                var w = _secSvc.GetSecAttribute(beam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.Width], 0, family.Type);
+                var w = _secSvc.GetSecAttribute(beam.Section, SecAttributes.ISecAttrNames[SecAttributes.ISecAttributes.d], 0, family.Type);
 
                 m_Doc.AddTextRun(string.Format("{0} = {1} mm", 
                     _resSvc.GetRepString("DValue"), Units.GetOutAccString(w, m_UseAmDigitRule, 3)), normalStyle);
@@ -143,7 +139,7 @@ namespace TrussesPlus.Reports
             {
                 isIsLeg = true;
 
-                var isVert = _secSvc.GetSecAttribute(beam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.IsVertical], 0, family.Type);
+                var isVert = _secSvc.GetSecAttribute(beam.Section, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, family.Type);
 
                 if (isVert < 0)
                 {
@@ -227,7 +223,7 @@ namespace TrussesPlus.Reports
 
                 LeaveLinesSpace(1, true);
 
-                if (family.Type == AppTypes.SectionTypes.Width && secRes.Classifier.WebClass == 4)
+                if (family.Type == AppTypes.SectionTypes.I && secRes.Classifier.WebClass == 4)
                 {
                     WriteISecWebEff(secRes);
                 }
@@ -254,7 +250,7 @@ namespace TrussesPlus.Reports
                 AddSubText(string.Format("*{0}", _resSvc.GetRepString("Fy")), false, 2);
                 AddSubText(string.Format("/{0}", _resSvc.GetRepString("gM0")), false, 2);
                 m_Doc.AddTextRun(string.Format(" = {0} kN {1}",
-                    Units.GetOutAccString(Units.ConvertTo(Units.Types.NewtonMeter, secRes.Compression.First(i => i.CombinationId == secRes.CombinationId).NcRd, Units.Types.KiloNewtonMeter), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq610")), normalStyle);
+                    Units.GetOutAccString(Units.ConvertTo(Units.Types.N, secRes.Compression.First(i => i.CombinationId == secRes.CombinationId).NcRd, Units.Types.KN), m_UseAmDigitRule, 3), _resSvc.GetRepString("Eq610")), normalStyle);
                 m_Doc.AddNewLine();
 
                 AddSubText("|" + _resSvc.GetRepString("Ned"), false, 2);
@@ -374,7 +370,7 @@ namespace TrussesPlus.Reports
             AddSubText(string.Format("*{0}", _resSvc.GetRepString("TwValue")), false, 2);
             m_Doc.AddTextRun(string.Format("+ 4*(1 - {0}/4)*{1}", _resSvc.GetRepString("PIValue"), _resSvc.GetRepString("AngleValue")), normalStyle);
             m_Doc.AddTextRun("2", supNormalStyle);
-            m_Doc.AddTextRun(string.Format(" = {0} cm", Units.GetOutAccString(Units.ConvertTo(Units.Types.MilliMeter, secRes.AEffective.Aeff, Units.Types.CentiMeter), m_UseAmDigitRule, 3)), normalStyle);
+            m_Doc.AddTextRun(string.Format(" = {0} cm", Units.GetOutAccString(Units.ConvertTo(Units.Types.MM2, secRes.AEffective.Aeff, Units.Types.CM2), m_UseAmDigitRule, 3)), normalStyle);
             m_Doc.AddTextRun("2", supNormalStyle);
             m_Doc.AddNewLine();
             m_Doc.EndParagraph();
