@@ -64,7 +64,7 @@ namespace TrussesPlus.Reports
                     {
                         AddCell(_rows[i], Units.GetOutAccString(
                             Units.ConvertTo(
-                            Units.Types.N,
+                            Units.Types.KN,
                             item.RecNumsp[i].REAC[2],
                             Units.Types.KN), m_UseAmDigitRule), normalStyle);
                     }
@@ -137,7 +137,7 @@ namespace TrussesPlus.Reports
                             }
                             AddCell(_rows[i], Units.GetOutAccString(
                             Units.ConvertTo(
-                            Units.Types.N,
+                            Units.Types.KN,
                             item.Reactions[i].Results[2],
                             Units.Types.KN), m_UseAmDigitRule), normalStyle);
                         }
@@ -170,13 +170,13 @@ namespace TrussesPlus.Reports
                 AddCell(r, _sls[i]["max"].Reactions[i].NodeId.ToString(), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, Units.GetOutAccString(
                     Units.ConvertTo(
-                    Units.Types.N,
+                    Units.Types.KN,
                     _sls[i]["max"].Reactions[i].Results[2],
                     Units.Types.KN), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, _resSvc.GetLocalizedLoadingCaseName(_sls[i]["max"].IdName, false), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, Units.GetOutAccString(
                     Units.ConvertTo(
-                    Units.Types.N,
+                    Units.Types.KN,
                     _sls[i]["min"].Reactions[i].Results[2],
                     Units.Types.KN), m_UseAmDigitRule), normalStyle, TextAlignment.Center, 20f);
                 AddCell(r, _resSvc.GetLocalizedLoadingCaseName(_sls[i]["min"].IdName, false), normalStyle, TextAlignment.Center, 20f);

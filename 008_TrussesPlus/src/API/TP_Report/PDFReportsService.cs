@@ -147,7 +147,7 @@ namespace TrussesPlus.Reports
 
                 if ( Max[phyMemb]["sec"].Item2 < res.MaxCriterion )
                 {
-                    max = comb.Efforts.First(i => i.BeamId == beam.Id).Results[1];
+                    max = comb.Efforts.First(i => i.BeamId == beam.Id).Results[1] * 1000.0;
                     Max[phyMemb]["sec"] = new Tuple < int , double , double , string , string , string >
                                           (beam.Id , res.MaxCriterion , max , comb.IdName , beam.FullName , beam.Section.Name);
                 }

@@ -83,7 +83,7 @@ namespace TrussesPlus.Reports
                         AddCell(rows[i],
                             Units.GetOutAccString(
                                 Units.ConvertTo(
-                                    Units.Types.N,
+                                    Units.Types.KN,
                                     res.RecNumbe[i].EFFORE[1],
                                     Units.Types.KN),
                                 m_UseAmDigitRule),
@@ -174,7 +174,7 @@ namespace TrussesPlus.Reports
                             AddCell(rows[j],
                                 Units.GetOutAccString(
                                     Units.ConvertTo(
-                                        Units.Types.N,
+                                        Units.Types.KN,
                                         cmb.Efforts[j].Results[1],
                                         Units.Types.KN),
                                     m_UseAmDigitRule),
@@ -230,7 +230,7 @@ namespace TrussesPlus.Reports
                         12, 
                         true);
                     AddCell(tabLcRow,
-                        Units.GetOutAccString(Units.ConvertTo(Units.Types.N,
+                        Units.GetOutAccString(Units.ConvertTo(Units.Types.KN,
                             maxMin[i]["max"].Efforts[i].Results[1],
                             Units.Types.KN),
                             m_UseAmDigitRule),
@@ -248,7 +248,7 @@ namespace TrussesPlus.Reports
                     AddCell(tabLcRow,
                         Units.GetOutAccString(
                             Units.ConvertTo(
-                                Units.Types.N,
+                                Units.Types.KN,
                                 maxMin[i]["min"].Efforts[i].Results[1],
                                 Units.Types.KN),
                             m_UseAmDigitRule),
@@ -313,9 +313,9 @@ namespace TrussesPlus.Reports
                 
                 tabLcRow = tabLc.AddRow();
                 AddCell(tabLcRow,phyStr,normalStyle,TextAlignment.Center,0,true);
-                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.N,envelopes[i].Item1,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
+                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.KN,envelopes[i].Item1,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
                 AddCell(tabLcRow,_resSvc.GetLocalizedLoadingCaseName(envelopes[i].Item2,false),normalStyle,TextAlignment.Center,0,true);
-                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.N,envelopes[i].Item3,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
+                AddCell(tabLcRow,Units.GetOutAccString(Units.ConvertTo(Units.Types.KN,envelopes[i].Item3,Units.Types.KN),m_UseAmDigitRule),normalStyle,TextAlignment.Center,0,true);
                 AddCell(tabLcRow,_resSvc.GetLocalizedLoadingCaseName(envelopes[i].Item4,false),normalStyle,TextAlignment.Center,0,true);
             }
 
