@@ -1,7 +1,8 @@
 // Stand-in for the ANASIS analysis engine: the analysis steps, run in this order over one AnasisIo. Together they
 // solve the plane pin-jointed truss of FIR0/FIR1/FIR2 for every load case of FIR4 by the direct stiffness method
 // (Ux, Uy per node; rotations and out-of-plane terms are not active) and write node displacements, bar end forces
-// and support reactions to RES. A zero-length bar, a bar without axial stiffness, a load that is not a number and a
+// and support reactions to RES. The input is in kN and m; displacements are written in mm, the unit the callers
+// read, forces in kN. A zero-length bar, a bar without axial stiffness, a load that is not a number and a
 // mechanism (singular stiffness) throw.
 using System;
 using ANASIS.AnasisIO;
@@ -160,7 +161,7 @@ namespace ANASIS
 
     /// <summary>
     /// Static solution: factors the stiffness of the free displacements once and solves every load case
-    /// (loads of case lc are RECSNC[sum of NC before lc + 1 .. + NC]); writes the node displacements
+    /// (loads of case lc are RECSNC[sum of NC before lc + 1 .. + NC]); writes the node displacements in mm
     /// </summary>
     public class STATCS
     {
@@ -222,8 +223,8 @@ namespace ANASIS
                 {
                     DEF_RES_RECNUMN Rec = new DEF_RES_RECNUMN();
                     Rec.INOD = m_Io.Fir1.REC[i].INOD;
-                    Rec.V[1] = U[2 * i - 1];
-                    Rec.V[2] = U[2 * i];
+                    Rec.V[1] = U[2 * i - 1] * 1000;
+                    Rec.V[2] = U[2 * i] * 1000;
                     m_Io.Res.RECNUML[lc].RECNUMN[W.NODN[i]] = Rec;
                 }
             }

@@ -1,6 +1,7 @@
 // Stand-in for the ANASIS analysis engine: the records of its input files (FIR0 control data, FIR1 nodes, FIR2 bars,
 // FIR4 nodal loads) and of its result file (RES), as AnasisExport writes them and TrussSolver/CombinationsManager
-// read them. Units are the caller's (kN, m). Every array is 1-based: entry 0 is not used.
+// read them. Units are the caller's (kN, m); node displacements are written in mm. Every array is 1-based: entry 0
+// is not used.
 using ANASIS.Mtx;
 
 namespace ANASIS.AnasisIO.RECS
@@ -116,7 +117,7 @@ namespace ANASIS.AnasisIO.RECS
     public class DEF_RES_RECNUMN
     {
         public string INOD;
-        public double[] V = Arrays.Array1D<double>(6, true);        //Ux,Uy,Uz,Rx,Ry,Rz
+        public double[] V = Arrays.Array1D<double>(6, true);        //Ux,Uy,Uz (mm),Rx,Ry,Rz
     }
 
     public class DEF_RES_RECNUMBE

@@ -57,6 +57,20 @@ namespace TrussesPlus.Tests.App
         }
 
         [Fact]
+        public void The_SLS_table_checks_the_largest_deflection_in_mm_against_L_over_N1()
+        {
+            Structure s = _solver.Truss(Templates.PRATT);
+            SolveResults res = _solver.Solve(s, SolveMode.VERIFY);
+            double w = res.Combinations.Single(c => c.IdName == "SLS1").Disps.Select(d => d.Results[2]).OrderByDescending(Math.Abs).First();
+            double n1 = s.InternalLength * 1000 / Math.Abs(w); // L [mm] / W [mm]: the N1 at which W is the limit
+
+            UISLSResItem row = _presenter.GetSLSResults(res, s.InternalLength, n1 * 0.9, 1)[0];
+            Assert.Equal(w, row.W_Orig, 9);
+            Assert.Equal("Yes", row.WLN1);
+            Assert.Equal("No", _presenter.GetSLSResults(res, s.InternalLength, n1 * 1.1, 1)[0].WLN1);
+        }
+
+        [Fact]
         public void The_weight_of_the_truss_is_its_steel_volume_times_the_density()
         {
             Structure s = _solver.Truss(Templates.PRATT);

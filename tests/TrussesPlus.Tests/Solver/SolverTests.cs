@@ -123,6 +123,26 @@ namespace TrussesPlus.Tests.SolverTests
         }
 
         [Fact]
+        public void The_roller_moves_by_the_elongation_of_the_lower_chord_in_mm()
+        {
+            Structure s = Truss(Templates.PRATT);
+            SolveResults r = Solve(s, SolveMode.VERIFY);
+            Combination sls1 = r.Combinations.Single(c => c.IdName == "SLS1");
+
+            // statically determinate, pinned at the start: the roller moves by the sum of N L / (E A) along the lower chord
+            double elongation = s.Beams.Where(b => b.Type == MemberType.LOWER_CHORD).Sum(b =>
+            {
+                Node n1 = s.GetNode(b.Start), n2 = s.GetNode(b.End);
+                double n = -sls1.Efforts.Single(e => e.BeamId == b.Id).Results[1] * 1000; // compression positive, kN to N
+                return n * Geometry.LineLength(n1.X, n1.Y, n2.X, n2.Y) * 1000 / (210000 * b.Section.Data["Ax"] * 100); // E in N/mm2, A cm2 to mm2
+            });
+            Node roller = s.Nodes.Single(n => n.IsSupport && n.Type != PointTypes.CHORD_START);
+
+            Assert.InRange(elongation, 1, 10);
+            Assert.Equal(elongation, sls1.Disps.Single(d => d.NodeId == roller.Id).Results[1], 6);
+        }
+
+        [Fact]
         public void The_upper_chord_buckling_criterion_matches_a_hand_calculation()
         {
             Structure s = Truss(Templates.V_TRUSS);

@@ -518,13 +518,13 @@ namespace TrussesPlus.UIServices
                             if (Math.Abs(disp.Results[2]) > Math.Abs(row.W_Orig))
                             {
                                 row.W_Orig = disp.Results[2];
-                                isL1 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, row.W_Orig, MathLib.Tools.Units.Types.MM)) <= (ModelLength / N1);
+                                isL1 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM, row.W_Orig, MathLib.Tools.Units.Types.M)) <= (ModelLength / N1);
                                 row.W = MathLib.Tools.Units.GetOutAccDouble(row.W_Orig, Properties.Settings.Default.AMDigitRule, 3);
                             }
                             if (Math.Abs(disp.Results[2] - res.RECNUML[0].RecNumn[disp.NodeId - 1].V[2]) > Math.Abs(row.W3_Orig))
                             {
                                 row.W3_Orig = disp.Results[2] - res.RECNUML[0].RecNumn[disp.NodeId - 1].V[2];
-                                isL3 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.M, row.W3_Orig, MathLib.Tools.Units.Types.MM)) <= (ModelLength / N2);
+                                isL3 = Math.Abs(MathLib.Tools.Units.ConvertTo(MathLib.Tools.Units.Types.MM, row.W3_Orig, MathLib.Tools.Units.Types.M)) <= (ModelLength / N2);
                                 row.W3 = MathLib.Tools.Units.GetOutAccDouble(row.W3_Orig, Properties.Settings.Default.AMDigitRule, 3);
                             }
                         }

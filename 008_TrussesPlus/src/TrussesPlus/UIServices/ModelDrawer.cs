@@ -484,11 +484,11 @@ namespace TrussesPlus.UIServices
                 //get the item
                 res1 = deflRes[beam.Start - 1].Node == beam.Start ? deflRes[beam.Start - 1] : deflRes.First(i => i.Node == beam.Start);
                 res2 = deflRes[beam.Start - 1].Node == beam.End ? deflRes[beam.End - 1] : deflRes.First(i => i.Node == beam.End);
-                left = (n1.X + Units.ConvertTo(Units.Types.M, res1.DX_Orig, Units.Types.MM) * 10) * scale_x;
-                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.M, res1.W_Orig, Units.Types.MM) * magScl) * scale_y;
+                left = (n1.X + Units.ConvertTo(Units.Types.MM, res1.DX_Orig, Units.Types.M) * 10) * scale_x;
+                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.MM, res1.W_Orig, Units.Types.M) * magScl) * scale_y;
 
-                right = (n2.X + Units.ConvertTo(Units.Types.M, res2.DX_Orig, Units.Types.MM) * magScl) * scale_x;
-                top = _canvas.ActualHeight - (n2.Y + Units.ConvertTo(Units.Types.M, res2.W_Orig, Units.Types.MM) * magScl) * scale_y;
+                right = (n2.X + Units.ConvertTo(Units.Types.MM, res2.DX_Orig, Units.Types.M) * magScl) * scale_x;
+                top = _canvas.ActualHeight - (n2.Y + Units.ConvertTo(Units.Types.MM, res2.W_Orig, Units.Types.M) * magScl) * scale_y;
 
                 System.Windows.Shapes.Path curve = CreateLine(string.Empty, left, bottom, right, top, _deflectionsBrush, 2d);
                 curve.Opacity = 0.5;
@@ -498,8 +498,8 @@ namespace TrussesPlus.UIServices
             foreach (var res in deflRes)
             {
                 n1 = _model.GetNode(res.Node);
-                left = (n1.X + Units.ConvertTo(Units.Types.M, res.DX_Orig, Units.Types.MM) * magScl) * scale_x;
-                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.M, res.W_Orig, Units.Types.MM) * magScl) * scale_y;
+                left = (n1.X + Units.ConvertTo(Units.Types.MM, res.DX_Orig, Units.Types.M) * magScl) * scale_x;
+                bottom = _canvas.ActualHeight - (n1.Y + Units.ConvertTo(Units.Types.MM, res.W_Orig, Units.Types.M) * magScl) * scale_y;
                 System.Windows.Shapes.Path node = CreateNode(string.Empty, left, bottom, _deflectionsBrush);
                 node.Opacity = 0.5;
                 _canvas.Children.Add(node);

@@ -93,19 +93,19 @@ namespace TrussesPlus.Reports
 			if (type == AppTypes.SectionTypes.DOUBLE_L)
 			{
 				double bp = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, type);
-				double b = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.b], 0, type);
+				double b = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.t], 0, type);
 				double c = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.r1], 0, type);
 				c = c < 0 ? 0 : c;
 				if (bp < 0)
 				{
-					Iy = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iu], 0, type);
+					Iy = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iy], 0, type);
 					Iz = Geometry.GetDLIz(A / 2, b, Iy, c);
 					Iy = Iy * 2;
 				}
 				else
 				{
-					Iy = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iu], 0, type) * 2;
-					Iz = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iv], 0, type);
+					Iy = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iy], 0, type) * 2;
+					Iz = _secSvc.GetSecAttribute(sec, SecAttributes.LSecAttrNames[SecAttributes.LSecAttributes.Iz], 0, type);
 					Iz = Geometry.GetDLIz(A / 2, b, Iz, c);
 				}
 			}
