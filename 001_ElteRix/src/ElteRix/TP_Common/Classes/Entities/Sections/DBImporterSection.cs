@@ -206,7 +206,7 @@ namespace QuadaRia.Sections
                 if (parameteres == ImportParams.IMPORT_PROFILES)
                 {
                     int kStart = Math.Max(0, SerieNumber);
-                    int kEnd = SerieNumber < 0 ? Math.Min(Catalogue.ASBi.Count, Series.Count) : SerieNumber + 1;
+                    int kEnd = Math.Min(SerieNumber < 0 ? int.MaxValue : SerieNumber + 1, Math.Min(Catalogue.ASBi.Count, Series.Count));
 
                     for (int kSerie = kStart; kSerie < kEnd; ++kSerie)
                     {
