@@ -27,7 +27,13 @@ namespace QuadaRia.Steel
 
         private int CreateUniqueMaterialID(int catalogueId, int grade)
         {
-            return (catalogueId * 10 + grade);
+            if (grade < 10)
+                return (catalogueId * 10 + grade);
+
+            // Materials beyond the tenth of a catalogue get distinct negative IDs from a pairing of catalogue and index
+            int extra = grade - 10;
+            int sum = catalogueId + extra;
+            return -(sum * (sum + 1) / 2 + extra) - 1;
         }
 
         private bool SplitGradeValuesAt(Material material, double thick_min, double fy, double fu)
