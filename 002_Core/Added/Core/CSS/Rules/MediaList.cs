@@ -82,7 +82,7 @@ namespace Infragistics.Documents.Core.CSS.Rules
 			double actualNumber, number;
 			bool areNumbers = TryGetNumber(actual, out actualNumber) & TryGetNumber(this.Value, out number);
 			if (this.Value == null)
-				return !areNumbers || actualNumber != 0;
+				return !TryGetNumber(actual, out actualNumber) || actualNumber != 0;
 
 			switch (this.Qualifier)
 			{
