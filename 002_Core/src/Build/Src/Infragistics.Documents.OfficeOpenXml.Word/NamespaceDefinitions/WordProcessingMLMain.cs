@@ -152,7 +152,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			// date,w
 			if ( dateValue != null )
 			{
-				string val = dateValue.Value.ToString( CultureInfo.InvariantCulture);
+				string val = dateValue.Value.ToString( "s", CultureInfo.InvariantCulture);
 
 				partManager.XmlWriteManager.WriteAttribute( date, val);
 			}
