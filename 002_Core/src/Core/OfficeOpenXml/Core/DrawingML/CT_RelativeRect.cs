@@ -14,7 +14,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
         {
             get
             {
-                return this.B == 0 || this.L == 0 || this.R == 0 || this.T == 0;
+                return this.B == 0 && this.L == 0 && this.R == 0 && this.T == 0;
             }
         }
     }
