@@ -166,7 +166,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 						hRuleValue = ParseAttributeEnumValue<ST_HeightRule>(attrib.Value, ST_HeightRule.auto);
 						break;
 
-					case "http://purl.oclc.org/ooxml/wordprocessingml/main/anchor":
+					case anchorLock:
 						anchorLockValue = ST_OnOff.Parse(attrib.Value);
 						break;
 				}
@@ -285,7 +285,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
 			if (anchorLockValue.HasValue == true)
 			{
 				attribVal = ST_OnOff.ToString(anchorLockValue.Value);
-				writer.WriteAttribute("http://purl.oclc.org/ooxml/wordprocessingml/main/anchor", attribVal);
+				writer.WriteAttribute(anchorLock, attribVal);
 			}
         }
 
