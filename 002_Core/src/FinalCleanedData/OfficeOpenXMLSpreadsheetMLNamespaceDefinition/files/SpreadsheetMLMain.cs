@@ -341,8 +341,11 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions
             }
             string attributeValue = userNameValue;
             partManager.XmlWriteManager.WriteAttribute(userName_Attribute, attributeValue);
-            string str2 = new ST_UnsignedShortHex(reservationPasswordValue).ToString();
-            partManager.XmlWriteManager.WriteAttribute(reservationPassword_Attribute, str2);
+            if (reservationPasswordValue != 0)
+            {
+                string str2 = new ST_UnsignedShortHex(reservationPasswordValue).ToString();
+                partManager.XmlWriteManager.WriteAttribute(reservationPassword_Attribute, str2);
+            }
         }
 
         public static void ReadFileSharingElement(XmlPartManagerBase partManager, out string userNameValue, out bool readOnlyRecommendedValue, out string algorithmNameValue, out byte[] hashValueValue, out byte[] saltValueValue, out uint? spinCountValue)
