@@ -729,6 +729,12 @@ namespace Infragistics.Documents.Core.CSS.Cascading
                 {
                     StyleDeclaration declaration = style[declarationIndex];
                     SinglePropertyDefinitionBase property = _context.GetSingleProperty(declaration.Name);
+                    if (property == null)
+                    {
+                        indicesToRemove.Add(declarationIndex);
+                        continue;
+                    }
+
                     object computedValue = StringComparer.InvariantCultureIgnoreCase.Equals(declaration.Value, "initial") ?
                         property.GetComputedInitialValue(this) : property.GetComputedValueFromRaw(this, declaration.Value);
                     if (computedValue == null)
