@@ -2980,7 +2980,7 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.PartManagers
             if (connector == null)
                 return;
 
-            partManager.DocumentManager.DrawingPropertiesNamespace.WriteCxnSpElement(partManager, null, false);
+            partManager.DocumentManager.DrawingPropertiesNamespace.WriteCxnSpElement(partManager, connector.Macro, connector.FPublished);
 
             SaveNvCxnSpPrElement(partManager, connector.NvCxnSpPr);
             SaveSpPrElement(partManager, connector.SpPr);
@@ -4052,10 +4052,10 @@ namespace Infragistics.Documents.OfficeOpenXml.Core.PartManagers
                 return;
 
             partManager.DocumentManager.DrawingPropertiesNamespace.WriteSpElement(partManager,
-                null,
-                null,
-                true,
-                false
+                shape.Macro,
+                shape.Textlink,
+                shape.FLocksText,
+                shape.FPublished
             );
 
             SaveNvSpPrElement(partManager, shape.NvSpPr);
