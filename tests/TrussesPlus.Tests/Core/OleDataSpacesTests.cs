@@ -23,7 +23,7 @@ namespace TrussesPlus.Tests.Core
 
             using (var root = RootStorage.Open(file, StorageModeFlags.LeaveOpen))
             {
-                Storage dataSpaces = root.OpenStorage("\x6DataSpaces");
+                Storage dataSpaces = root.OpenStorage("\u0006DataSpaces");
                 Assert.True(dataSpaces.ContainsEntry("Version"));
                 Assert.True(dataSpaces.ContainsEntry("DataSpaceMap"));
                 Assert.True(dataSpaces.OpenStorage("DataSpaceInfo").ContainsEntry("StrongEncryptionDataSpace"));

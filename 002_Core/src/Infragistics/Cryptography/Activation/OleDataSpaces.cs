@@ -23,11 +23,11 @@ namespace Infragistics.Documents.Core.MsoCrypto
 
 		#region File Names
 
-		private const string DataSpaceMapFileName = "\x6DataSpaces\\DataSpaceMap";
-		private const string DataSpaceInfoDirectoryName = "\x6DataSpaces\\DataSpaceInfo\\";
+		private const string DataSpaceMapFileName = "\u0006DataSpaces\\DataSpaceMap";
+		private const string DataSpaceInfoDirectoryName = "\u0006DataSpaces\\DataSpaceInfo\\";
 		private const string StrongEncryptionTransformDirectoryName = "StrongEncryptionTransform";
-		private const string TransformInfoDirectoryName = "\x6DataSpaces\\TransformInfo";
-		private const string VersionFileName = "\x6DataSpaces\\Version";
+		private const string TransformInfoDirectoryName = "\u0006DataSpaces\\TransformInfo";
+		private const string VersionFileName = "\u0006DataSpaces\\Version";
 		private const string EncryptionInfoFileName = "EncryptionInfo";
 		private const string EncryptedPackageFileName = "EncryptedPackage";
 		private const string PrimaryFileName = "\x6Primary";
