@@ -132,6 +132,13 @@ namespace Infragistics.Documents.Core.CSS.Values
 							horizontalComponent = horizontalPercentage;
 						else if (CSSUtilities.TryParseBackgroundPositionHorizontalType(values[0], out horizontalType))
 							horizontalComponent = horizontalType;
+						else if (CSSUtilities.TryParseBackgroundPositionVerticalType(values[0], out verticalType) &&
+							CSSUtilities.TryParseBackgroundPositionHorizontalType(values[1], out horizontalType))
+						{
+							backgroundPosition = new CSSBackgroundPosition(
+								horizontalType, verticalType);
+							return true;
+						}
 						else
 							return false;
 
