@@ -746,14 +746,14 @@ namespace Infragistics.Documents.OfficeOpenXml.Excel.NamespaceDefinitions
 
             if (valIsoValue != null)
             {
-                attributeValue = valIsoValue.Value.ToString(CultureInfo.InvariantCulture);
+                attributeValue = valIsoValue.Value.ToString("s", CultureInfo.InvariantCulture);
                 partManager.XmlWriteManager.WriteAttribute(SpreadsheetMLMain.valIso_Attribute, attributeValue);
             }
 
 
 			if (maxValIsoValue != null)
             {
-                attributeValue = maxValIsoValue.Value.ToString(CultureInfo.InvariantCulture);
+                attributeValue = maxValIsoValue.Value.ToString("s", CultureInfo.InvariantCulture);
                 partManager.XmlWriteManager.WriteAttribute(SpreadsheetMLMain.maxValIso_Attribute, attributeValue);
             }
         }
