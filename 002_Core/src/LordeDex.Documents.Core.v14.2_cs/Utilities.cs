@@ -430,8 +430,19 @@ namespace Infragistics.Documents.Core
             {
                 // If the stream can be seeked to get its length, use
                 // this information to preallocate the result array.
-                var arrResult = new byte[stream.Length];
-                stream.Read(arrResult, 0, arrResult.Length);
+                var arrResult = new byte[stream.Length - stream.Position];
+                int offset = 0;
+                int cbChunk;
+                while (offset < arrResult.Length && (cbChunk = stream.Read(arrResult, offset, arrResult.Length - offset)) > 0)
+                {
+                    offset += cbChunk;
+                }
+
+                if (offset < arrResult.Length)
+                {
+                    Array.Resize(ref arrResult, offset);
+                }
+
                 return arrResult;
             }
             else
