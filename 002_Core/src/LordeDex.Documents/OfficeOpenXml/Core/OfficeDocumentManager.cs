@@ -558,6 +558,11 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
 
 			PartRelationshipCounter counter = this._partRelationshipCounters.Peek();
 			relationshipId = GenerateRelationshipId(counter.RelationshipCount);
+			while (!this.IsRelationshipIdAvailable(relationshipId))
+			{
+				counter.IncrementRelationshipCount();
+				relationshipId = GenerateRelationshipId(counter.RelationshipCount);
+			}
 
 			this.CreateRelationship(targetPartName, relationshipType, targetMode, relationshipId);
 
