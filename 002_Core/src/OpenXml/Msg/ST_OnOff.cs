@@ -20,6 +20,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
             {
                 case "1": return new ST_OnOff(true);
                 case "0": return new ST_OnOff(false);
+                case "on": return new ST_OnOff(true);
+                case "off": return new ST_OnOff(false);
                 default: return new ST_OnOff(Boolean.Parse(value));
             }
         }
