@@ -18,7 +18,7 @@ namespace Infragistics.Documents.Core
             Array array = variant as Array;
             if (array != null)
             {
-                VariantType baseType = GetVariantType(array.GetValue(0));
+                VariantType baseType = array.Length == 0 ? VariantType.Variant : GetVariantType(array.GetValue(0));
 
                 for (int i = 1; i < array.Length; i++)
                 {
@@ -82,7 +82,7 @@ namespace Infragistics.Documents.Core
             for (actualLength = 0; actualLength < length; actualLength++)
             {
                 byte nextByte = reader.ReadByte();
-                if (nextByte == 0)
+                if (isSingleByte && nextByte == 0)
                     break;
 
                 bytes[actualLength] = nextByte;
@@ -91,9 +91,14 @@ namespace Infragistics.Documents.Core
                 {
                     ++actualLength;
                     bytes[actualLength] = reader.ReadByte();
+                    if (nextByte == 0 && bytes[actualLength] == 0)
+                    {
+                        --actualLength;
+                        break;
+                    }
                 }
             }
-            for (int i = actualLength + 1; i < length; i++)
+            for (int i = actualLength + (isSingleByte ? 1 : 2); i < length; i++)
                 reader.ReadByte();
 
             return encoding.GetString(bytes, 0, actualLength);
@@ -170,13 +175,18 @@ namespace Infragistics.Documents.Core
 
         private static void WriteString(BinaryWriter writer, Encoding encoding, string value, bool alignStringLengthBy4Bytes)
         {
+            bool isWide = encoding.Equals(Encoding.Unicode);
             byte[] bytes = encoding.GetBytes(value);
-            int length = bytes.Length + 1;
-            if (alignStringLengthBy4Bytes)
+            int length = (isWide ? bytes.Length / 2 : bytes.Length) + 1;
+            if (alignStringLengthBy4Bytes && !isWide)
                 length = length.RoundUpToMultiple(4);
             writer.Write(length);
             writer.Write(bytes);
             writer.Write((byte)0);
+            if (isWide)
+                writer.Write((byte)0);
+            if (isWide && length % 2 != 0)
+                writer.Write((short)0);
         }
 
         internal static void WriteVariant(BinaryWriter writer, Encoding encoding, object value)
@@ -247,7 +257,6 @@ namespace Infragistics.Documents.Core
                     WriteString(writer, Encoding.Unicode, (string)value, alignStringLengthBy4Bytes);
                     break;
                 case VariantType.Null:
-                    writer.Write((int)0);
                     break;
                 case VariantType.R4:
                     writer.Write((float)value);
