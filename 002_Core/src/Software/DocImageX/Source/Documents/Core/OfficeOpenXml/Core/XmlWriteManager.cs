@@ -196,6 +196,8 @@ namespace Infragistics.Documents.OfficeOpenXml.Core
         /// </summary>
         public void WriteStartElementLocal(string localName)
         {
+            VerifyIgnorableAttribute();
+
             _writer.WriteStartElement(localName);
         }
 
