@@ -1729,7 +1729,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             if (identifierName.StartsWith(NegativeSignText + "n-", StringComparison.InvariantCultureIgnoreCase))
             {
                 var numberText = identifierName.Substring(2);
-                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.CurrentCulture, out number))
+                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
                 {
                     return true;
                 }
@@ -1772,7 +1772,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             if (dimensionToken.ValueUnit.StartsWith("n-", StringComparison.InvariantCultureIgnoreCase))
             {
                 var numberText = dimensionToken.ValueUnit.Substring(1);
-                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.CurrentCulture, out unitNumber))
+                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.InvariantCulture, out unitNumber))
                 {
                     return true;
                 }
@@ -1789,7 +1789,7 @@ namespace Infragistics.Documents.Core.CSS.Parsing
             if (identifierName.StartsWith("n-", StringComparison.InvariantCultureIgnoreCase))
             {
                 var numberText = identifierName.Substring(1);
-                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.CurrentCulture, out number))
+                if (int.TryParse(numberText, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
                 {
                     return true;
                 }
