@@ -114,7 +114,7 @@ namespace MathLib.Geom
 
     public static double? GetYOnLine(double x1, double y1, double x2, double y2, double x)
     {
-      if ((x2 == x1) || (x2 + x1) <= 0)
+      if (x2 == x1)
         return null;
       double? ret = ((y2 - y1) / (x2 - x1) * (x - x1)) + y1;
       return (ret);
@@ -198,7 +198,7 @@ namespace MathLib.Geom
       else
       {
 
-        usedAngle = Math.Atan2(dy, dx);
+        usedAngle = Math.Atan(dy / dx);
       }
 
       if (dx < zero)
@@ -236,7 +236,7 @@ namespace MathLib.Geom
 
     public static double Position(double x1, double y1, double x2, double y2, double px, double py)
     {
-      double ang = Math.Sin((x2 - x1) * (py - y1) - (y2 - y1) * (px - x1));
+      double ang = (x2 - x1) * (py - y1) - (y2 - y1) * (px - x1);
       return (ang);
     }
 
