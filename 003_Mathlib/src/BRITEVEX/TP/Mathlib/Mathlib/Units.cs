@@ -90,7 +90,7 @@ namespace MathLib.Tools
       {(int)Defs.U_Area, new Conversion(){n=1,u=new List<Intrsuction>(){new Intrsuction(){uID=(int)Defs.U_Length,p=2} } } },
       {(int)Defs.U_Pressure, new Conversion(){n=2,u=new List<Intrsuction>(){new Intrsuction(){uID=(int)Defs.U_Length,p=-2}, new Intrsuction(){uID=(int)Defs.U_Force,p=1} } } },
       {(int)Defs.U_Force, new Conversion(){n=1,u=new List<Intrsuction>(){new Intrsuction(){uID=(int)Defs.U_Force,p=1} } } },
-      {(int)Defs.U_Inertia, new Conversion(){n=1,u=new List<Intrsuction>(){new Intrsuction(){uID=(int)Defs.U_Force,p=1} } } },
+      {(int)Defs.U_Inertia, new Conversion(){n=1,u=new List<Intrsuction>(){new Intrsuction(){uID=(int)Defs.U_Length,p=4} } } },
     };
 
     public static double E2I(Defs def, double val)
