@@ -26,6 +26,10 @@ namespace TrussesPlus.Tests.Common
             Units.Force = Units.SystemUnits.N;
             Assert.True(ValueChecker.IsConLoadInBounds(400000));
             Assert.False(ValueChecker.IsConLoadInBounds(600000));
+            // loads entered in N/m2 stay as entered within the limits and are clamped to 30 kN/m2 = 30000 N/m2
+            Assert.Equal(500, ValueChecker.SetDisLoadInBounds(500));
+            Assert.Equal(-100, ValueChecker.SetDisLoadInBounds(-100));
+            Assert.Equal(30000, ValueChecker.SetDisLoadInBounds(50000), 6);
             Units.Force = Units.SystemUnits.KN;
         }
 

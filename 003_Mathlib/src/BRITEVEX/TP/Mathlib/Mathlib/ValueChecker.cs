@@ -8,7 +8,7 @@ namespace MathLib.Tools
     {
       if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Pressure, value) : value) > Defaults.DEF_MAX_DIS_LOAD)
         return false;
-      else if ((value) < -Defaults.DEF_MAX_DIS_LOAD)
+      else if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Pressure, value) : value) < -Defaults.DEF_MAX_DIS_LOAD)
         return false;
       return true;
     }
@@ -16,15 +16,12 @@ namespace MathLib.Tools
     public static double SetDisLoadInBounds(double value, bool ConvertToInternal = true)
     {
       if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Pressure, value) : value) > Defaults.DEF_MAX_DIS_LOAD)
-        return Defaults.DEF_MAX_DIS_LOAD;
-      else if (value < -Defaults.DEF_MAX_DIS_LOAD)
-        return -Defaults.DEF_MAX_DIS_LOAD;
+        return ConvertToInternal ? Units.I2E(Units.Defs.U_Pressure, Defaults.DEF_MAX_DIS_LOAD) : Defaults.DEF_MAX_DIS_LOAD;
+      else if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Pressure, value) : value) < -Defaults.DEF_MAX_DIS_LOAD)
+        return ConvertToInternal ? Units.I2E(Units.Defs.U_Pressure, -Defaults.DEF_MAX_DIS_LOAD) : -Defaults.DEF_MAX_DIS_LOAD;
 
 
-      if (!ConvertToInternal)
-        return value;
-      else
-        return Units.I2E(Units.Defs.U_Pressure, value);
+      return value;
     }
 
     public static bool IsConLoadInBounds(double value, bool ConvertToInternal = true)
@@ -32,7 +29,7 @@ namespace MathLib.Tools
 
       if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Force, value) : value) > Defaults.DEF_MAX_CON_LOAD)
         return false;
-      else if ((value) < -Defaults.DEF_MAX_CON_LOAD)
+      else if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Force, value) : value) < -Defaults.DEF_MAX_CON_LOAD)
         return false;
       return true;
     }
@@ -40,14 +37,11 @@ namespace MathLib.Tools
     public static double SetConLoadInBounds(double value, bool ConvertToInternal = true)
     {
       if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Force, value) : value) > Defaults.DEF_MAX_CON_LOAD)
-        return Defaults.DEF_MAX_CON_LOAD;
-      else if (value < -Defaults.DEF_MAX_CON_LOAD)
-        return -Defaults.DEF_MAX_CON_LOAD;
+        return ConvertToInternal ? Units.I2E(Units.Defs.U_Force, Defaults.DEF_MAX_CON_LOAD) : Defaults.DEF_MAX_CON_LOAD;
+      else if ((ConvertToInternal ? Units.E2I(Units.Defs.U_Force, value) : value) < -Defaults.DEF_MAX_CON_LOAD)
+        return ConvertToInternal ? Units.I2E(Units.Defs.U_Force, -Defaults.DEF_MAX_CON_LOAD) : -Defaults.DEF_MAX_CON_LOAD;
 
-      if (!ConvertToInternal)
-        return value;
-      else
-        return Units.I2E(Units.Defs.U_Force, value);
+      return value;
     }
   }
 }
