@@ -431,7 +431,7 @@ namespace Solver.Export
 
                 int k = 1;
 
-                for (int j = 1; j < beamLoad.Loads.Count; j++)  
+                for (int j = 1; j < beamLoad.Loads.Count - 1; j++)  
                 {
                     if (EndNode.X > beamLoad.Loads[j].Start.X) k++;
                     else
@@ -439,7 +439,7 @@ namespace Solver.Export
                 }
                 
                 CLoad MikrosFortio0 = beamLoad.Loads[k - 1];
-                CLoad MikrosFortio1 = (CLoad)beamLoad.Loads[k];
+                CLoad MikrosFortio1 = (CLoad)beamLoad.Loads[System.Math.Min(k, beamLoad.Loads.Count - 1)];
 
                 double tmpX0 = MikrosFortio0.Start.X;
                 double tmpF0 = MikrosFortio0.Load;
