@@ -348,6 +348,16 @@ namespace Solver.MemberDesign
                     }
 
                     cls = ClassifySection(beam.Section, fy, family.Type, beam.Type);
+                    if (cls == null)
+                    {
+                        if (family.Type == SectionTypes.I || family.Type == SectionTypes.DOUBLE_L)
+                        {
+                            return false;
+                        }
+
+                        //Other sections do not have the need for classification
+                        cls = new Classification() { WebClass = 1, FlangeClass = 1 };
+                    }
                     secClass = Math.Max(cls.WebClass, cls.FlangeClass);
 
                     if (secClass < 0 || Area < 0)
