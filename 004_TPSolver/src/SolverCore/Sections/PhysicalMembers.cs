@@ -138,7 +138,7 @@ namespace Solver.MemberDesign
                     switch (ModelBeams[i].Type) // check Node Colinearity
                     {
                         case MemberType.UPPER_CHORD:
-                            if (lastUpSec < 0) // first upper 
+                            if (lastUpSec < 0 || PhMember.Count == 0) // first upper 
                             {
                                 if (PhMember.Count > 0) //if any Lower member is included
                                 {
@@ -184,7 +184,7 @@ namespace Solver.MemberDesign
                           
                             break;
                         case MemberType.LOWER_CHORD:
-                            if (lastLowSec < 0) // first lower 
+                            if (lastLowSec < 0 || PhMember.Count == 0) // first lower 
                             {
                                 if (PhMember.Count > 0) //if any Upper member is included
                                 {
@@ -219,6 +219,9 @@ namespace Solver.MemberDesign
                     }
 
                 }
+
+                if (PhMember.Count > 0)
+                    PhMembers.Add(new PhMember() { Id = ++counter, Beams = new List<Int32>(PhMember) });
 
                 return true; // everythinG went ok
             }
