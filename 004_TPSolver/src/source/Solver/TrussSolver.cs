@@ -309,7 +309,7 @@ namespace Solver
                 }
 
                 if (phID < 0) {
-                    return 0;
+                    return prevRes;
                 }
 
                 if (prevPhID == phID) {
@@ -465,7 +465,7 @@ namespace Solver
                 }
             }
 
-            if (indxUp >= 0 || indxBr >= 0 || indxLow >= 0) {
+            if (indxUp > 0 || indxBr > 0 || indxLow > 0) {
                 ischanged = true;
             }
 
@@ -872,7 +872,7 @@ namespace Solver
                 int StUp = -1;
                 int StBr = -1;
                 int StLo = -1;
-                int Success = 0;
+                int Success = -1;
 
                 for (int i = 0; i < m_Model.Beams.Count; i++) {
                     if (m_Model.Beams[i].Type == MemberType.UPPER_CHORD && StUp < 0) {
@@ -955,6 +955,7 @@ namespace Solver
                 }
                 else {
                     Report("MSG: Solution not found");
+                    m_Results.ErrorCode = SolverError.OPTIMIZER_NO_MORE_SECTIONS;
                 }
 
                 Solve(true);
