@@ -38,6 +38,7 @@ namespace TrussesPlus.Tests.Common
         {
             Assert.Equal(255, Colors.GetColorFromString("orange").R);
             Assert.Equal(0x34, Colors.GetColorFromString("#34EC13").R);
+            Assert.Equal(255, Colors.GetColorFromString("#34EC13").A); // opaque, as the default colours are meant
             string msg = Errors.GetError(new Exception("outer", new Exception("inner")), true);
             Assert.Contains("outer", msg);
             Assert.Contains("Inner: inner", msg);
