@@ -117,7 +117,7 @@ namespace TP_Models
 
         public virtual object Clone()
         {
-            return this;
+            return this.MemberwiseClone();
         }
 
         #endregion
