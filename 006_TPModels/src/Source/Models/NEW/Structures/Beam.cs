@@ -125,7 +125,8 @@ namespace TP_Models.Structural
                 Start = Start,
                 End = End,
                 Type = Type,
-                Section = (Section)Section.Clone()
+                Section = (Section)Section.Clone(),
+                DLoads = DLoads != null ? new List<int>(DLoads) : new List<int>()
             };
         }
 
