@@ -28,7 +28,7 @@ namespace TP_Models.Results.Combinations
 
             if (results == null || results.Length == 0)
             {
-                Results = new double[13];
+                Results = new double[14];
                 return;
             }
 
