@@ -27,7 +27,7 @@ namespace TP_Models.Results.Combinations
 
             if (results == null || results.Length == 0)
             {
-                Results = new double[3];
+                Results = new double[6];
                 return;
             }
 
