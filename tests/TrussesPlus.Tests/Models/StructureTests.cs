@@ -150,6 +150,9 @@ namespace TrussesPlus.Tests.Models
             graded.Grade = "S460";
             Assert.Equal(FamilyResetTypes.Grade, s.FamilyRequiresUpdate(MemberType.UPPER_CHORD, graded));
             Assert.Equal(FamilyResetTypes.None, s.FamilyRequiresUpdate(MemberType.UPPER_CHORD, (SectionFamily)hd.Clone()));
+            SectionFamily ipe = (SectionFamily)graded.Clone();
+            ipe.Name = "IPE";
+            Assert.Equal(FamilyResetTypes.Full, s.FamilyRequiresUpdate(MemberType.UPPER_CHORD, ipe)); // another family in another grade
 
             Assert.True(s.SetSectionToBeams(MemberType.UPPER_CHORD, 11));
             Assert.Equal("HD 260 x 68.2", s.GetBeam(3).Section.Name);

@@ -166,7 +166,7 @@ namespace TP_Models.Structural
             get { return Units.I2E(Units.Defs.U_Length, m_D); }
             set
             {
-                if (m_Template == AppTypes.Templates.A_TRUSS ? value < m_Height : value <= m_Height) return;
+                if (m_Template == AppTypes.Templates.A_TRUSS ? value < Height : value <= Height) return;
 
                 if (Set("D", ref m_D, Units.E2I(Units.Defs.U_Length, value))) RaisePropertyChanged(() => D);
             }
@@ -548,7 +548,7 @@ namespace TP_Models.Structural
             if (nodeId < 0 || nodeId - 1 >= Nodes.Count)
                 return null;
 
-            if (Nodes[nodeId - 1].Id == nodeId)
+            if (nodeId > 0 && Nodes[nodeId - 1].Id == nodeId)
                 return Nodes[nodeId - 1];
 
             return Nodes.FirstOrDefault(i => i.Id.Equals(nodeId));
@@ -646,7 +646,7 @@ namespace TP_Models.Structural
             if (beamId < 0 || beamId - 1 >= Beams.Count)
                 return null;
             
-            if (Beams[beamId - 1].Id == beamId)
+            if (beamId > 0 && Beams[beamId - 1].Id == beamId)
                 return Beams[beamId - 1];
 
             return Beams.FirstOrDefault(i => i.Id.Equals(beamId));
@@ -669,12 +669,12 @@ namespace TP_Models.Structural
             Beams.Add(newBeam);
 
             // Updates child-parent relationships in member nodes;
-            if (!AddBeamToNode(newBeam.Start, newBeam.End, lastid))
+            if (!AddBeamToNode(newBeam.Start, newBeam.End, newBeam.Id))
             {
                 Beams.Remove(newBeam);
                 return -1;
             }
-            return lastid;
+            return newBeam.Id;
         }
 
         /// <summary>
@@ -1006,13 +1006,13 @@ namespace TP_Models.Structural
                 result = AppTypes.FamilyResetTypes.Full;         
 
             if (fam.Grade != family.Grade)       //< Changing steel grade 
-                result = AppTypes.FamilyResetTypes.Grade;
+                result = result == AppTypes.FamilyResetTypes.Full ? result : AppTypes.FamilyResetTypes.Grade;
 
             if (fam.Curve != family.Curve)       //< Changing load cuerve
-                result = AppTypes.FamilyResetTypes.Grade;
+                result = result == AppTypes.FamilyResetTypes.Full ? result : AppTypes.FamilyResetTypes.Grade;
 
             if (fam.Label != family.Label)       //< Changing dimesion label
-                result = AppTypes.FamilyResetTypes.Grade;
+                result = result == AppTypes.FamilyResetTypes.Full ? result : AppTypes.FamilyResetTypes.Grade;
             
             return result;
         }
@@ -1139,7 +1139,7 @@ namespace TP_Models.Structural
 
                 if (fam.Sections != null && fam.Sections.Count > 0)
                 {
-                    if (beam.Section != null || beam.Section.Id>=0)
+                    if (beam.Section != null && beam.Section.Id>=0)
                     {
                         index = fam.Sections.FindIndex(i => i.Id == beam.Section.Id);
                         if (index < 0 && !result.ContainsKey(beam.Section.Name))
@@ -1150,7 +1150,7 @@ namespace TP_Models.Structural
                             fam.SelectedSections.Add(beam.Section.Id);
                     }
 
-                    beam.Section.Valid = (index >= 0);
+                    if (beam.Section != null) beam.Section.Valid = (index >= 0);
                 }
                 else
                 {
