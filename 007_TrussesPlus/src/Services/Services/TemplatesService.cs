@@ -875,7 +875,7 @@ namespace TP_Services.Templates
                 else if (i == panelPoints.Count - 1 && panelPoints.Count > 2)
                 {
                     pt = pointToNode(Geometry.calculate_line_point(panelPoints[i - 1].X, panelPoints[i - 1].Y,
-                                                                panelPoints[i].X, panelPoints[i].Y, m_OuterPanelsLength - m_PanelLength / 2));
+                                                                panelPoints[i].X, panelPoints[i].Y, (m_OuterPanelsLength > 0 ? m_OuterPanelsLength : dist) - m_PanelLength / 2));
                     pt = pointToNode(Geometry.GetEndPerpendicular(nodeToPoint(panelPoints[i - 1]), nodeToPoint(pt), gradient, -1));
                     topPoints.Add(pt);
                 }
