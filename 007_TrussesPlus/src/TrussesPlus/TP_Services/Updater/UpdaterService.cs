@@ -238,7 +238,13 @@ namespace TP_Services.Updater
                     this.LogError("UpdateDB", Errors.GetError(ex, true, false));
                     result = false;
                     if (File.Exists(System.IO.Path.Combine(this._filesSvc.GetDbPath(), this.oldPrefix + currFile)))
-                        File.Delete(System.IO.Path.Combine(this._filesSvc.GetDbPath(), this.oldPrefix + currFile));
+                    {
+                        if (!File.Exists(System.IO.Path.Combine(this._filesSvc.GetDbPath(), currFile)))
+                            File.Move(System.IO.Path.Combine(this._filesSvc.GetDbPath(), this.oldPrefix + currFile),
+                                System.IO.Path.Combine(this._filesSvc.GetDbPath(), currFile));
+                        else
+                            File.Delete(System.IO.Path.Combine(this._filesSvc.GetDbPath(), this.oldPrefix + currFile));
+                    }
                 }
                 return result;
             });
