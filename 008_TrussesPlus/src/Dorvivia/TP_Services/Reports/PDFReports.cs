@@ -311,7 +311,7 @@ namespace TrussesPlus.Reports
             sr.AddContent(string.Format("| = {0} mm",
                 maxW.GetOutAccString(m_UseAmDigitRule), normalStyle));
             sr.AddContent(string.Format(" = L/{0} {1}", phi.GetOutAccString(m_UseAmDigitRule),
-                phi <= Model.N1 ? "<=" : ">", normalStyle));
+                phi >= Model.N1 ? "<=" : ">", normalStyle));
             sr.AddContent(string.Format(" L/{0} ({1})", Model.N1.GetOutAccString(m_UseAmDigitRule),
                 maxWComb, normalStyle));
 
@@ -320,7 +320,7 @@ namespace TrussesPlus.Reports
             sr2.AddContent(string.Format("| = {0} mm",
                 maxW3.GetOutAccString(m_UseAmDigitRule), normalStyle));
             sr2.AddContent(string.Format(" = L/{0} {1}", phi3.GetOutAccString(m_UseAmDigitRule),
-                phi3 <= Model.N2 ? "<=" : ">", normalStyle));
+                phi3 >= Model.N2 ? "<=" : ">", normalStyle));
             sr2.AddContent(string.Format(" L/{0} ({1})", Model.N2.GetOutAccString(m_UseAmDigitRule),
                 maxW3Comb, normalStyle));
 
