@@ -156,10 +156,10 @@ namespace TrussesPlus.Reports
                         else
                         {
                             //Max
-                            if (limitCombByBeam[i]["max"].Efforts[i].Results[1] < curEff.Results[1])
+                            if (GetEffortOf(limitCombByBeam[i]["max"], i, Model.Beams[i]).Results[1] < curEff.Results[1])
                                 limitCombByBeam[i]["max"] = cmb;
                             //Min
-                            if (limitCombByBeam[i]["min"].Efforts[i].Results[1] > curEff.Results[1])
+                            if (GetEffortOf(limitCombByBeam[i]["min"], i, Model.Beams[i]).Results[1] > curEff.Results[1])
                                 limitCombByBeam[i]["min"] = cmb;
                         }
 
@@ -218,7 +218,9 @@ namespace TrussesPlus.Reports
 
             for (int iN = 0; iN < limitCombByBeam.Count; iN++)
             {
-                bObj = Model.GetBeam(limitCombByBeam[iN]["max"].Efforts[iN].BeamId);
+                bObj = Model.GetBeam(Model.Beams[iN].Id);
+                Effort maxEff = GetEffortOf(limitCombByBeam[iN]["max"], iN, bObj);
+                Effort minEff = GetEffortOf(limitCombByBeam[iN]["min"], iN, bObj);
                 curType = (int)bObj.Type;
                 if (ShowTables)
                 {
@@ -227,21 +229,21 @@ namespace TrussesPlus.Reports
                     AddPhyCell(bObj.Type, ref Mtype, 20, centerProps, iN == limitCombByBeam.Count - 1);
                     AddCell(bObj.FullName, -1, centerProps);
 
-                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, limitCombByBeam[iN]["max"].Efforts[iN].Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
+                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, maxEff.Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                     AddCell(_resSvc.GetLocalizedLoadingCaseName(limitCombByBeam[iN]["max"].IdName), 20, centerProps);
 
-                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, limitCombByBeam[iN]["min"].Efforts[iN].Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
+                    AddCell(Units.GetOutAccString(Units.ConvertTo(Units.Types.KN, minEff.Results[1], Units.Types.KN), m_UseAmDigitRule, 3), -1, centerProps);
                     AddCell(_resSvc.GetLocalizedLoadingCaseName(limitCombByBeam[iN]["min"].IdName), 20, centerProps);
 
                     m_Doc.EndTableRow();
                 }
-                if (MaxMinCombByCross[curType].Item1 < limitCombByBeam[iN]["max"].Efforts[iN].Results[1])
+                if (MaxMinCombByCross[curType].Item1 < maxEff.Results[1])
                 {
-                    MaxMinCombByCross[curType] = new Tuple<double, string, double, string>(limitCombByBeam[iN]["max"].Efforts[iN].Results[1], limitCombByBeam[iN]["max"].IdName, MaxMinCombByCross[curType].Item3, MaxMinCombByCross[curType].Item4);
+                    MaxMinCombByCross[curType] = new Tuple<double, string, double, string>(maxEff.Results[1], limitCombByBeam[iN]["max"].IdName, MaxMinCombByCross[curType].Item3, MaxMinCombByCross[curType].Item4);
                 }
-                if (MaxMinCombByCross[curType].Item3 > limitCombByBeam[iN]["min"].Efforts[iN].Results[1])
+                if (MaxMinCombByCross[curType].Item3 > minEff.Results[1])
                 {
-                    MaxMinCombByCross[curType] = new Tuple<double, string, double, string>(MaxMinCombByCross[curType].Item1, MaxMinCombByCross[curType].Item2, limitCombByBeam[iN]["min"].Efforts[iN].Results[1], limitCombByBeam[iN]["min"].IdName);
+                    MaxMinCombByCross[curType] = new Tuple<double, string, double, string>(MaxMinCombByCross[curType].Item1, MaxMinCombByCross[curType].Item2, minEff.Results[1], limitCombByBeam[iN]["min"].IdName);
                 }
             }
             if (ShowTables)
@@ -327,6 +329,16 @@ namespace TrussesPlus.Reports
                     AddingToPage(26);
                 }
             }
+        }
+
+        private static Effort GetEffortOf(Combination cmb, int idx, Beam beam)
+        {
+            Effort eff = cmb.Efforts[idx];
+            if (eff.BeamId != beam.Id)
+            {
+                eff = cmb.Efforts.First(delegate (Effort r) { return r.BeamId == beam.Id; });
+            }
+            return eff;
         }
 
         protected override Boolean CreateChapter3(ReportType RepType)
