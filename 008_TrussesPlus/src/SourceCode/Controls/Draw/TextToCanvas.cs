@@ -38,7 +38,8 @@ namespace TrussesPlus.Controls.Draw
             CanvasTextBlock txtBlock = new CanvasTextBlock()
             {
                 FontSize = FontSize,
-                Text = Text
+                Text = Text,
+                Foreground = new SolidColorBrush(fontColor)
             };
             double dX, dY, angle;
             drawLabel(txtBlock, p1, p2, align, padding, isUp, out dX, out dY, out angle);
@@ -68,7 +69,8 @@ namespace TrussesPlus.Controls.Draw
             TextBlock txtBlock = new TextBlock()
             {
                 FontSize = FontSize,
-                Text = Text
+                Text = Text,
+                Foreground = new SolidColorBrush(fontColor)
             };
             double dX, dY, angle = 0;
             drawLabel(txtBlock, p1, p2, align, padding, false, out dX, out dY, out angle);
