@@ -954,6 +954,7 @@ namespace TrussesPlus.ViewModel
                 TheStructure.State.GeomChk = false;
                 SetWorking(false);
                 UpdateMsgList(MsgType.Info, _resSvc.GetUIString(_constructor.IsGeomOk() ? "Err_Topology" : "Err_Topology_Invalid"), false);
+                if (structure == null) { return; }
             }
 
             if (savePrevious) { structure.CopyPreviousData(TheStructure, true); }
