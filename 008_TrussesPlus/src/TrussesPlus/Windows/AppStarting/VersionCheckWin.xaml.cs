@@ -46,7 +46,6 @@ namespace TrussesPlus.Windows.AppStarting
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             _viewModel.Close -= ViewModel_Close;
-            Close();
             MainWindow mainWin = new MainWindow();
             mainWin.Show();
         }
