@@ -166,10 +166,10 @@ namespace TrussesPlus.Windows.PartialFactors
             }
             else
             {
-                gM0 = CustomFactors.First(i => i.Name.Equals("gM0")).Clone() as SafetyFactor;
-                gM1 = CustomFactors.First(i => i.Name.Equals("gM1")).Clone() as SafetyFactor;
-                gM2 = CustomFactors.First(i => i.Name.Equals("gM2")).Clone() as SafetyFactor;
-                BCK = CustomFactors.First(i => i.Name.Equals("k")).Clone() as SafetyFactor;
+                gM0 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM0")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM0"))).Clone() as SafetyFactor;
+                gM1 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM1")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM1"))).Clone() as SafetyFactor;
+                gM2 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM2")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM2"))).Clone() as SafetyFactor;
+                BCK = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("k")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("k"))).Clone() as SafetyFactor;
             }
         }
 
