@@ -215,13 +215,13 @@ namespace TrussesPlus.Reports
             m_Doc.AddTextRun("|W", normalStyle);
             m_Doc.AddTextRun(_resSvc.GetRepString("Max").ToLower(), subNormalStyle);
             m_Doc.AddTextRun(String.Format("| = {0} mm", Units.GetOutAccString(maxW, m_UseAmDigitRule), normalStyle));
-            m_Doc.AddTextRun(String.Format(" = L/{0} {1}", Units.GetOutAccString(n3max, m_UseAmDigitRule), (n3max <= (double)Model.N1) ? "<=" : ">", normalStyle));
+            m_Doc.AddTextRun(String.Format(" = L/{0} {1}", Units.GetOutAccString(n3max, m_UseAmDigitRule), (n3max >= (double)Model.N1) ? "<=" : ">", normalStyle));
             m_Doc.AddTextRun(String.Format(" L/{0} ({1})", Units.GetOutAccString(Model.N1, m_UseAmDigitRule), maxWComb, normalStyle));
             m_Doc.AddNewLine();
             m_Doc.AddTextRun("|W", normalStyle);
             m_Doc.AddTextRun("3" + _resSvc.GetRepString("Max").ToLower(), subNormalStyle);
             m_Doc.AddTextRun(String.Format("| = {0} mm", Units.GetOutAccString(maxW3, m_UseAmDigitRule), normalStyle));
-            m_Doc.AddTextRun(String.Format(" = L/{0} {1}", Units.GetOutAccString(n3max2, m_UseAmDigitRule), (n3max2 <= (double)Model.N2) ? "<=" : ">", normalStyle));
+            m_Doc.AddTextRun(String.Format(" = L/{0} {1}", Units.GetOutAccString(n3max2, m_UseAmDigitRule), (n3max2 >= (double)Model.N2) ? "<=" : ">", normalStyle));
             m_Doc.AddTextRun(String.Format(" L/{0} ({1})", Units.GetOutAccString(Model.N2, m_UseAmDigitRule), maxW3Comb, normalStyle));
             m_Doc.EndParagraph();
             AddParagraph(string.Empty, normalStyle, 2);
