@@ -74,7 +74,7 @@ namespace TrussesPlus.Tests.Services
 
     internal static class TestData
     {
-        // the program's databases, as shipped in 008_TrussesPlus/Db
+        // the program's databases, as shipped in TrussesPlus/Db
         public static string DbPath => Path.Combine(AppContext.BaseDirectory, "Db");
 
         public static FilesService Files(string dbPath = null)
