@@ -166,10 +166,10 @@ namespace TrussesPlus.Windows.PartialFactors
             }
             else
             {
-                gM0 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM0")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM0"))).Clone() as SafetyFactor;
-                gM1 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM1")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM1"))).Clone() as SafetyFactor;
-                gM2 = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("gM2")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM2"))).Clone() as SafetyFactor;
-                BCK = ((CustomFactors != null ? CustomFactors.FirstOrDefault(i => i.Name.Equals("k")) : null) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("k"))).Clone() as SafetyFactor;
+                gM0 = (CustomFactors?.FirstOrDefault(i => i.Name.Equals("gM0")) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM0"))).Clone() as SafetyFactor;
+                gM1 = (CustomFactors?.FirstOrDefault(i => i.Name.Equals("gM1")) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM1"))).Clone() as SafetyFactor;
+                gM2 = (CustomFactors?.FirstOrDefault(i => i.Name.Equals("gM2")) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("gM2"))).Clone() as SafetyFactor;
+                BCK = (CustomFactors?.FirstOrDefault(i => i.Name.Equals("k")) ?? SafetyFactor.Defaults.First(i => i.Name.Equals("k"))).Clone() as SafetyFactor;
             }
         }
 
