@@ -142,11 +142,7 @@ namespace TrussesPlus.Reports
                     }
                     foreach (Combination cmb in CMBTable)
                     {
-                        Effort curEff = cmb.Efforts[i];
-                        if (curEff.BeamId != Model.Beams[i].Id)
-                        {
-                            curEff = cmb.Efforts.First(delegate (Effort r) { return r.BeamId == Model.Beams[i].Id; });
-                        }
+                        Effort curEff = GetEffortOf(cmb, i, Model.Beams[i]);
 
                         if (limitCombByBeam[i].Count == 0)
                         {
