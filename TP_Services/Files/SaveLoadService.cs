@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using TP_Common.Tools;
 using TP_Models.Structural;
@@ -53,12 +55,35 @@ namespace TP_Services.Files
 
         #endregion
 
+        /// <summary>
+        ///     Lets a project file name only the model's own types and the values and lists that they hold.
+        /// </summary>
+        private sealed class ModelBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsModelType(type))
+                    throw new SerializationException("Not a project file type: " + typeName);
+                return type;
+            }
+
+            private static bool IsModelType(Type type)
+            {
+                if (type.IsArray) return IsModelType(type.GetElementType());
+                if (type.IsGenericType)
+                    return type.GetGenericTypeDefinition() == typeof(List<>) && IsModelType(type.GetGenericArguments()[0]);
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type.Assembly == typeof(Structure).Assembly;
+            }
+        }
+
         public Structure Load(string FullPath)
         {
             Structure m_Model = null;
             using (FileStream FS = new FileStream(FullPath, FileMode.Open, FileAccess.Read))
             {
                 BinaryFormatter BF = new BinaryFormatter();
+                BF.Binder = new ModelBinder();
                 m_Model = (Structure)BF.Deserialize(FS);
             }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using MathLib.Tools;
 using TP_Common.Enums;
 using TP_Models.Structural;
@@ -44,8 +46,25 @@ namespace TrussesPlus.Tests.Services
             string path = TestData.TempFile(".wtrp");
             File.WriteAllText(path, "not a project");
             Assert.ThrowsAny<Exception>(() => svc.Load(path));
+
+            // a file holding another type than the model's: that type is never built
+            using (FileStream fs = File.Create(path))
+#pragma warning disable SYSLIB0011
+                new BinaryFormatter().Serialize(fs, new Foreign());
+#pragma warning restore SYSLIB0011
+            Assert.Throws<SerializationException>(() => svc.Load(path));
+            Assert.False(Foreign.Built);
             Assert.False(svc.Save(new Structure(), Path.Combine(path, "no", "dir.wtrp")));
             Assert.NotEmpty(svc.GetError());
+        }
+
+        [Serializable]
+        private class Foreign : ISerializable
+        {
+            public static bool Built;
+            public Foreign() { }
+            private Foreign(SerializationInfo info, StreamingContext context) { Built = true; }
+            public void GetObjectData(SerializationInfo info, StreamingContext context) { }
         }
     }
 }
