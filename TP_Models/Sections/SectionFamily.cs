@@ -157,7 +157,7 @@ namespace TP_Models.Sections
             {
                 foreach (Section item in this.Sections)
                 {
-                    sf.Sections.Add(item);
+                    sf.Sections.Add((Section)item.Clone());
                 }
 
                 if (this.SelectedSections != null)

@@ -148,6 +148,8 @@ namespace TrussesPlus.Tests.Models
 
             SectionFamily graded = (SectionFamily)hd.Clone();
             graded.Grade = "S460";
+            graded.Sections[0].Name = "edited";
+            Assert.Equal("HD 260 x 54.1", hd.Sections[0].Name); // a deep copy holds its own sections
             Assert.Equal(FamilyResetTypes.Grade, s.FamilyRequiresUpdate(MemberType.UPPER_CHORD, graded));
             Assert.Equal(FamilyResetTypes.None, s.FamilyRequiresUpdate(MemberType.UPPER_CHORD, (SectionFamily)hd.Clone()));
             SectionFamily ipe = (SectionFamily)graded.Clone();
