@@ -245,8 +245,8 @@ namespace TrussesPlus.ViewModel.SaveLoad
 
 			if (!string.IsNullOrEmpty(model.LSecDbVersion))
 			{   // LSec Custom
-				iDbVersion = DBVersion.GetDbVerion(_secSvc.GetIDbVersion());
-				secDbVersion = DBVersion.GetDbVerion(model.ISecDbVersion);
+				iDbVersion = DBVersion.GetDbVerion(_secSvc.GetLDbVersion());
+				secDbVersion = DBVersion.GetDbVerion(model.LSecDbVersion);
 
 				if (iDbVersion.CompareTo(secDbVersion) > 0)
 				{

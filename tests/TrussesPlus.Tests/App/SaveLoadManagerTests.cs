@@ -41,6 +41,8 @@ namespace TrussesPlus.Tests.App
             Beam brace = loaded.Beams.First(b => b.Type == MemberType.BRACING);
             Assert.Equal(3.08, brace.Section.Data["A"], 3);
             Assert.Equal(4, loaded.DLoads.Count);
+            model.SetDbVersions(_sections.GetIDbVersion(), _sections.GetSteelDbVersion(), "0.1");
+            Assert.Equal(SaveLoadManager.State.OLD_DATABASE, manager.CheckModelVersion(model)); // an older L-section database
 
             // written by a newer version: the results were saved as version "2.0", make it "9.0"
             byte[] data = File.ReadAllBytes(path);
