@@ -983,12 +983,12 @@ namespace Infragistics.Documents.OfficeOpenXml.Word.NamespaceDefinitions
             string elementName;
             if (partManager.DocumentManager.Conformance == ST_ConformanceClass.transitional)
             {
-                elementName = end;
+                // Documentation says that we want to use the right element instead of end in Transitional mode
+                elementName = right;
             }
             else
             {
-                // Documentation says that we want to use the right element instead of end in Strict mode
-                elementName = right;
+                elementName = end;
             }
 
             WriteCT_BorderElement(partManager, elementName,
