@@ -1098,7 +1098,7 @@ namespace TrussesPlus.ViewModel
                             UpdateMsgList(MsgType.Info, string.Format("{0}: {1} - {2}", _resSvc.GetUIString("Err_GeometryChk"), beam.Section.Name, s2.Section.Name));
                         }
                     }
-                    else { TheStructure.State.GeomChk = true; }
+                    else if (t.Result != null && _constructor.IsGeomOk() && TheStructure.ValidateHeightLengthRatio()) { TheStructure.State.GeomChk = true; }
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             }
 
