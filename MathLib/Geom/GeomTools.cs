@@ -268,7 +268,7 @@ namespace MathLib.Geom
           if ((a.A * b.B - b.A * a.B) == 0)
           {
             double dist = DistancePointToLine(GCenter.X, GCenter.Y, x1, y1, x2, y2);
-            if (Math.Abs(DistancePointToLine(GCenter.X, GCenter.Y, points[j - 1].X, points[j - 1].Y, points[j].X, points[j].Y)) - Math.Abs(dist) < 0.00001)
+            if (Math.Abs(Math.Abs(DistancePointToLine(GCenter.X, GCenter.Y, points[j - 1].X, points[j - 1].Y, points[j].X, points[j].Y)) - Math.Abs(dist)) < 0.00001)
               bcontinue = true;
             else
               break;
@@ -281,7 +281,7 @@ namespace MathLib.Geom
           if ((a.A * b.B - b.A * a.B) == 0)
           {
             double dist = DistancePointToLine(GCenter.X, GCenter.Y, x1, y1, x2, y2);
-            if (Math.Abs(DistancePointToLine(GCenter.X, GCenter.Y, points[0].X, points[0].Y, points[(noPolyPoints - 1)].X, points[(noPolyPoints - 1)].Y)) - Math.Abs(dist) < 0.00001)
+            if (Math.Abs(Math.Abs(DistancePointToLine(GCenter.X, GCenter.Y, points[0].X, points[0].Y, points[(noPolyPoints - 1)].X, points[(noPolyPoints - 1)].Y)) - Math.Abs(dist)) < 0.00001)
               bcontinue = true;
           }
 
